@@ -1,0 +1,8 @@
+namespace LANVOVEX.Bll
+{
+    public enum BalanceType
+    {
+        ByRequestedDate,
+        ByPlannedDate
+    }
+}

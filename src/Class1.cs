@@ -1,0 +1,7 @@
+namespace LANVOVEX.Bll
+{
+    public enum woStatus
+    {
+        updated, inserted, failed
+    }
+}

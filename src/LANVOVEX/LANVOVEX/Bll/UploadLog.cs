@@ -1,0 +1,40 @@
+using System;
+using System.Linq;
+using LANVOVEX.Dal;
+
+namespace LANVOVEX.Bll
+{
+    public static class UploadLog
+    {
+        public static string getLastUpload(int OrganizationId)
+        {
+            string result = "20.3.2012 18:00";
+            lqCyberioDataContext dataContext = new lqCyberioDataContext();
+            try
+            {
+                try
+                {
+                    DateTime dtarr = (from l in dataContext.TableUploadsLogs
+                                      join u in dataContext.TableUsers on l.UserId equals u.UserId
+                                      where (u.OrganiztionId == OrganizationId && ((l.updated + l.received) > 0))
+                                      orderby l.ActivityDate descending
+                                      select l.ActivityDate).FirstOrDefault();
+                    if (dtarr.Year > 2010)
+                    {
+                        result = Utils.ShowDatetime(dtarr);
+                    }
+                }
+                catch { }
+            }
+            finally
+            {
+                if (dataContext != null)
+                {
+                    dataContext.Dispose();
+                }
+            }
+            return result;
+        }
+
+    }
+}

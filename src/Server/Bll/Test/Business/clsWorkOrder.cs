@@ -1,0 +1,190 @@
+using System;
+using System.Linq;
+using LANVOVEX.Dal;
+using System.Data.Linq;
+using DevExpress.Web.ASPxGridView;
+
+namespace LANVOVEX.Bll
+{
+    public partial class clsWorkOrder
+    {
+        //Split WO
+        public void Split(decimal amount)
+        {
+            if(amount> Data.Quantity)
+                throw new Exception("Split amount is larger then quantity");
+
+            var rec = (from p in dc.TableWorkOrders
+                       where  p.WorkOrderId == Data.WorkOrderId
+                       orderby p.SplitId descending
+                       select p).ToList();
+
+            clsWorkOrder CLS = new clsWorkOrder(this._DataRow);
+            CLS._DataRow.SplitId = rec[0].SplitId == null ? 1 : rec[0].SplitId + 1;
+
+            Data.Quantity = Data.Quantity -amount;
+            CLS.Data.Quantity = amount;
+            CLS.Data.NewForAlert = false;
+            CLS.Save();
+            
+            Save();
+        }
+
+        public void Save()
+        {
+            if (IsExist)
+            {
+                _DataRow.UpdateBy = SessParam.UserId;
+                _DataRow.UpdateDate = DateTime.Now;
+            }
+            else
+            {
+                _DataRow.DateCreated = DateTime.Now;
+                _DataRow.UpdateDate = DateTime.Now;
+                _DataRow.UpdateBy = SessParam.UserId;
+                dc.TableWorkOrders.InsertOnSubmit(_DataRow);
+            }
+            dc.SubmitChanges();
+
+        }
+
+        public static void CreateDist(int originalWoId ,decimal quantity_sent, DateTime? actualDelivaryDate,
+            DateTime? plannedDelivaryDate)
+        {
+            using (lqCyberioDataContext dc = new lqCyberioDataContext())
+            {
+                clsWorkOrder CLS = new clsWorkOrder(originalWoId);
+                TableWorkOrder toAdd = Bl_Dist.DuplicateWo(CLS.Data);
+
+                toAdd.UpdateDate = DateTime.Now;
+                toAdd.DateCreated = DateTime.Now;
+                toAdd.UpdateBy = clsUser.CurrentUserId;
+
+                toAdd.Quantity = quantity_sent;
+
+                if (Utils.IsSqlDate(actualDelivaryDate)){
+                    toAdd.ActualDelivaryDate = actualDelivaryDate;
+                }
+                else
+                {
+                    toAdd.ActualDelivaryDate = null;
+                }
+
+                dc.TableWorkOrders.InsertOnSubmit(toAdd);
+                dc.SubmitChanges();
+            }
+        }
+
+        public static decimal GetOpenQuantity(object workOrderId)
+        {
+            var dc= new lqCyberioDataContext();
+            try
+            {
+                var toAdd = (from S in dc.TableWorkOrders
+                             where S.WorkOrderId == (int)workOrderId
+                             select S).FirstOrDefault();
+
+                var originalQuantity = toAdd.originalQuantity ?? new Decimal(0);
+                var Qty= (from S in dc.TableWorkOrders
+                     where S.originalWoForDist == toAdd.WorkOrderId && S.ActualDelivaryDate != null && ((DateTime)S.ActualDelivaryDate).Year < 2099
+                     select S.Quantity).Sum();
+
+                if (toAdd.ActualDelivaryDate != null && toAdd.ActualDelivaryDate != CONST_DateDeleted)
+                    Qty = Qty + toAdd.Quantity;
+
+                decimal answer = Qty == null ? originalQuantity : originalQuantity - (decimal)Qty;
+
+                return answer;
+            }
+            finally
+            {
+                dc.Dispose();
+            }
+        }
+
+        public static decimal GetOpenQuantity(LANVOVEX.Dal.TableWorkOrder toAdd)
+        {
+            var answer = GetOpenQuantity(toAdd.WorkOrderId);
+            return answer;
+        }
+
+        public static int add(TableWorkOrder toAdd)
+        {
+            clsWorkOrder CLS= new clsWorkOrder(toAdd);
+            CLS.Save();
+            return CLS.Data.WorkOrderId;
+        }
+
+        public static void UpdateDists(int WorkOrderId)
+        {
+            using (var dc = new lqCyberioDataContext())
+            {
+                var wo = (from O in dc.TableWorkOrders
+                          where O.WorkOrderId == WorkOrderId
+                          select O).First();
+                var distsList = from o in dc.TableWorkOrders
+                                where o.originalWoForDist == wo.WorkOrderId
+                                select o;
+
+                foreach (TableWorkOrder dist in distsList.ToList())
+                {
+                    if (dist.ContractorCatalogueCode != wo.ContractorCatalogueCode)
+                        dist.ContractorCatalogueCode = wo.ContractorCatalogueCode;
+                    if (dist.ContractorLotNumber != wo.ContractorLotNumber)
+                        dist.ContractorLotNumber = wo.ContractorLotNumber;
+                    if (dist.ContractorWorkOrderNumber != wo.ContractorWorkOrderNumber)
+                        dist.ContractorWorkOrderNumber = wo.ContractorWorkOrderNumber;
+                    if (dist.CustomerCatalougeCode != wo.CustomerCatalougeCode)
+                        dist.CustomerCatalougeCode = wo.CustomerCatalougeCode;
+                    if (dist.CustomerPriority != wo.CustomerPriority)
+                        dist.CustomerPriority = wo.CustomerPriority;
+                    if (dist.CustomerWorkOrderNumber != wo.CustomerWorkOrderNumber)
+                        dist.CustomerWorkOrderNumber = wo.CustomerWorkOrderNumber;
+                    if (dist.OrderNumber != wo.OrderNumber)
+                        dist.OrderNumber = wo.OrderNumber;
+                    if (dist.ProductDescription != wo.ProductDescription)
+                        dist.ProductDescription = wo.ProductDescription;
+                    if (dist.Remarks != wo.Remarks)
+                        dist.Remarks = wo.Remarks;
+                    if (dist.RequestedDelivaryDate != wo.RequestedDelivaryDate)
+                        dist.RequestedDelivaryDate = wo.RequestedDelivaryDate;
+                    if (dist.SendDate != wo.SendDate)
+                        dist.SendDate = wo.SendDate;
+                    if (dist.TextFieldA != wo.TextFieldA)
+                        dist.TextFieldA = wo.TextFieldA;
+                    if (dist.TextFieldB != wo.TextFieldB)
+                        dist.TextFieldB = wo.TextFieldB;
+                    if (dist.TextFieldC != wo.TextFieldC)
+                        dist.TextFieldC = wo.TextFieldC;
+                    if (dist.DateFieldA != wo.DateFieldA)
+                        dist.DateFieldA = wo.DateFieldA;
+                    if (dist.DateFieldB != wo.DateFieldB)
+                        dist.DateFieldB = wo.DateFieldB;
+                    if (dist.Project != wo.Project)
+                        dist.Project = wo.Project;
+                    if (dist.debate != wo.debate)
+                        dist.debate = wo.debate;
+                    if (dist.Project != wo.Project)
+                        dist.Project = wo.Project;
+                    if (dist.originalWOForDisqualify != wo.originalWOForDisqualify)
+                        dist.originalWOForDisqualify = wo.originalWOForDisqualify;
+                }
+
+                dc.SubmitChanges();
+            }
+        }
+
+
+        private static bool IsSCDRecor(TableWorkOrder toCheck)
+        {
+            if (toCheck.ContractorId != null && toCheck.CustomerId != null && toCheck.CustomerId == 25 && toCheck.ContractorId == 46)
+                return true;
+            else
+                return false;
+        }
+
+
+        
+    }
+    
+}

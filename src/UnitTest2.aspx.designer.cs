@@ -1,0 +1,9 @@
+namespace LANVOVEX
+{
+    public partial class UnitTest2
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Button Button1;
+        protected global::System.Web.UI.WebControls.TextBox TextBox1;
+    }
+}
