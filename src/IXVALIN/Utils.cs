@@ -9,12 +9,10 @@ using System.Web;
 using System.Web.UI;
 using DevExpress.Web.ASPxGridView;
 using LANVOVEX.Dal;
-using DevExpress.Data.Linq;
 using System.Net.Mail;
 using System.Web.UI.WebControls;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using DevExpress.Utils;
 using DevExpress.Web.ASPxEditors;
 using LANVOVEX.Bll;
 using log4net.Appender;
@@ -23,7 +21,6 @@ using log4net.Layout;
 using log4net;   
 using System.Security.Cryptography;
 using System.Net.Sockets;
-using DevExpress.Web.ASPxTreeView;
 
 namespace LANVOVEX
 {

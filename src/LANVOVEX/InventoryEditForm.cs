@@ -31,6 +31,33 @@ namespace LANVOVEX
 
 		public EditFormDictionary mEditFormDictionary;
 
+        // Edit form of a work order (WorkOrdersView row of the grid); a new row has no data item and starts empty
+        public void InstantiateIn(Control container)
+        {
+            mEditFormDictionary = new EditFormDictionary();
+            object dataItem = DataBinder.GetDataItem(container);
+            bool isNew = dataItem == null;
+            if (isNew) dataItem = new LANVOVEX.Dal.WorkOrdersView();
+
+            Table table = CreateHtmlTable();
+            int row = 0, col = mFirstCol;
+            if (isNew) InsertSupplierComboBox(table, ref row, ref col, "ContractoreditWoForm.ContractorId", mContractorIdComboBox, true, true);
+            InsertEditBox(table, ref row, ref col, "ClienteditWoForm.clientWoNum", mClientWorkOrderNumberTextBox, true, dataItem, "CustomerWorkOrderNumber", SessParam.IsClient);
+            InsertEditBox(table, ref row, ref col, "ContractoreditWoForm.contractorWoNum", mContractorWorkOrderNumberTextBox, true, dataItem, "ContractorWorkOrderNumber", !SessParam.IsClient);
+            InsertEditBox(table, ref row, ref col, "ContractoreditWoForm.Quantity", isNew ? mQuantityTextBox : mSentQuantityTextBox, true, dataItem, "Quantity", true);
+            InsertSpinEdit(table, ref row, ref col, "ContractoreditWoForm.CustomerPriority", "CustomerPrioritySpinEdit", true, dataItem, "CustomerPriority", false);
+            foreach (var field in new[] { "SendDate", "RequestedDelivaryDate", "PlannedDelivaryDate", "ActualDelivaryDate", "DateFieldA", "DateFieldB" })
+                InsertDate(table, ref row, ref col, "ContractoreditWoForm." + field, field + "DateEdit", true, dataItem, field, false);
+            foreach (var field in new[] { "ContractorLotNumber", "OrderNumber", "CustomerOrderNumber", "CustomerCatalougeCode", "ContractorCatalogueCode", "ProductDescription", "TextFieldA", "TextFieldC", "Remarks" })
+                InsertEditBox(table, ref row, ref col, "ContractoreditWoForm." + field, field + "TextBox", true, dataItem, field, false);
+            InsertQCComboBox(table, ref row, ref col, "ContractoreditWoForm.TextFieldB", "TextFieldBTextBox", true, dataItem, false);
+
+            if (col != mFirstCol) row += 1;
+            AddReplacement(table, row, mFirstCol, GridViewTemplateReplacementType.EditFormUpdateButton);
+            AddReplacement(table, row, mFirstCol + 1, GridViewTemplateReplacementType.EditFormCancelButton);
+            container.Controls.Add(table);
+        }
+
 		private static void CheckRows(int row)
 		{
 			if (!(row < mRowCount)) throw new Exception("Not enough rows");

@@ -11,7 +11,7 @@ namespace LANVOVEX.Dal
 {
 	[Table(Name="dbo.TableWorkOrder")]
 	[DataContract()]
-	public class TableWorkOrder : INotifyPropertyChanging, INotifyPropertyChanged
+	public partial class TableWorkOrder : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);

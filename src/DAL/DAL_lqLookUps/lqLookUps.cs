@@ -100,13 +100,13 @@ namespace LANVOVEX.Dal {
 	#endregion
 
 		public lqLookupsDataContext() : 
-				base(global::System.Configuration.ConfigurationManager.ConnectionStrings["LANVOVEXConnectionString"].ConnectionString, mappingSource)
+				base(new System.Data.SqlClient.SqlConnection(global::System.Configuration.ConfigurationManager.ConnectionStrings["LANVOVEXConnectionString"].ConnectionString), mappingSource)
 		{
 			OnCreated();
 		}
 		
 		public lqLookupsDataContext(string connection) : 
-				base(connection, mappingSource)
+				base(new System.Data.SqlClient.SqlConnection(connection), mappingSource)
 		{
 			OnCreated();
 		}
@@ -118,7 +118,7 @@ namespace LANVOVEX.Dal {
 		}
 		
 		public lqLookupsDataContext(string connection, System.Data.Linq.Mapping.MappingSource mappingSource) : 
-				base(connection, mappingSource)
+				base(new System.Data.SqlClient.SqlConnection(connection), mappingSource)
 		{
 			OnCreated();
 		}

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using LANVOVEX.Dal;
 using System.ComponentModel;
-using LANVOVEX.DalTableAdapters;
 using System.Linq.Expressions;
 
 namespace LANVOVEX.Bll

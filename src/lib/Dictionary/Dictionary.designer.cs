@@ -18,13 +18,13 @@ namespace LANVOVEX.Dict
     #endregion
 		
 		public lqDictDataContext() : 
-				base(global::System.Configuration.ConfigurationManager.ConnectionStrings["LANVOVEXConnectionString"].ConnectionString, mappingSource)
+				base(new System.Data.SqlClient.SqlConnection(global::System.Configuration.ConfigurationManager.ConnectionStrings["LANVOVEXConnectionString"].ConnectionString), mappingSource)
 		{
 			OnCreated();
 		}
 		
 		public lqDictDataContext(string connection) : 
-				base(connection, mappingSource)
+				base(new System.Data.SqlClient.SqlConnection(connection), mappingSource)
 		{
 			OnCreated();
 		}
@@ -36,7 +36,7 @@ namespace LANVOVEX.Dict
 		}
 		
 		public lqDictDataContext(string connection, System.Data.Linq.Mapping.MappingSource mappingSource) : 
-				base(connection, mappingSource)
+				base(new System.Data.SqlClient.SqlConnection(connection), mappingSource)
 		{
 			OnCreated();
 		}

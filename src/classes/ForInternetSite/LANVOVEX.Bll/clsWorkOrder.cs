@@ -1,14 +1,11 @@
 using LANVOVEX.Dal;
 using System.Linq;
 using System;
-using LANVOVEX.Controls;
 using System.Data.Linq;
 using System.Web;
 using System.Collections.Generic;
-using LANVOVEXTools;
 using System.Data.Linq.SqlClient;
 using log4net;
-using LANVOVEX.Bll.Giddy.Orders;
 
 namespace LANVOVEX.Bll
 {
@@ -128,7 +125,7 @@ namespace LANVOVEX.Bll
                     dc.TableWorkOrders.Where(o => (o.originalWoForDist == woId && o.WorkOrderId != woId));
                 foreach (TableWorkOrder wo in distWorkOrders.ToList())
                 {
-                    requestedDate = balanceType == BalanceType.RequestDate ? woRef.RequestedDelivaryDate : wo.PlannedDelivaryDate;
+                    requestedDate = balanceType == BalanceType.ByRequestedDate ? woRef.RequestedDelivaryDate : wo.PlannedDelivaryDate;
                     if (requestedDate == null)
                         requestedDate = new DateTime(2090, 1, 1);
                     else
@@ -148,7 +145,7 @@ namespace LANVOVEX.Bll
                                 currBalance += wo.Quantity.Value;
                     }
                 }
-                requestedDate = balanceType == BalanceType.RequestDate ? woRef.RequestedDelivaryDate : woRef.PlannedDelivaryDate;
+                requestedDate = balanceType == BalanceType.ByRequestedDate ? woRef.RequestedDelivaryDate : woRef.PlannedDelivaryDate;
                 if (requestedDate == null)
                     requestedDate = new DateTime(2090, 1, 1);
                 else

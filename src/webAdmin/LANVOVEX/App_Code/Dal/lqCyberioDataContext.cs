@@ -18,13 +18,13 @@ namespace LANVOVEX.Dal
 		partial void OnCreated();
 		
 		public lqCyberioDataContext() : 
-				base(global::System.Configuration.ConfigurationManager.ConnectionStrings["LANVOVEXConnectionString"].ConnectionString, mappingSource)
+				base(new System.Data.SqlClient.SqlConnection(global::System.Configuration.ConfigurationManager.ConnectionStrings["LANVOVEXConnectionString"].ConnectionString), mappingSource)
 		{
 			OnCreated();
 		}
 		
 		public lqCyberioDataContext(string connection) : 
-				base(connection, mappingSource)
+				base(new System.Data.SqlClient.SqlConnection(connection), mappingSource)
 		{
 			OnCreated();
 		}
@@ -36,7 +36,7 @@ namespace LANVOVEX.Dal
 		}
 		
 		public lqCyberioDataContext(string connection, System.Data.Linq.Mapping.MappingSource mappingSource) : 
-				base(connection, mappingSource)
+				base(new System.Data.SqlClient.SqlConnection(connection), mappingSource)
 		{
 			OnCreated();
 		}

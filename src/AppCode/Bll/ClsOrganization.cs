@@ -11,7 +11,6 @@ using System.Web;
 using LANVOVEX.Reports.AdvancedReports;
 using System.Security.AccessControl;
 using System.Data.SqlClient;
-using DevExpress.Data.Filtering;
 
 
 namespace LANVOVEX.Bll

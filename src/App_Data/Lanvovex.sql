@@ -1,0 +1,181 @@
+-- LANVOVEX schema for MariaDB (sql_mode MSSQL names), standing in for the SQL Server database.
+
+CREATE TABLE TableOrganizations (
+  OrganizationId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  OrganizationName VARCHAR(50), IsClient BOOLEAN, IsContractor BOOLEAN, Address VARCHAR(50),
+  ContactPerson VARCHAR(50), ContactPersonPhone VARCHAR(50), ContactPersonEmail LONGTEXT, PaymentTypeId INT,
+  Tag VARCHAR(100), AnnualSum DECIMAL(18,0), LicenseAmount INT, PaymentForUpgrading DECIMAL(18,0),
+  ProffessionDescription VARCHAR(50), UpdateDate DATETIME(3), DateCreated DATETIME(3), UpdateBy INT,
+  WebSite VARCHAR(50), Remarks VARCHAR(100)
+);
+
+CREATE TABLE TableOrganizationRelations (
+  RelationId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  CustomerId INT, ContractorId INT, CustomerCode VARCHAR(50), ContarctorCode VARCHAR(50),
+  DefaultTimeDurationDays DECIMAL(10,4), DefaultTimeDurationWeeks INT, DefaultTimeDurationMonth INT,
+  DefaultCost DECIMAL(18,2), DataOwnerId INT, DefaultDeviationParameter INT,
+  UpdateDate DATETIME(3), DateCreated DATETIME(3), UpdateBy INT
+);
+
+CREATE TABLE TableOrganizationClassifications (OrganizationId INT NOT NULL PRIMARY KEY, ClassificationId INT);
+
+CREATE TABLE TableUsers (
+  UserId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  UserName VARCHAR(50), Password VARCHAR(50), FullName VARCHAR(100), Address VARCHAR(100), Email VARCHAR(100),
+  Phone VARCHAR(50), Culture VARCHAR(10), DefaultDateFormat VARCHAR(50), OrganiztionId INT, RollId INT,
+  DefaultLinesinGrid INT, EncodingId INT, DateCreated DATETIME(3), UpdateDate DATETIME(3), UpdateBy INT
+);
+
+CREATE TABLE TableUserLogins (
+  Idx INT NOT NULL AUTO_INCREMENT PRIMARY KEY, UserId INT NOT NULL, IPAddress VARCHAR(50),
+  LoginDate DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3)
+);
+
+CREATE TABLE TableUploadsLogs (
+  Idx INT NOT NULL AUTO_INCREMENT PRIMARY KEY, UserId INT NOT NULL, errors LONGTEXT, isError BOOLEAN,
+  received INT, updated INT, ActivityDate DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3)
+);
+
+CREATE TABLE TableWorkOrder (
+  WorkOrderId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  SplitId INT, CustomerId INT, ContractorId INT, CustomerWorkOrderNumber VARCHAR(50), ContractorWorkOrderNumber VARCHAR(50),
+  ContractorLotNumber VARCHAR(50), SendDate DATETIME(3), RequestedDelivaryDate DATETIME(3), PlannedDelivaryDate DATETIME(3),
+  ActualDelivaryDate DATETIME(3), CustomerPriority INT, Quantity DECIMAL(18,2), CustomerCatalougeCode VARCHAR(50),
+  ProductDescription LONGTEXT, TextFieldA LONGTEXT, TextFieldB LONGTEXT, Remarks LONGTEXT, OrderNumber VARCHAR(50),
+  UpdateDate DATETIME(3), DateCreated DATETIME(3), UpdateBy INT, TotalSum DOUBLE, ContractorCatalogueCode VARCHAR(50),
+  DateFieldA DATETIME(3), DateFieldB DATETIME(3), originalWoForDist INT, originalQuantity DECIMAL(18,2),
+  OriginalPlannedDeliveryDate DATETIME(3), OriginalRequestedDeliveryDate DATETIME(3), CustomerOrderNumber LONGTEXT,
+  TextFieldC LONGTEXT, debate BOOLEAN NOT NULL DEFAULT 0, Project VARCHAR(50) NOT NULL DEFAULT '',
+  originalActualDeliveryDate DATETIME(3), disqualifyDate DATETIME(3), originalWOForDisqualify INT,
+  NewForAlert BOOLEAN NOT NULL DEFAULT 0,
+  KEY IX_Customer (CustomerId), KEY IX_Contractor (ContractorId), KEY IX_Dist (originalWoForDist)
+);
+
+CREATE TABLE Table_Attachments (ID INT NOT NULL PRIMARY KEY);
+
+CREATE TABLE TableUserWorkOrderMarkings (UserId INT NOT NULL, WorkOrderId INT NOT NULL, PRIMARY KEY (UserId, WorkOrderId));
+
+CREATE TABLE TableMessages (
+  MsgId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, OrganizationId INT, UserId INT, MsgTitle VARCHAR(100), MsgText LONGTEXT,
+  DisplayMsg BOOLEAN, ExpirationDate DATETIME(3), DateCreated DATETIME(3), UpdateDate DATETIME(3), UpdatedBy INT
+);
+
+CREATE TABLE TableMessagesRelations (
+  MsgId INT NOT NULL, OrganizationId INT NOT NULL, DisplayMsg BOOLEAN, DateCreated DATETIME(3), UpdateDate DATETIME(3),
+  UpdatedBy INT, PRIMARY KEY (MsgId, OrganizationId)
+);
+
+CREATE TABLE Lookup_CsvFields (Idx INT NOT NULL PRIMARY KEY, CsvField_Name VARCHAR(50), Required BOOLEAN);
+
+CREATE TABLE TableCsvTemplates (
+  idx INT NOT NULL AUTO_INCREMENT PRIMARY KEY, userId INT NOT NULL, templateName VARCHAR(50), dateAdded DATETIME(3)
+);
+
+CREATE TABLE TableCsvTemplateForUser (
+  Idx INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  templateId INT NOT NULL, CsvTemplate_FieldId INT, CsvTemplate_FieldOrder INT, MappedColName VARCHAR(50), IsKey BOOLEAN,
+  FileColumnName VARCHAR(50),
+  FOREIGN KEY (templateId) REFERENCES TableCsvTemplates (idx) ON DELETE CASCADE
+);
+
+CREATE TABLE Lookup_Encodings (Idx INT NOT NULL PRIMARY KEY, Encoding_Name VARCHAR(50));
+CREATE TABLE LookupRolls (RollId INT NOT NULL PRIMARY KEY, RollDescription VARCHAR(50));
+CREATE TABLE LookupClassifications (ClassificationId INT NOT NULL PRIMARY KEY, ClassificationDescription VARCHAR(50));
+CREATE TABLE LookupDataOwners (DataOwnerId INT NOT NULL PRIMARY KEY, DataOwnerDescription VARCHAR(50));
+CREATE TABLE LookupPaymentTypes (PaymentTypeId INT NOT NULL PRIMARY KEY, PaymentTypeDescription VARCHAR(50));
+CREATE TABLE TableMailTemplates (MailTemplateId INT NOT NULL PRIMARY KEY, TemplateHtml LONGTEXT);
+CREATE TABLE logTbl (Idx INT NOT NULL PRIMARY KEY, Message LONGTEXT, isError BOOLEAN, timeReceived DATETIME(3));
+CREATE TABLE Dict (DictTerm VARCHAR(255) NOT NULL PRIMARY KEY, en LONGTEXT, he LONGTEXT, ru LONGTEXT, InsertDate DATETIME(3));
+
+CREATE VIEW WorkOrdersView AS
+SELECT w.*, cu.OrganizationName AS CustomerOrganizationName, co.OrganizationName AS ContractorOrganizationName,
+  CAST(NULL AS INT) AS CurrentLifeCycleStage, CAST(NULL AS INT) AS PreviousLifeCycleStage
+FROM TableWorkOrder w
+LEFT JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId
+LEFT JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId;
+
+-- CUD of WorkOrdersView rows (lqCyberioDataContext): parameters in the order of its [Function] methods.
+DELIMITER //
+CREATE PROCEDURE InsertWorkOrderView(
+    IN WorkOrderId INT, IN SplitId INT, IN CustomerId INT, IN ContractorId INT,
+    IN CustomerWorkOrderNumber VARCHAR(50), IN ContractorWorkOrderNumber VARCHAR(50), IN ContractorLotNumber VARCHAR(50), IN SendDate DATETIME(3),
+    IN RequestedDelivaryDate DATETIME(3), IN PlannedDelivaryDate DATETIME(3), IN ActualDelivaryDate DATETIME(3), IN CustomerPriority INT,
+    IN Quantity DECIMAL(18,2), IN CustomerCatalougeCode VARCHAR(50), IN ProductDescription LONGTEXT, IN TextFieldA LONGTEXT,
+    IN TextFieldB LONGTEXT, IN Remarks LONGTEXT, IN OrderNumber VARCHAR(50), IN UpdateDate DATETIME(3),
+    IN DateCreated DATETIME(3), IN UpdateBy INT, IN TotalSum DOUBLE, IN ContractorCatalogueCode VARCHAR(50),
+    IN DateFieldA DATETIME(3), IN DateFieldB DATETIME(3), IN originalWoForDist INT, IN originalQuantity DECIMAL(18,2),
+    IN OriginalPlannedDeliveryDate DATETIME(3), IN OriginalRequestedDeliveryDate DATETIME(3), IN CustomerOrderNumber LONGTEXT, IN ContractorOrganizationName VARCHAR(50),
+    IN CustomerOrganizationName VARCHAR(50), IN TextFieldC LONGTEXT, IN Project VARCHAR(50), IN originalActualDeliveryDate DATETIME(3),
+    IN disqualifyDate DATETIME(3), IN originalWOForDisqualify INT)
+BEGIN
+  INSERT INTO TableWorkOrder (SplitId, CustomerId, ContractorId, CustomerWorkOrderNumber, ContractorWorkOrderNumber, ContractorLotNumber, SendDate, RequestedDelivaryDate,
+    PlannedDelivaryDate, ActualDelivaryDate, CustomerPriority, Quantity, CustomerCatalougeCode, ProductDescription, TextFieldA, TextFieldB,
+    Remarks, OrderNumber, UpdateDate, DateCreated, UpdateBy, TotalSum, ContractorCatalogueCode, DateFieldA,
+    DateFieldB, originalWoForDist, originalQuantity, OriginalPlannedDeliveryDate, OriginalRequestedDeliveryDate, CustomerOrderNumber, TextFieldC, Project,
+    originalActualDeliveryDate, disqualifyDate, originalWOForDisqualify)
+  VALUES (SplitId, CustomerId, ContractorId, CustomerWorkOrderNumber, ContractorWorkOrderNumber, ContractorLotNumber, SendDate, RequestedDelivaryDate,
+    PlannedDelivaryDate, ActualDelivaryDate, CustomerPriority, Quantity, CustomerCatalougeCode, ProductDescription, TextFieldA, TextFieldB,
+    Remarks, OrderNumber, UpdateDate, DateCreated, UpdateBy, TotalSum, ContractorCatalogueCode, DateFieldA,
+    DateFieldB, originalWoForDist, originalQuantity, OriginalPlannedDeliveryDate, OriginalRequestedDeliveryDate, CustomerOrderNumber, TextFieldC, IFNULL(Project, ''),
+    originalActualDeliveryDate, disqualifyDate, originalWOForDisqualify);
+END //
+CREATE PROCEDURE UpdateWorkOrderView(
+    IN WorkOrderId INT, IN SplitId INT, IN CustomerId INT, IN ContractorId INT,
+    IN CustomerWorkOrderNumber VARCHAR(50), IN ContractorWorkOrderNumber VARCHAR(50), IN ContractorLotNumber VARCHAR(50), IN SendDate DATETIME(3),
+    IN RequestedDelivaryDate DATETIME(3), IN PlannedDelivaryDate DATETIME(3), IN ActualDelivaryDate DATETIME(3), IN CustomerPriority INT,
+    IN Quantity DECIMAL(18,2), IN CustomerCatalougeCode VARCHAR(50), IN ProductDescription LONGTEXT, IN TextFieldA LONGTEXT,
+    IN TextFieldB LONGTEXT, IN Remarks LONGTEXT, IN OrderNumber VARCHAR(50), IN UpdateDate DATETIME(3),
+    IN DateCreated DATETIME(3), IN UpdateBy INT, IN TotalSum DOUBLE, IN ContractorCatalogueCode VARCHAR(50),
+    IN DateFieldA DATETIME(3), IN DateFieldB DATETIME(3), IN originalWoForDist INT, IN originalQuantity DECIMAL(18,2),
+    IN OriginalPlannedDeliveryDate DATETIME(3), IN OriginalRequestedDeliveryDate DATETIME(3), IN CustomerOrderNumber LONGTEXT, IN ContractorOrganizationName VARCHAR(50),
+    IN CustomerOrganizationName VARCHAR(50), IN TextFieldC LONGTEXT, IN Project VARCHAR(50), IN originalActualDeliveryDate DATETIME(3),
+    IN disqualifyDate DATETIME(3), IN originalWOForDisqualify INT)
+BEGIN
+  UPDATE TableWorkOrder w SET w.SplitId = SplitId, w.CustomerId = CustomerId, w.ContractorId = ContractorId, w.CustomerWorkOrderNumber = CustomerWorkOrderNumber,
+    w.ContractorWorkOrderNumber = ContractorWorkOrderNumber, w.ContractorLotNumber = ContractorLotNumber, w.SendDate = SendDate, w.RequestedDelivaryDate = RequestedDelivaryDate,
+    w.PlannedDelivaryDate = PlannedDelivaryDate, w.ActualDelivaryDate = ActualDelivaryDate, w.CustomerPriority = CustomerPriority, w.Quantity = Quantity,
+    w.CustomerCatalougeCode = CustomerCatalougeCode, w.ProductDescription = ProductDescription, w.TextFieldA = TextFieldA, w.TextFieldB = TextFieldB,
+    w.Remarks = Remarks, w.OrderNumber = OrderNumber, w.UpdateDate = UpdateDate, w.DateCreated = DateCreated,
+    w.UpdateBy = UpdateBy, w.TotalSum = TotalSum, w.ContractorCatalogueCode = ContractorCatalogueCode, w.DateFieldA = DateFieldA,
+    w.DateFieldB = DateFieldB, w.originalWoForDist = originalWoForDist, w.originalQuantity = originalQuantity, w.OriginalPlannedDeliveryDate = OriginalPlannedDeliveryDate,
+    w.OriginalRequestedDeliveryDate = OriginalRequestedDeliveryDate, w.CustomerOrderNumber = CustomerOrderNumber, w.TextFieldC = TextFieldC, w.Project = IFNULL(Project, ''),
+    w.originalActualDeliveryDate = originalActualDeliveryDate, w.disqualifyDate = disqualifyDate, w.originalWOForDisqualify = originalWOForDisqualify
+  WHERE w.WorkOrderId = WorkOrderId;
+END //
+CREATE PROCEDURE DeleteWorkOrderView(
+    IN WorkOrderId INT, IN SplitId INT, IN CustomerId INT, IN ContractorId INT,
+    IN CustomerWorkOrderNumber VARCHAR(50), IN ContractorWorkOrderNumber VARCHAR(50), IN ContractorLotNumber VARCHAR(50), IN SendDate DATETIME(3),
+    IN RequestedDelivaryDate DATETIME(3), IN PlannedDelivaryDate DATETIME(3), IN ActualDelivaryDate DATETIME(3), IN CustomerPriority INT,
+    IN Quantity DECIMAL(18,2), IN CustomerCatalougeCode VARCHAR(50), IN ProductDescription LONGTEXT, IN TextFieldA LONGTEXT,
+    IN TextFieldB LONGTEXT, IN Remarks LONGTEXT, IN OrderNumber VARCHAR(50), IN UpdateDate DATETIME(3),
+    IN DateCreated DATETIME(3), IN UpdateBy INT, IN TotalSum DOUBLE, IN ContractorCatalogueCode VARCHAR(50),
+    IN DateFieldA DATETIME(3), IN DateFieldB DATETIME(3), IN originalWoForDist INT, IN originalQuantity DECIMAL(18,2),
+    IN OriginalPlannedDeliveryDate DATETIME(3), IN OriginalRequestedDeliveryDate DATETIME(3), IN CustomerOrderNumber LONGTEXT, IN ContractorOrganizationName VARCHAR(50),
+    IN CustomerOrganizationName VARCHAR(50), IN TextFieldC LONGTEXT, IN Project VARCHAR(50), IN originalActualDeliveryDate DATETIME(3),
+    IN disqualifyDate DATETIME(3), IN originalWOForDisqualify INT)
+BEGIN
+  DELETE FROM TableWorkOrder WHERE TableWorkOrder.WorkOrderId = WorkOrderId;
+END //
+DELIMITER ;
+
+-- Lookup rows the code relies on.
+INSERT INTO LookupRolls VALUES (10, 'Operation'), (20, 'Management'), (30, 'IT'), (40, 'CustomerAdmin'), (60, 'Admin');
+INSERT INTO Lookup_Encodings VALUES (1, 'windows-1255'), (2, 'utf-8');
+-- Default CSV layout: the column order of the download (WoDownload), then the other fields the import reads.
+INSERT INTO Lookup_CsvFields VALUES
+  (1, 'ContractorCode', 0), (2, 'ContractorCatalogueCode', 0), (3, 'ContractorWorkOrderNumber', 0), (4, 'ContractorLotNumber', 0),
+  (5, 'CustomerCode', 0), (6, 'CustomerCatalougeCode', 0), (7, 'CustomerPriority', 0), (8, 'CustomerWorkOrderNumber', 0),
+  (9, 'RequestedDelivaryDate', 0), (10, 'SendDate', 0), (11, 'PlannedDelivaryDate', 0), (12, 'ActualDelivaryDate', 0),
+  (13, 'ProductDescription', 0), (14, 'Quantity', 1), (15, 'SplitId', 0), (16, 'TextFieldA', 0), (17, 'TextFieldB', 0),
+  (18, 'TextFieldC', 0), (19, 'DateFieldA', 0), (20, 'DateFieldB', 0), (21, 'Remarks', 0), (22, 'OrderNumber', 0),
+  (23, 'Project', 0), (24, 'OriginalActualDeliveryDate', 0), (25, 'DisqualifyDate', 0), (26, 'originalWOForDisqualify', 0);
+INSERT INTO LookupClassifications VALUES (1, 'General');
+INSERT INTO LookupPaymentTypes VALUES (1, 'Monthly'), (2, 'Annual');
+INSERT INTO LookupDataOwners VALUES (1, 'Customer'), (2, 'Contractor');
+-- Utils.MailTemplate.AddContractor; [Content] is replaced by the mail body.
+INSERT INTO TableMailTemplates VALUES (1, '<html><body><h3>LANVOVEX</h3><div>[Content]</div><p>LANVOVEX team</p></body></html>');
+
+-- Administrator (sign in as admin / admin).
+INSERT INTO TableOrganizations (OrganizationId, OrganizationName, IsClient, IsContractor, DateCreated) VALUES (1, 'LANVOVEX Admin', 1, 1, NOW(3));
+INSERT INTO TableUsers (UserId, UserName, Password, FullName, Culture, OrganiztionId, RollId, DateCreated)
+  VALUES (1, 'admin', 'admin', 'Administrator', 'en', 1, 60, NOW(3));

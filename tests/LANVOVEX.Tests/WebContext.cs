@@ -1,0 +1,27 @@
+using System.IO;
+using System.Web;
+using System.Web.SessionState;
+
+namespace LANVOVEX.Tests
+{
+    // An HttpContext with a session, as a request to the site has one.
+    static class WebContext
+    {
+        // While a request is current, Mono reads the configuration as a hosted application's: web.config in the application's path.
+        static WebContext()
+        {
+            System.AppDomain.CurrentDomain.SetData(".appPath", System.AppDomain.CurrentDomain.BaseDirectory);
+            System.AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            System.AppDomain.CurrentDomain.SetData(".:!MonoAspNetHostedApp!:.", "yes");
+        }
+
+        public static HttpContext Start(string url = "http://127.0.0.1:8080/IXVALIN/Login.aspx", string query = "")
+        {
+            var context = new HttpContext(new HttpRequest("", url, query), new HttpResponse(new StringWriter()));
+            SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("test", new SessionStateItemCollection(),
+                new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            HttpContext.Current = context;
+            return context;
+        }
+    }
+}
