@@ -5,9 +5,6 @@ cd "$(dirname "$0")"
 . scripts/db.sh
 dotnet build src/LANVOVEX.csproj || exit 1
 mkdir -p .data/nginx src/App_Data/logs src/App_Data/mail src/App_Data/attachments src/App_Data/uploads
-cat > src/App_Data/smtp.config <<XML
-<smtp deliveryMethod="SpecifiedPickupDirectory" from="info@lanvovex.example"><specifiedPickupDirectory pickupDirectoryLocation="$ROOT/src/App_Data/mail" /></smtp>
-XML
 stop_all() { [ -n "${MONO_PID:-}" ] && kill "$MONO_PID" 2>/dev/null; nginx -p "$ROOT/.data/nginx" -c "$ROOT/scripts/nginx.conf" -s stop 2>/dev/null; db_stop; }
 trap stop_all EXIT
 trap 'exit 0' INT TERM

@@ -5,7 +5,7 @@ ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 
 db_start() {
     DB_DIR=$1; DB_PORT=$2
-    [ "$3" = fresh ] && rm -rf "$DB_DIR"
+    [ "${3:-}" = fresh ] && rm -rf "$DB_DIR"
     local new=
     if [ ! -d "$DB_DIR/mysql" ]; then
         mkdir -p "$DB_DIR"
@@ -27,11 +27,11 @@ CREATE USER 'lanvovex'@'%' IDENTIFIED BY 'lanvovex';
 CREATE DATABASE Lanvovex CHARACTER SET utf8mb4;
 GRANT ALL ON Lanvovex.* TO 'lanvovex'@'%';
 SQL
-        mariadb --no-defaults -uroot --socket="$DB_DIR/mysqld.sock" Lanvovex < "$ROOT/src/App_Data/Lanvovex.sql" || return 1
+        mariadb --no-defaults --default-character-set=utf8mb4 -uroot --socket="$DB_DIR/mysqld.sock" Lanvovex < "$ROOT/src/App_Data/Lanvovex.sql" || return 1
     fi
 }
 
 db_stop() {
-    [ -n "$DB_PID" ] && kill "$DB_PID" 2>/dev/null && wait "$DB_PID" 2>/dev/null
+    [ -n "${DB_PID:-}" ] && kill "$DB_PID" 2>/dev/null && wait "$DB_PID" 2>/dev/null
     DB_PID=
 }

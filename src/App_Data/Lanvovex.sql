@@ -179,3 +179,24 @@ INSERT INTO TableMailTemplates VALUES (1, '<html><body><h3>LANVOVEX</h3><div>[Co
 INSERT INTO TableOrganizations (OrganizationId, OrganizationName, IsClient, IsContractor, DateCreated) VALUES (1, 'LANVOVEX Admin', 1, 1, NOW(3));
 INSERT INTO TableUsers (UserId, UserName, Password, FullName, Culture, OrganiztionId, RollId, DateCreated)
   VALUES (1, 'admin', 'admin', 'Administrator', 'en', 1, 60, NOW(3));
+
+-- Terms of the sign-in page, the frame and its menu (Dictionary.Translate adds any other term on first use).
+INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
+ ('Login.Title', 'Sign in', 'כניסה למערכת', NOW(3)), ('Login.UserName', 'User name', 'שם משתמש', NOW(3)),
+ ('Login.Password', 'Password', 'סיסמה', NOW(3)), ('Login.Login', 'Sign in', 'כניסה', NOW(3)),
+ ('Login.FaildMessage', 'Wrong user name or password', 'שם משתמש או סיסמה שגויים', NOW(3)),
+ ('Master.LastUpload', 'Last upload', 'העלאה אחרונה', NOW(3)), ('Master.LastLogin', 'Previous login', 'כניסה קודמת', NOW(3)),
+ ('Master.UserInfo', 'User details', 'פרטי משתמש', NOW(3)), ('Master.ContractorView', 'Contractor view', 'תצוגת ספק', NOW(3)),
+ ('Master.ClientView', 'Client view', 'תצוגת לקוח', NOW(3)), ('Master.ContactMe', 'Contact me', 'צרו איתי קשר', NOW(3)),
+ ('Master.Logout', 'Sign out', 'יציאה', NOW(3)), ('Master.DisqualifiedMaterial', 'Disqualified material', 'חומר פסול', NOW(3)),
+ ('Master.SearchSupplier', 'Search suppliers', 'חיפוש ספקים', NOW(3)), ('Master.Messages', 'Messages', 'הודעות', NOW(3)),
+ ('Master.AllMessages', 'All messages', 'כל ההודעות', NOW(3)), ('Master.DemoNext', 'Next step', 'השלב הבא', NOW(3)),
+ ('Menu.Home', 'Home', 'דף הבית', NOW(3)), ('Menu.Inventory', 'Inventory', 'מלאי', NOW(3)),
+ ('Menu.InventoryCustomer', 'My orders (client)', 'ההזמנות שלי (לקוח)', NOW(3)), ('Menu.InventorySupplier', 'My orders (contractor)', 'ההזמנות שלי (ספק)', NOW(3)),
+ ('Menu.DataViewsCustomer', 'Reports', 'דוחות', NOW(3)), ('Menu.DataViewsSupplier', 'Reports', 'דוחות', NOW(3)),
+ ('Menu.DataTransfer', 'Data transfer', 'העברת נתונים', NOW(3)), ('Menu.DataTransferCustomer', 'Data transfer', 'העברת נתונים', NOW(3)),
+ ('Menu.DataTransferSupplier', 'Download work orders', 'הורדת הזמנות', NOW(3)), ('Menu.MySuppliers', 'My suppliers', 'הספקים שלי', NOW(3)),
+ ('Menu.MyClients', 'My clients', 'הלקוחות שלי', NOW(3)), ('Menu.ExceptionsReport', 'Exceptions report', 'דוח חריגים', NOW(3)),
+ ('Menu.ApprovedMaterials', 'Approved materials', 'חומרים מאושרים', NOW(3)), ('Menu.Messages', 'Messages', 'הודעות', NOW(3)),
+ ('Menu.UserInfo', 'My details', 'הפרטים שלי', NOW(3)), ('Menu.Alerts', 'Alerts', 'התראות', NOW(3)),
+ ('Menu.AdvancedReports', 'Advanced reports', 'דוחות מתקדמים', NOW(3)), ('Menu.SearchSuppliers', 'Search suppliers', 'חיפוש ספקים', NOW(3));

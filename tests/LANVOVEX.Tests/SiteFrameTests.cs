@@ -45,7 +45,7 @@ namespace LANVOVEX.Tests
             new SigningIn().SignIn("admin", "wrong");
 
             Assert.Null(context.Session["UserId"]);
-            Assert.Contains("alert('" + Dictionary.Translate("Login.FaildMessage") + "')", context.Response.Output.ToString());
+            Assert.Contains("alert('Wrong user name or password')", context.Response.Output.ToString());
         }
 
         [Fact]

@@ -163,17 +163,12 @@ namespace LANVOVEX.Tests
             }
         }
 
-        class StandInDataSource : SqlDataSource
-        {
-            protected override DbProviderFactory GetDbProviderFactory() { return Factory; }
-        }
-
         [Fact]
         public void SqlDataSourceSelectsThroughTheProvider()
         {
             string tag = Unique();
             Scalar("INSERT INTO TableOrganizations (OrganizationName, IsClient) VALUES (@p0, 1)", tag);
-            var source = new StandInDataSource { ConnectionString = ConnectionString, ProviderName = "System.Data.SqlClient",
+            var source = new SqlDataSource { ConnectionString = ConnectionString, ProviderName = "LANVOVEX.SqlClient",
                 SelectCommand = "SELECT TOP 1 OrganizationName, IsClient FROM [dbo].[TableOrganizations] WHERE OrganizationName = @Name AND IsClient = @IsClient" };
             source.SelectParameters.Add("Name", tag);
             source.SelectParameters.Add("IsClient", "True");

@@ -1,0 +1,1 @@
+<%@ Application Inherits="LANVOVEX.Global" Language="C#" %>
