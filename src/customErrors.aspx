@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="customErrors.aspx.cs" Inherits="LANVOVEX.CustomErrors" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title>LANVOVEX - Error</title><link type="text/css" rel="stylesheet" href="/Style/Ixvalin_Stylesheet_v9.css" /></head>
+<head id="Head1" runat="server"><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>LANVOVEX - Error</title><link type="text/css" rel="stylesheet" href="/Style/Ixvalin_Stylesheet_v9.css" /></head>
 <body>
 <form id="aspnetForm" runat="server">
     <div class="SC_Content">

@@ -270,12 +270,18 @@ namespace LANVOVEX
     {
         internal static void RedirectTo(this HttpResponse response, string url)
         {
-            response.Redirect(url);
+            response.Redirect(Whole(url));
         }
 
         internal static void RedirectTo(this HttpResponse response, string url, bool endResponse)
         {
-            response.Redirect(url, endResponse);
+            response.Redirect(Whole(url), endResponse);
+        }
+
+        // Mono folds "//" all through a rooted URL, its query too ("?ReturnTo=http://..."): such a URL goes out with its host.
+        private static string Whole(string url)
+        {
+            return url != null && url.StartsWith("/") ? HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + url : url;
         }
 
         public static bool Include(this string text, string subString)
