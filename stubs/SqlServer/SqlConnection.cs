@@ -1,5 +1,5 @@
 // Stands in for SQL Server's SqlClient (System.Data.SqlClient) on MariaDB: the connection, its transaction,
-// the provider factory (web.config maps "System.Data.SqlClient" to it for SqlDataSource) and the data adapter,
+// the provider factory (web.config maps "LANVOVEX.SqlClient" to it for SqlDataSource) and the data adapter,
 // handing on to MySqlConnector. Connection strings are MySqlConnector strings.
 using System.Collections.Generic;
 using System.Data;
