@@ -200,3 +200,19 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
  ('Menu.ApprovedMaterials', 'Approved materials', 'חומרים מאושרים', NOW(3)), ('Menu.Messages', 'Messages', 'הודעות', NOW(3)),
  ('Menu.UserInfo', 'My details', 'הפרטים שלי', NOW(3)), ('Menu.Alerts', 'Alerts', 'התראות', NOW(3)),
  ('Menu.AdvancedReports', 'Advanced reports', 'דוחות מתקדמים', NOW(3)), ('Menu.SearchSuppliers', 'Search suppliers', 'חיפוש ספקים', NOW(3));
+
+-- == Home pages: the dashboard and the work-order list ==
+
+-- == Work-order inventory grids ==
+
+-- == Work-order forms, attachments, bulk update and disqualified material ==
+
+-- == Data transfer ==
+
+-- == Alerts and messages ==
+
+-- == Organizations, suppliers, users and administration ==
+
+-- == Reports: parameters and viewer, advanced reports, data reports ==
+
+-- == Chart reports, GalveRo reports and the exception views ==
