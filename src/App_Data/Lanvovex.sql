@@ -212,6 +212,159 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
 -- == Alerts and messages ==
 
 -- == Organizations, suppliers, users and administration ==
+-- The administrator's organization gets the payment type and classification editOrg and WebingAdmin read.
+UPDATE TableOrganizations SET PaymentTypeId = 1 WHERE OrganizationId = 1;
+INSERT INTO TableOrganizationClassifications VALUES (1, 1);
+INSERT INTO LookupClassifications VALUES (2, 'Machining'), (3, 'Electronics'), (4, 'Assembly');
+
+-- The two demo organizations whose data the administrator's page clears (ADMIN/default.aspx).
+INSERT INTO TableOrganizations (OrganizationName, IsClient, IsContractor, PaymentTypeId, DateCreated) VALUES
+  ('Dordaren', 1, 0, 1, NOW(3)), ('Evrera', 0, 1, 1, NOW(3));
+INSERT INTO TableOrganizationClassifications SELECT OrganizationId, 1 FROM TableOrganizations WHERE OrganizationName IN ('Dordaren', 'Evrera');
+
+-- SP_ClearDordaren / SP_ClearEvrera: clear the demo organization's work orders (and their markings), so its demo starts again.
+DELIMITER //
+CREATE PROCEDURE SP_ClearDordaren()
+BEGIN
+  DELETE m FROM TableUserWorkOrderMarkings m JOIN TableWorkOrder w ON w.WorkOrderId = m.WorkOrderId
+    JOIN TableOrganizations o ON o.OrganizationId IN (w.CustomerId, w.ContractorId) WHERE o.OrganizationName = 'Dordaren';
+  DELETE w FROM TableWorkOrder w JOIN TableOrganizations o ON o.OrganizationId IN (w.CustomerId, w.ContractorId) WHERE o.OrganizationName = 'Dordaren';
+END //
+CREATE PROCEDURE SP_ClearEvrera()
+BEGIN
+  DELETE m FROM TableUserWorkOrderMarkings m JOIN TableWorkOrder w ON w.WorkOrderId = m.WorkOrderId
+    JOIN TableOrganizations o ON o.OrganizationId IN (w.CustomerId, w.ContractorId) WHERE o.OrganizationName = 'Evrera';
+  DELETE w FROM TableWorkOrder w JOIN TableOrganizations o ON o.OrganizationId IN (w.CustomerId, w.ContractorId) WHERE o.OrganizationName = 'Evrera';
+END //
+DELIMITER ;
+
+
+-- A customer and a contractor have one relation: a second insert fails (SubContractorCard shows lblRelationExistsErr).
+ALTER TABLE TableOrganizationRelations ADD UNIQUE KEY UX_Relation (CustomerId, ContractorId);
+
+-- Terms of these pages.
+INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
+ ('Client.ContactPerson', 'Contact person', 'איש קשר', NOW(3)),
+ ('Client.ContactPersonEmail', 'Email', 'דואר אלקטרוני', NOW(3)),
+ ('Client.OpenOrders', 'Open orders', 'הזמנות פתוחות', NOW(3)),
+ ('Client.OpenQuantity', 'Open quantity', 'כמות פתוחה', NOW(3)),
+ ('Client.OrganizationName', 'Client', 'לקוח', NOW(3)),
+ ('Client.Title', 'My clients', 'הלקוחות שלי', NOW(3)),
+ ('Client.lblErrDelete', 'The relation has open orders and was not deleted', 'לקשר יש הזמנות פתוחות והוא לא נמחק', NOW(3)),
+ ('Client.lblNoMessages', 'No relations yet', 'אין עדיין קשרים', NOW(3)),
+ ('Client.lblSuccessDelete', 'The relation was deleted', 'הקשר נמחק', NOW(3)),
+ ('ClientsCard.Close', 'Close', 'סגירה', NOW(3)),
+ ('ClientsCard.DefaultCost', 'Default cost', 'עלות ברירת מחדל', NOW(3)),
+ ('ClientsCard.DefaultPeriodDays', 'Default period (days)', 'משך ברירת מחדל (ימים)', NOW(3)),
+ ('ClientsCard.DeviationParam', 'Deviation', 'סטייה', NOW(3)),
+ ('ClientsCard.Email', 'Email', 'דואר אלקטרוני', NOW(3)),
+ ('ClientsCard.Phone', 'Phone', 'טלפון', NOW(3)),
+ ('ClientsCard.Save', 'Save', 'שמירה', NOW(3)),
+ ('ClientsCard.Title', 'Client', 'לקוח', NOW(3)),
+ ('ClientsCard.lblContactPerson', 'Contact person', 'איש קשר', NOW(3)),
+ ('ClientsCard.lblContractorNumber', 'Client code', 'קוד לקוח', NOW(3)),
+ ('ClientsCard.lblRelationExistsErr', 'This relation exists already', 'הקשר כבר קיים', NOW(3)),
+ ('ClientsCard.lblSubContractor', 'Client', 'לקוח', NOW(3)),
+ ('ClientsCard.lblSuccessfullSaving', 'Saved', 'נשמר', NOW(3)),
+ ('DictEdit.Filter', 'Filter', 'סינון', NOW(3)),
+ ('SubContractorCard.Close', 'Close', 'סגירה', NOW(3)),
+ ('SubContractorCard.DefaultCost', 'Default cost', 'עלות ברירת מחדל', NOW(3)),
+ ('SubContractorCard.DefaultPeriodDays', 'Default period (days)', 'משך ברירת מחדל (ימים)', NOW(3)),
+ ('SubContractorCard.DeviationParam', 'Deviation', 'סטייה', NOW(3)),
+ ('SubContractorCard.Email', 'Email', 'דואר אלקטרוני', NOW(3)),
+ ('SubContractorCard.Phone', 'Phone', 'טלפון', NOW(3)),
+ ('SubContractorCard.Save', 'Save', 'שמירה', NOW(3)),
+ ('SubContractorCard.Title', 'Supplier', 'ספק', NOW(3)),
+ ('SubContractorCard.lblContactPerson', 'Contact person', 'איש קשר', NOW(3)),
+ ('SubContractorCard.lblContractorNumber', 'Supplier code', 'קוד ספק', NOW(3)),
+ ('SubContractorCard.lblRelationExistsErr', 'This relation exists already', 'הקשר כבר קיים', NOW(3)),
+ ('SubContractorCard.lblSubContractor', 'Supplier', 'ספק', NOW(3)),
+ ('SubContractorCard.lblSuccessfullSaving', 'Saved', 'נשמר', NOW(3)),
+ ('SubContractors.ContactPerson', 'Contact person', 'איש קשר', NOW(3)),
+ ('SubContractors.ContactPersonEmail', 'Email', 'דואר אלקטרוני', NOW(3)),
+ ('SubContractors.OpenOrders', 'Open orders', 'הזמנות פתוחות', NOW(3)),
+ ('SubContractors.OpenQuantity', 'Open quantity', 'כמות פתוחה', NOW(3)),
+ ('SubContractors.OrganizationName', 'Supplier', 'ספק', NOW(3)),
+ ('SubContractors.Title', 'My suppliers', 'הספקים שלי', NOW(3)),
+ ('SubContractors.lblErrDelete', 'The relation has open orders and was not deleted', 'לקשר יש הזמנות פתוחות והוא לא נמחק', NOW(3)),
+ ('SubContractors.lblNoMessages', 'No relations yet', 'אין עדיין קשרים', NOW(3)),
+ ('SubContractors.lblSuccessDelete', 'The relation was deleted', 'הקשר נמחק', NOW(3)),
+ ('UserCard.Address', 'Address', 'כתובת', NOW(3)),
+ ('UserCard.Close', 'Close', 'סגירה', NOW(3)),
+ ('UserCard.Culture', 'Language', 'שפה', NOW(3)),
+ ('UserCard.DateFormat', 'Date format', 'תבנית תאריך', NOW(3)),
+ ('UserCard.Email', 'Email', 'דואר אלקטרוני', NOW(3)),
+ ('UserCard.Encoding', 'File encoding', 'קידוד קבצים', NOW(3)),
+ ('UserCard.FullName', 'Full name', 'שם מלא', NOW(3)),
+ ('UserCard.Organization', 'Organization', 'ארגון', NOW(3)),
+ ('UserCard.Password', 'Password', 'סיסמה', NOW(3)),
+ ('UserCard.Phone', 'Phone', 'טלפון', NOW(3)),
+ ('UserCard.Role', 'Role', 'תפקיד', NOW(3)),
+ ('UserCard.RowsInGrid', 'Rows per grid', 'שורות בטבלה', NOW(3)),
+ ('UserCard.Save', 'Save', 'שמירה', NOW(3)),
+ ('UserCard.UserName', 'User name', 'שם משתמש', NOW(3)),
+ ('UserCard.lblUpdatingUserMsgErr', 'This user name is taken', 'שם המשתמש תפוס', NOW(3)),
+ ('UserCard.lblUpdatingUserMsgSucc', 'The user was saved', 'המשתמש נשמר', NOW(3)),
+ ('UserInfo.Address', 'Address', 'כתובת', NOW(3)),
+ ('UserInfo.CanChangeTitle', 'You can change your details here', 'כאן ניתן לשנות את הפרטים שלך', NOW(3)),
+ ('UserInfo.Close', 'Close', 'סגירה', NOW(3)),
+ ('UserInfo.Email', 'Email', 'דואר אלקטרוני', NOW(3)),
+ ('UserInfo.FullName', 'Full name', 'שם מלא', NOW(3)),
+ ('UserInfo.NumRowsInGridview', 'Rows per grid', 'שורות בטבלה', NOW(3)),
+ ('UserInfo.Organization', 'Organization', 'ארגון', NOW(3)),
+ ('UserInfo.Password', 'New password', 'סיסמה חדשה', NOW(3)),
+ ('UserInfo.Phone', 'Phone', 'טלפון', NOW(3)),
+ ('UserInfo.Role', 'Role', 'תפקיד', NOW(3)),
+ ('UserInfo.Save', 'Save', 'שמירה', NOW(3)),
+ ('UserInfo.UserName', 'User name', 'שם משתמש', NOW(3)),
+ ('UserInfo.succLabel', 'Your details were saved', 'הפרטים נשמרו', NOW(3)),
+ ('Users.Email', 'Email', 'דואר אלקטרוני', NOW(3)),
+ ('Users.FullName', 'Full name', 'שם מלא', NOW(3)),
+ ('Users.NewUser', 'New user', 'משתמש חדש', NOW(3)),
+ ('Users.Organization', 'Organization', 'ארגון', NOW(3)),
+ ('Users.Role', 'Role', 'תפקיד', NOW(3)),
+ ('Users.UserName', 'User name', 'שם משתמש', NOW(3)),
+ ('WebingAdmin.ContactPerson', 'Contact person', 'איש קשר', NOW(3)),
+ ('WebingAdmin.ContactPersonEmail', 'Email', 'דואר אלקטרוני', NOW(3)),
+ ('WebingAdmin.IsClient', 'Client', 'לקוח', NOW(3)),
+ ('WebingAdmin.IsContractor', 'Contractor', 'ספק', NOW(3)),
+ ('WebingAdmin.OrganizationName', 'Organization', 'ארגון', NOW(3)),
+ ('WebingAdmin.lblClassification', 'Classification', 'סיווג', NOW(3)),
+ ('WebingAdmin.lblErrMsg', 'The organization has relations or orders and was not deleted', 'לארגון יש קשרים או הזמנות והוא לא נמחק', NOW(3)),
+ ('WebingAdmin.lblNoOrgFound', 'No organization found', 'לא נמצאו ארגונים', NOW(3)),
+ ('WebingAdmin.lblOrgName', 'Name', 'שם', NOW(3)),
+ ('WebingAdmin.lblSortingCriteria', 'Search organizations:', 'חיפוש ארגונים:', NOW(3)),
+ ('WebingAdmin.lblSuccessMsg', 'The organization was deleted', 'הארגון נמחק', NOW(3)),
+ ('adminDefault.ClearDordarenButton', 'Clear Dordaren demo data', 'ניקוי נתוני ההדגמה של Dordaren', NOW(3)),
+ ('adminDefault.ClearEvreraButton', 'Clear Evrera demo data', 'ניקוי נתוני ההדגמה של Evrera', NOW(3)),
+ ('adminDefault.Label1', 'Administrators'' notes', 'הערות מנהלים', NOW(3)),
+ ('adminDefault.SelectTitleLabel', 'Administration', 'ניהול', NOW(3)),
+ ('adminDefault.lblEdit', 'Edit', 'עריכה', NOW(3)),
+ ('adminDefault.lblUpdate', 'Save', 'שמירה', NOW(3)),
+ ('adminDefault.txtAdminText', 'Notes for the administrators.', 'הערות למנהלים.', NOW(3)),
+ ('contractorSearch.AddSupplier', 'Add supplier', 'הוספת ספק', NOW(3)),
+ ('contractorSearch.Classification', 'Classification', 'סיווג', NOW(3)),
+ ('contractorSearch.ContactPerson', 'Contact person', 'איש קשר', NOW(3)),
+ ('contractorSearch.OrganizationName', 'Supplier', 'ספק', NOW(3)),
+ ('contractorSearch.Relations', 'Relations', 'קשרים', NOW(3)),
+ ('contractorSearch.Tag', 'Tags', 'תגיות', NOW(3)),
+ ('contractorSearch.WebSite', 'Web site', 'אתר אינטרנט', NOW(3)),
+ ('contractorSearch.orgNameLit', 'Name', 'שם', NOW(3)),
+ ('contractorSearch.submitMe', 'Search', 'חיפוש', NOW(3)),
+ ('editOrg.Cancel', 'Cancel', 'ביטול', NOW(3)),
+ ('editOrg.CheckBoxClient', 'Client', 'לקוח', NOW(3)),
+ ('editOrg.CheckBoxContractor', 'Contractor', 'ספק', NOW(3)),
+ ('editOrg.Label1', 'Classification', 'סיווג', NOW(3)),
+ ('editOrg.Save', 'Save', 'שמירה', NOW(3)),
+ ('editOrg.lblContactPerson', 'Contact person', 'איש קשר', NOW(3)),
+ ('editOrg.lblContactPersonPhone', 'Contact phone', 'טלפון איש קשר', NOW(3)),
+ ('editOrg.lblEMail', 'Contact email', 'דואר אלקטרוני איש קשר', NOW(3)),
+ ('editOrg.lblOrgAddress', 'Address', 'כתובת', NOW(3)),
+ ('editOrg.lblOrgName', 'Name', 'שם', NOW(3)),
+ ('editOrg.lblPaymentTypeId', 'Payment type', 'סוג תשלום', NOW(3)),
+ ('editOrg.lblTag', 'Tags', 'תגיות', NOW(3)),
+ ('editOrg.lblWebSite', 'Web site', 'אתר אינטרנט', NOW(3));
+
 
 -- == Reports: parameters and viewer, advanced reports, data reports ==
 

@@ -132,7 +132,7 @@ namespace LANVOVEX.IXVALIN
         {
             if (ViewState["Referer"] != null) Response.RedirectTo((string)ViewState["Referer"]);
             else
-                Response.Redirect("~/IXVALIN/subcontractors.aspx?p=1.1.2.1");
+                Response.Redirect("~/IXVALIN/SubContractors.aspx?p=1.1.2.1");
         }
         /// <summary>
         /// Handles the SelectedIndexChanged event of the ddlSubContractorsList control.

@@ -70,7 +70,7 @@ namespace LANVOVEX.IXVALIN.Clients
         }
         protected void imgAddNewOnNoRows_Click(object sender, ImageClickEventArgs e)
         {
-            Response.RedirectTo(@"SubContractorCard.aspx?ContractorId=-1");
+            Response.RedirectTo(@"~/IXVALIN/SubContractorCard.aspx?ContractorId=-1");
         }
     }
 }
