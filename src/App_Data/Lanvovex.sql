@@ -218,8 +218,8 @@ INSERT INTO TableOrganizationClassifications VALUES (1, 1);
 INSERT INTO LookupClassifications VALUES (2, 'Machining'), (3, 'Electronics'), (4, 'Assembly');
 
 -- The two demo organizations whose data the administrator's page clears (ADMIN/default.aspx).
-INSERT INTO TableOrganizations (OrganizationName, IsClient, IsContractor, PaymentTypeId, DateCreated) VALUES
-  ('Dordaren', 1, 0, 1, NOW(3)), ('Evrera', 0, 1, 1, NOW(3));
+INSERT INTO TableOrganizations (OrganizationName, IsClient, IsContractor, PaymentTypeId, ContactPersonEmail, DateCreated) VALUES
+  ('Dordaren', 1, 0, 1, 'demo@dordaren.example', NOW(3)), ('Evrera', 0, 1, 1, 'demo@evrera.example', NOW(3));
 INSERT INTO TableOrganizationClassifications SELECT OrganizationId, 1 FROM TableOrganizations WHERE OrganizationName IN ('Dordaren', 'Evrera');
 
 -- SP_ClearDordaren / SP_ClearEvrera: clear the demo organization's work orders (and their markings), so its demo starts again.

@@ -11,7 +11,7 @@
     <asp:Button ID="hyperlinqAddClient" runat="server" Text="<%$ Dict: contractorSearch.AddSupplier %>" UseSubmitBehavior="false"
         OnClientClick="location.href='SubContractorCard.aspx?ContractorId=-1'; return false;" />
     <asp:CustomValidator ID="CustomValidator1" runat="server" />
-    <asp:GridView ID="GridView1" runat="server" DataSourceID="LinqDataSource2" AutoGenerateColumns="false">
+    <asp:GridView ID="GridView1" runat="server" DataSourceID="LinqDataSource2" AutoGenerateColumns="false" EnableViewState="false">
         <Columns>
             <asp:TemplateField HeaderText="<%$ Dict: contractorSearch.OrganizationName %>"><ItemTemplate><%# Eval("Key.OrganizationName") %></ItemTemplate></asp:TemplateField>
             <asp:TemplateField HeaderText="<%$ Dict: contractorSearch.Tag %>"><ItemTemplate><%# Eval("Key.Tag") %></ItemTemplate></asp:TemplateField>

@@ -10,7 +10,7 @@ namespace LANVOVEX.admin
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!(SessParam.RoleId == 60))
-                Response.Redirect("~/default.aspx");
+                Response.Redirect("~/Default.aspx");
         
         }
     }
