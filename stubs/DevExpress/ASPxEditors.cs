@@ -1,4 +1,4 @@
-// Stands in for DevExpress ASP.NET editors (DevExpress.Web.ASPxEditors): plain Web Forms text boxes, label and select.
+// Stands in for DevExpress ASP.NET editors (DevExpress.Web.ASPxEditors): plain Web Forms text boxes, label, select and button.
 using System;
 using System.Collections;
 using System.Globalization;
@@ -96,6 +96,10 @@ namespace DevExpress.Web.ASPxEditors
     }
 
     public class ASPxLabel : Label
+    {
+    }
+
+    public class ASPxButton : Button
     {
     }
 }
