@@ -31,6 +31,8 @@ namespace LANVOVEX.WebControls
     public class LinqDataSourceView : System.Web.UI.WebControls.LinqDataSourceView
     {
         readonly LinqDataSource owner;
+        // Keywords in any case (NULL) and expressions in OrderBy, as LinqDataSource's own parser takes them.
+        static readonly ParsingConfig config = new ParsingConfig { IsCaseSensitive = false, RestrictOrderByToPropertyOrField = false };
 
         public LinqDataSourceView(LinqDataSource owner) : base(owner, "DefaultView", HttpContext.Current) { this.owner = owner; }
 
@@ -67,9 +69,9 @@ namespace LANVOVEX.WebControls
             else if (e.Result is IEnumerable && !(e.Result is string)) q = ((IEnumerable)e.Result).AsQueryable();
             else q = new[] { e.Result }.AsQueryable();
             string whereText = Str("Where");
-            if (whereText.Trim() != "") q = q.Where(Expr(whereText, where, q.ElementType, out object[] wv), wv);
+            if (whereText.Trim() != "") q = q.Where(config, Expr(whereText, where, q.ElementType, out object[] wv), wv);
             string order = string.Join(",", new[] { arguments.SortExpression, Str("OrderBy") }.Where(s => !string.IsNullOrEmpty(s) && s.Trim() != ""));
-            if (order != "") q = q.OrderBy(Expr(order, orderBy, q.ElementType, out object[] ov), ov);
+            if (order != "") q = q.OrderBy(config, Expr(order, orderBy, q.ElementType, out object[] ov), ov);
             int total = -1;
             if (arguments.RetrieveTotalRowCount) arguments.TotalRowCount = total = q.Count();
             if (arguments.MaximumRows > 0) q = q.Skip(arguments.StartRowIndex).Take(arguments.MaximumRows);
@@ -105,7 +107,8 @@ namespace LANVOVEX.WebControls
         static object Convert(object value, Type type)
         {
             Type t = Nullable.GetUnderlyingType(type) ?? type;
-            if (!(value is string) || t == typeof(string)) return value;
+            if (value == null || t.IsInstanceOfType(value)) return value;
+            if (!(value is string)) return System.Convert.ChangeType(value, t, CultureInfo.CurrentCulture);
             if ((string)value == "") return null;
             return TypeDescriptor.GetConverter(t).ConvertFromString(null, CultureInfo.CurrentCulture, (string)value);
         }
@@ -145,7 +148,7 @@ namespace LANVOVEX.WebControls
                 where.Add(p.Name + " == @" + args.Count);
                 args.Add(Convert(v, p.PropertyType));
             }
-            return q.Where(string.Join(" && ", where), args.ToArray()).Cast<object>().Single();
+            return q.Where(config, string.Join(" && ", where), args.ToArray()).Cast<object>().Single();
         }
 
         protected override int ExecuteInsert(IDictionary values)
