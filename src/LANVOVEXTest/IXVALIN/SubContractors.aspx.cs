@@ -3,6 +3,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using LANVOVEX.Bll;
+using System.Web.UI.DataVisualization.Charting;
 
 
 namespace LANVOVEX.IXVALIN
