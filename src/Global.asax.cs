@@ -15,7 +15,10 @@ namespace LANVOVEX
         protected void Application_Start(object sender, EventArgs e)
         {
             Log.WriteInfo("--- Application Started ---");
+            int alertPeriod = int.Parse(Utils.AppSettings("AlertRunMinutes")) * 60000;
+            alertTimer = new System.Threading.Timer(o => { Utils.CheckAlerts(); Utils.SendPendingAlerts(); }, null, alertPeriod, alertPeriod);
         }
+        static System.Threading.Timer alertTimer;
 
         protected void Application_Error(object sender, EventArgs e)
         {

@@ -210,6 +210,308 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
 -- == Data transfer ==
 
 -- == Alerts and messages ==
+-- Alert definitions (CreateAlert): the owner, the actions, the events (a new row; changes of the chosen fields),
+-- the name, the fields the mail shows and critical. AlertGetExistingAlertDefinition returns the columns in this order.
+CREATE TABLE TableAlertDefinitions (
+  AlertId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, UserId INT NOT NULL,
+  ActionEmail BOOLEAN NOT NULL DEFAULT 0, ActionMarkRow BOOLEAN NOT NULL DEFAULT 0, EventNewRow BOOLEAN NOT NULL DEFAULT 0,
+  EventSplitId BOOLEAN NOT NULL DEFAULT 0, EventCustomerWorkOrderNumber BOOLEAN NOT NULL DEFAULT 0, EventContractorWorkOrderNumber BOOLEAN NOT NULL DEFAULT 0, EventContractorLotNumber BOOLEAN NOT NULL DEFAULT 0,
+  EventSendDate BOOLEAN NOT NULL DEFAULT 0, EventRequestedDelivaryDate BOOLEAN NOT NULL DEFAULT 0, EventPlannedDelivaryDate BOOLEAN NOT NULL DEFAULT 0, EventActualDelivaryDate BOOLEAN NOT NULL DEFAULT 0,
+  EventCustomerPriority BOOLEAN NOT NULL DEFAULT 0, EventQuantity BOOLEAN NOT NULL DEFAULT 0, EventCustomerCatalougeCode BOOLEAN NOT NULL DEFAULT 0, EventProductDescription BOOLEAN NOT NULL DEFAULT 0,
+  EventTextFieldA BOOLEAN NOT NULL DEFAULT 0, EventTextFieldB BOOLEAN NOT NULL DEFAULT 0, EventRemarks BOOLEAN NOT NULL DEFAULT 0, EventOrderNumber BOOLEAN NOT NULL DEFAULT 0,
+  EventUpdateDate BOOLEAN NOT NULL DEFAULT 0, EventDateCreated BOOLEAN NOT NULL DEFAULT 0, EventUpdateBy BOOLEAN NOT NULL DEFAULT 0, EventTotalSum BOOLEAN NOT NULL DEFAULT 0,
+  EventContractorCatalogueCode BOOLEAN NOT NULL DEFAULT 0, EventDateFieldA BOOLEAN NOT NULL DEFAULT 0, EventDateFieldB BOOLEAN NOT NULL DEFAULT 0, EventoriginalWoForDist BOOLEAN NOT NULL DEFAULT 0,
+  EventoriginalQuantity BOOLEAN NOT NULL DEFAULT 0, EventOriginalPlannedDeliveryDate BOOLEAN NOT NULL DEFAULT 0, EventOriginalRequestedDeliveryDate BOOLEAN NOT NULL DEFAULT 0, EventCustomerOrderNumber BOOLEAN NOT NULL DEFAULT 0,
+  EventTextFieldC BOOLEAN NOT NULL DEFAULT 0, EventCurrentLifeCycleStage BOOLEAN NOT NULL DEFAULT 0, EventPreviousLifeCycleStage BOOLEAN NOT NULL DEFAULT 0,
+  AlertName VARCHAR(255) NOT NULL DEFAULT '',
+  EmailSplitId BOOLEAN NOT NULL DEFAULT 0, EmailCustomerWorkOrderNumber BOOLEAN NOT NULL DEFAULT 0, EmailContractorWorkOrderNumber BOOLEAN NOT NULL DEFAULT 0, EmailContractorLotNumber BOOLEAN NOT NULL DEFAULT 0,
+  EmailSendDate BOOLEAN NOT NULL DEFAULT 0, EmailRequestedDelivaryDate BOOLEAN NOT NULL DEFAULT 0, EmailPlannedDelivaryDate BOOLEAN NOT NULL DEFAULT 0, EmailActualDelivaryDate BOOLEAN NOT NULL DEFAULT 0,
+  EmailCustomerPriority BOOLEAN NOT NULL DEFAULT 0, EmailQuantity BOOLEAN NOT NULL DEFAULT 0, EmailCustomerCatalougeCode BOOLEAN NOT NULL DEFAULT 0, EmailProductDescription BOOLEAN NOT NULL DEFAULT 0,
+  EmailTextFieldA BOOLEAN NOT NULL DEFAULT 0, EmailTextFieldB BOOLEAN NOT NULL DEFAULT 0, EmailRemarks BOOLEAN NOT NULL DEFAULT 0, EmailOrderNumber BOOLEAN NOT NULL DEFAULT 0,
+  EmailUpdateDate BOOLEAN NOT NULL DEFAULT 0, EmailDateCreated BOOLEAN NOT NULL DEFAULT 0, EmailUpdateBy BOOLEAN NOT NULL DEFAULT 0, EmailTotalSum BOOLEAN NOT NULL DEFAULT 0,
+  EmailContractorCatalogueCode BOOLEAN NOT NULL DEFAULT 0, EmailDateFieldA BOOLEAN NOT NULL DEFAULT 0, EmailDateFieldB BOOLEAN NOT NULL DEFAULT 0, EmailoriginalWoForDist BOOLEAN NOT NULL DEFAULT 0,
+  EmailoriginalQuantity BOOLEAN NOT NULL DEFAULT 0, EmailOriginalPlannedDeliveryDate BOOLEAN NOT NULL DEFAULT 0, EmailOriginalRequestedDeliveryDate BOOLEAN NOT NULL DEFAULT 0, EmailCustomerOrderNumber BOOLEAN NOT NULL DEFAULT 0,
+  EmailTextFieldC BOOLEAN NOT NULL DEFAULT 0,
+  IsCritical BOOLEAN NOT NULL DEFAULT 0, EventChangedRow BOOLEAN NOT NULL DEFAULT 0, DateCreated DATETIME(3), UpdateDate DATETIME(3)
+);
+-- The partner organizations an alert covers: relations (TableOrganizationRelations.RelationId) of the owner's organization.
+CREATE TABLE TableAlertOrganizations (AlertId INT NOT NULL, RelationId INT NOT NULL, PRIMARY KEY (AlertId, RelationId));
+-- Changes of work orders, written by the triggers below: one row per changed field, 'NewRow' for a new work order.
+-- Checked once an alert run has compared them with the alert definitions.
+CREATE TABLE TableAlertChanges (
+  ChangeId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, WorkOrderId INT NOT NULL, FieldName VARCHAR(50) NOT NULL,
+  OldValue LONGTEXT, NewValue LONGTEXT, UpdateBy INT, ChangeDate DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
+  Checked BOOLEAN NOT NULL DEFAULT 0, KEY IX_Checked (Checked)
+);
+-- One row per alert, work order and run: SetNum numbers the rows of one alert in one run (AlertSet.aspx?SetNum=, the mail).
+-- IsOpen: the row is marked for the user (ActionMarkRow) until closed (GalveRo_CloseRowMarking sets CloseDate);
+-- rows of an alert that only mails are stored with IsOpen = 0 and no CloseDate.
+CREATE TABLE TableAlertMarkings (
+  MarkingId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, AlertId INT NOT NULL, UserId INT NOT NULL, WorkOrderId INT NOT NULL,
+  SetNum INT NOT NULL, Changes LONGTEXT, MarkDate DATETIME(3) NOT NULL, IsOpen BOOLEAN NOT NULL DEFAULT 1, CloseDate DATETIME(3),
+  KEY IX_User (UserId, IsOpen), KEY IX_Set (SetNum)
+);
+-- Mails of the alert runs, sent by AlertSendPendingMails (SentDate).
+CREATE TABLE TableAlertPendingMails (
+  MailId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, UserId INT NOT NULL, AlertId INT NOT NULL, SetNum INT NOT NULL,
+  Recipient VARCHAR(100) NOT NULL, Subject VARCHAR(255) NOT NULL, Content LONGTEXT NOT NULL, DateCreated DATETIME(3) NOT NULL,
+  SentDate DATETIME(3), KEY IX_Sent (SentDate)
+);
+
+DELIMITER //
+CREATE TRIGGER TableWorkOrder_AlertInsert AFTER INSERT ON TableWorkOrder FOR EACH ROW
+  INSERT INTO TableAlertChanges (WorkOrderId, FieldName, UpdateBy) VALUES (NEW.WorkOrderId, 'NewRow', NEW.UpdateBy) //
+CREATE TRIGGER TableWorkOrder_AlertUpdate AFTER UPDATE ON TableWorkOrder FOR EACH ROW
+  INSERT INTO TableAlertChanges (WorkOrderId, FieldName, OldValue, NewValue, UpdateBy)
+  SELECT NEW.WorkOrderId, f, o, n, NEW.UpdateBy FROM (
+    SELECT 'SplitId' f, OLD.SplitId <=> NEW.SplitId s, OLD.SplitId o, NEW.SplitId n
+    UNION ALL SELECT 'CustomerWorkOrderNumber', OLD.CustomerWorkOrderNumber <=> NEW.CustomerWorkOrderNumber, OLD.CustomerWorkOrderNumber, NEW.CustomerWorkOrderNumber
+    UNION ALL SELECT 'ContractorWorkOrderNumber', OLD.ContractorWorkOrderNumber <=> NEW.ContractorWorkOrderNumber, OLD.ContractorWorkOrderNumber, NEW.ContractorWorkOrderNumber
+    UNION ALL SELECT 'ContractorLotNumber', OLD.ContractorLotNumber <=> NEW.ContractorLotNumber, OLD.ContractorLotNumber, NEW.ContractorLotNumber
+    UNION ALL SELECT 'SendDate', OLD.SendDate <=> NEW.SendDate, DATE_FORMAT(OLD.SendDate, '%d/%m/%Y'), DATE_FORMAT(NEW.SendDate, '%d/%m/%Y')
+    UNION ALL SELECT 'RequestedDelivaryDate', OLD.RequestedDelivaryDate <=> NEW.RequestedDelivaryDate, DATE_FORMAT(OLD.RequestedDelivaryDate, '%d/%m/%Y'), DATE_FORMAT(NEW.RequestedDelivaryDate, '%d/%m/%Y')
+    UNION ALL SELECT 'PlannedDelivaryDate', OLD.PlannedDelivaryDate <=> NEW.PlannedDelivaryDate, DATE_FORMAT(OLD.PlannedDelivaryDate, '%d/%m/%Y'), DATE_FORMAT(NEW.PlannedDelivaryDate, '%d/%m/%Y')
+    UNION ALL SELECT 'ActualDelivaryDate', OLD.ActualDelivaryDate <=> NEW.ActualDelivaryDate, DATE_FORMAT(OLD.ActualDelivaryDate, '%d/%m/%Y'), DATE_FORMAT(NEW.ActualDelivaryDate, '%d/%m/%Y')
+    UNION ALL SELECT 'CustomerPriority', OLD.CustomerPriority <=> NEW.CustomerPriority, OLD.CustomerPriority, NEW.CustomerPriority
+    UNION ALL SELECT 'Quantity', OLD.Quantity <=> NEW.Quantity, OLD.Quantity, NEW.Quantity
+    UNION ALL SELECT 'CustomerCatalougeCode', OLD.CustomerCatalougeCode <=> NEW.CustomerCatalougeCode, OLD.CustomerCatalougeCode, NEW.CustomerCatalougeCode
+    UNION ALL SELECT 'ProductDescription', OLD.ProductDescription <=> NEW.ProductDescription, OLD.ProductDescription, NEW.ProductDescription
+    UNION ALL SELECT 'TextFieldA', OLD.TextFieldA <=> NEW.TextFieldA, OLD.TextFieldA, NEW.TextFieldA
+    UNION ALL SELECT 'TextFieldB', OLD.TextFieldB <=> NEW.TextFieldB, OLD.TextFieldB, NEW.TextFieldB
+    UNION ALL SELECT 'Remarks', OLD.Remarks <=> NEW.Remarks, OLD.Remarks, NEW.Remarks
+    UNION ALL SELECT 'OrderNumber', OLD.OrderNumber <=> NEW.OrderNumber, OLD.OrderNumber, NEW.OrderNumber
+    UNION ALL SELECT 'UpdateDate', OLD.UpdateDate <=> NEW.UpdateDate, DATE_FORMAT(OLD.UpdateDate, '%d/%m/%Y %H:%i'), DATE_FORMAT(NEW.UpdateDate, '%d/%m/%Y %H:%i')
+    UNION ALL SELECT 'DateCreated', OLD.DateCreated <=> NEW.DateCreated, DATE_FORMAT(OLD.DateCreated, '%d/%m/%Y %H:%i'), DATE_FORMAT(NEW.DateCreated, '%d/%m/%Y %H:%i')
+    UNION ALL SELECT 'UpdateBy', OLD.UpdateBy <=> NEW.UpdateBy, OLD.UpdateBy, NEW.UpdateBy
+    UNION ALL SELECT 'TotalSum', OLD.TotalSum <=> NEW.TotalSum, OLD.TotalSum, NEW.TotalSum
+    UNION ALL SELECT 'ContractorCatalogueCode', OLD.ContractorCatalogueCode <=> NEW.ContractorCatalogueCode, OLD.ContractorCatalogueCode, NEW.ContractorCatalogueCode
+    UNION ALL SELECT 'DateFieldA', OLD.DateFieldA <=> NEW.DateFieldA, DATE_FORMAT(OLD.DateFieldA, '%d/%m/%Y'), DATE_FORMAT(NEW.DateFieldA, '%d/%m/%Y')
+    UNION ALL SELECT 'DateFieldB', OLD.DateFieldB <=> NEW.DateFieldB, DATE_FORMAT(OLD.DateFieldB, '%d/%m/%Y'), DATE_FORMAT(NEW.DateFieldB, '%d/%m/%Y')
+    UNION ALL SELECT 'originalWoForDist', OLD.originalWoForDist <=> NEW.originalWoForDist, OLD.originalWoForDist, NEW.originalWoForDist
+    UNION ALL SELECT 'originalQuantity', OLD.originalQuantity <=> NEW.originalQuantity, OLD.originalQuantity, NEW.originalQuantity
+    UNION ALL SELECT 'OriginalPlannedDeliveryDate', OLD.OriginalPlannedDeliveryDate <=> NEW.OriginalPlannedDeliveryDate, DATE_FORMAT(OLD.OriginalPlannedDeliveryDate, '%d/%m/%Y'), DATE_FORMAT(NEW.OriginalPlannedDeliveryDate, '%d/%m/%Y')
+    UNION ALL SELECT 'OriginalRequestedDeliveryDate', OLD.OriginalRequestedDeliveryDate <=> NEW.OriginalRequestedDeliveryDate, DATE_FORMAT(OLD.OriginalRequestedDeliveryDate, '%d/%m/%Y'), DATE_FORMAT(NEW.OriginalRequestedDeliveryDate, '%d/%m/%Y')
+    UNION ALL SELECT 'CustomerOrderNumber', OLD.CustomerOrderNumber <=> NEW.CustomerOrderNumber, OLD.CustomerOrderNumber, NEW.CustomerOrderNumber
+    UNION ALL SELECT 'TextFieldC', OLD.TextFieldC <=> NEW.TextFieldC, OLD.TextFieldC, NEW.TextFieldC) x WHERE NOT s //
+
+-- CreateUserAlert (CreateAlert.SubmitButton_Click): a new alert (ExistingAlertId 0) or the owner's alert changed; its organizations
+-- are cleared for the page to add the checked ones. AlertId 0 with Answer when the alert is not the user's.
+CREATE PROCEDURE CreateUserAlert(
+    IN UserId INT, IN ExistingAlertId INT, IN ActionEmail BOOLEAN, IN ActionMarkRow BOOLEAN,
+    IN EventNewRow BOOLEAN, IN EventChangedRow BOOLEAN, IN EventSplitId BOOLEAN, IN IsCritical BOOLEAN,
+    IN EventCustomerWorkOrderNumber BOOLEAN, IN EventContractorWorkOrderNumber BOOLEAN, IN EventContractorLotNumber BOOLEAN, IN EventSendDate BOOLEAN,
+    IN EventRequestedDelivaryDate BOOLEAN, IN EventPlannedDelivaryDate BOOLEAN, IN EventActualDelivaryDate BOOLEAN, IN EventCustomerPriority BOOLEAN,
+    IN EventQuantity BOOLEAN, IN EventCustomerCatalougeCode BOOLEAN, IN EventProductDescription BOOLEAN, IN EventTextFieldA BOOLEAN,
+    IN EventTextFieldB BOOLEAN, IN EventRemarks BOOLEAN, IN EventOrderNumber BOOLEAN, IN EventUpdateDate BOOLEAN,
+    IN EventDateCreated BOOLEAN, IN EventUpdateBy BOOLEAN, IN EventTotalSum BOOLEAN, IN EventContractorCatalogueCode BOOLEAN,
+    IN EventDateFieldA BOOLEAN, IN EventDateFieldB BOOLEAN, IN EventoriginalWoForDist BOOLEAN, IN EventoriginalQuantity BOOLEAN,
+    IN EventOriginalPlannedDeliveryDate BOOLEAN, IN EventOriginalRequestedDeliveryDate BOOLEAN, IN EventCustomerOrderNumber BOOLEAN, IN EventTextFieldC BOOLEAN,
+    IN EventCurrentLifeCycleStage BOOLEAN, IN EventPreviousLifeCycleStage BOOLEAN, IN EmailSplitId BOOLEAN, IN EmailCustomerWorkOrderNumber BOOLEAN,
+    IN EmailContractorWorkOrderNumber BOOLEAN, IN EmailContractorLotNumber BOOLEAN, IN EmailSendDate BOOLEAN, IN EmailRequestedDelivaryDate BOOLEAN,
+    IN EmailPlannedDelivaryDate BOOLEAN, IN EmailActualDelivaryDate BOOLEAN, IN EmailCustomerPriority BOOLEAN, IN EmailQuantity BOOLEAN,
+    IN EmailCustomerCatalougeCode BOOLEAN, IN EmailProductDescription BOOLEAN, IN EmailTextFieldA BOOLEAN, IN EmailTextFieldB BOOLEAN,
+    IN EmailRemarks BOOLEAN, IN EmailOrderNumber BOOLEAN, IN EmailUpdateDate BOOLEAN, IN EmailDateCreated BOOLEAN,
+    IN EmailUpdateBy BOOLEAN, IN EmailTotalSum BOOLEAN, IN EmailContractorCatalogueCode BOOLEAN, IN EmailDateFieldA BOOLEAN,
+    IN EmailDateFieldB BOOLEAN, IN EmailoriginalWoForDist BOOLEAN, IN EmailoriginalQuantity BOOLEAN, IN EmailOriginalPlannedDeliveryDate BOOLEAN,
+    IN EmailOriginalRequestedDeliveryDate BOOLEAN, IN EmailCustomerOrderNumber BOOLEAN, IN EmailTextFieldC BOOLEAN, IN AlertName VARCHAR(255),
+    OUT AlertId INT, OUT Answer VARCHAR(255))
+BEGIN
+  IF ExistingAlertId = 0 THEN
+    INSERT INTO TableAlertDefinitions (UserId, DateCreated, UpdateDate,
+      ActionEmail, ActionMarkRow, EventNewRow, EventChangedRow, IsCritical, EventSplitId,
+      EventCustomerWorkOrderNumber, EventContractorWorkOrderNumber, EventContractorLotNumber, EventSendDate, EventRequestedDelivaryDate, EventPlannedDelivaryDate,
+      EventActualDelivaryDate, EventCustomerPriority, EventQuantity, EventCustomerCatalougeCode, EventProductDescription, EventTextFieldA,
+      EventTextFieldB, EventRemarks, EventOrderNumber, EventUpdateDate, EventDateCreated, EventUpdateBy,
+      EventTotalSum, EventContractorCatalogueCode, EventDateFieldA, EventDateFieldB, EventoriginalWoForDist, EventoriginalQuantity,
+      EventOriginalPlannedDeliveryDate, EventOriginalRequestedDeliveryDate, EventCustomerOrderNumber, EventTextFieldC, EventCurrentLifeCycleStage, EventPreviousLifeCycleStage,
+      EmailSplitId, EmailCustomerWorkOrderNumber, EmailContractorWorkOrderNumber, EmailContractorLotNumber, EmailSendDate, EmailRequestedDelivaryDate,
+      EmailPlannedDelivaryDate, EmailActualDelivaryDate, EmailCustomerPriority, EmailQuantity, EmailCustomerCatalougeCode, EmailProductDescription,
+      EmailTextFieldA, EmailTextFieldB, EmailRemarks, EmailOrderNumber, EmailUpdateDate, EmailDateCreated,
+      EmailUpdateBy, EmailTotalSum, EmailContractorCatalogueCode, EmailDateFieldA, EmailDateFieldB, EmailoriginalWoForDist,
+      EmailoriginalQuantity, EmailOriginalPlannedDeliveryDate, EmailOriginalRequestedDeliveryDate, EmailCustomerOrderNumber, EmailTextFieldC, AlertName)
+    VALUES (UserId, NOW(3), NOW(3),
+      ActionEmail, ActionMarkRow, EventNewRow, EventChangedRow, IsCritical, EventSplitId,
+      EventCustomerWorkOrderNumber, EventContractorWorkOrderNumber, EventContractorLotNumber, EventSendDate, EventRequestedDelivaryDate, EventPlannedDelivaryDate,
+      EventActualDelivaryDate, EventCustomerPriority, EventQuantity, EventCustomerCatalougeCode, EventProductDescription, EventTextFieldA,
+      EventTextFieldB, EventRemarks, EventOrderNumber, EventUpdateDate, EventDateCreated, EventUpdateBy,
+      EventTotalSum, EventContractorCatalogueCode, EventDateFieldA, EventDateFieldB, EventoriginalWoForDist, EventoriginalQuantity,
+      EventOriginalPlannedDeliveryDate, EventOriginalRequestedDeliveryDate, EventCustomerOrderNumber, EventTextFieldC, EventCurrentLifeCycleStage, EventPreviousLifeCycleStage,
+      EmailSplitId, EmailCustomerWorkOrderNumber, EmailContractorWorkOrderNumber, EmailContractorLotNumber, EmailSendDate, EmailRequestedDelivaryDate,
+      EmailPlannedDelivaryDate, EmailActualDelivaryDate, EmailCustomerPriority, EmailQuantity, EmailCustomerCatalougeCode, EmailProductDescription,
+      EmailTextFieldA, EmailTextFieldB, EmailRemarks, EmailOrderNumber, EmailUpdateDate, EmailDateCreated,
+      EmailUpdateBy, EmailTotalSum, EmailContractorCatalogueCode, EmailDateFieldA, EmailDateFieldB, EmailoriginalWoForDist,
+      EmailoriginalQuantity, EmailOriginalPlannedDeliveryDate, EmailOriginalRequestedDeliveryDate, EmailCustomerOrderNumber, EmailTextFieldC, AlertName);
+    SET AlertId = LAST_INSERT_ID();
+    SET Answer = 'The alert was created';
+  ELSEIF EXISTS (SELECT 1 FROM TableAlertDefinitions a WHERE a.AlertId = ExistingAlertId AND a.UserId = UserId) THEN
+    UPDATE TableAlertDefinitions a SET a.UpdateDate = NOW(3),
+      a.ActionEmail = ActionEmail, a.ActionMarkRow = ActionMarkRow, a.EventNewRow = EventNewRow, a.EventChangedRow = EventChangedRow,
+      a.IsCritical = IsCritical, a.EventSplitId = EventSplitId, a.EventCustomerWorkOrderNumber = EventCustomerWorkOrderNumber, a.EventContractorWorkOrderNumber = EventContractorWorkOrderNumber,
+      a.EventContractorLotNumber = EventContractorLotNumber, a.EventSendDate = EventSendDate, a.EventRequestedDelivaryDate = EventRequestedDelivaryDate, a.EventPlannedDelivaryDate = EventPlannedDelivaryDate,
+      a.EventActualDelivaryDate = EventActualDelivaryDate, a.EventCustomerPriority = EventCustomerPriority, a.EventQuantity = EventQuantity, a.EventCustomerCatalougeCode = EventCustomerCatalougeCode,
+      a.EventProductDescription = EventProductDescription, a.EventTextFieldA = EventTextFieldA, a.EventTextFieldB = EventTextFieldB, a.EventRemarks = EventRemarks,
+      a.EventOrderNumber = EventOrderNumber, a.EventUpdateDate = EventUpdateDate, a.EventDateCreated = EventDateCreated, a.EventUpdateBy = EventUpdateBy,
+      a.EventTotalSum = EventTotalSum, a.EventContractorCatalogueCode = EventContractorCatalogueCode, a.EventDateFieldA = EventDateFieldA, a.EventDateFieldB = EventDateFieldB,
+      a.EventoriginalWoForDist = EventoriginalWoForDist, a.EventoriginalQuantity = EventoriginalQuantity, a.EventOriginalPlannedDeliveryDate = EventOriginalPlannedDeliveryDate, a.EventOriginalRequestedDeliveryDate = EventOriginalRequestedDeliveryDate,
+      a.EventCustomerOrderNumber = EventCustomerOrderNumber, a.EventTextFieldC = EventTextFieldC, a.EventCurrentLifeCycleStage = EventCurrentLifeCycleStage, a.EventPreviousLifeCycleStage = EventPreviousLifeCycleStage,
+      a.EmailSplitId = EmailSplitId, a.EmailCustomerWorkOrderNumber = EmailCustomerWorkOrderNumber, a.EmailContractorWorkOrderNumber = EmailContractorWorkOrderNumber, a.EmailContractorLotNumber = EmailContractorLotNumber,
+      a.EmailSendDate = EmailSendDate, a.EmailRequestedDelivaryDate = EmailRequestedDelivaryDate, a.EmailPlannedDelivaryDate = EmailPlannedDelivaryDate, a.EmailActualDelivaryDate = EmailActualDelivaryDate,
+      a.EmailCustomerPriority = EmailCustomerPriority, a.EmailQuantity = EmailQuantity, a.EmailCustomerCatalougeCode = EmailCustomerCatalougeCode, a.EmailProductDescription = EmailProductDescription,
+      a.EmailTextFieldA = EmailTextFieldA, a.EmailTextFieldB = EmailTextFieldB, a.EmailRemarks = EmailRemarks, a.EmailOrderNumber = EmailOrderNumber,
+      a.EmailUpdateDate = EmailUpdateDate, a.EmailDateCreated = EmailDateCreated, a.EmailUpdateBy = EmailUpdateBy, a.EmailTotalSum = EmailTotalSum,
+      a.EmailContractorCatalogueCode = EmailContractorCatalogueCode, a.EmailDateFieldA = EmailDateFieldA, a.EmailDateFieldB = EmailDateFieldB, a.EmailoriginalWoForDist = EmailoriginalWoForDist,
+      a.EmailoriginalQuantity = EmailoriginalQuantity, a.EmailOriginalPlannedDeliveryDate = EmailOriginalPlannedDeliveryDate, a.EmailOriginalRequestedDeliveryDate = EmailOriginalRequestedDeliveryDate, a.EmailCustomerOrderNumber = EmailCustomerOrderNumber,
+      a.EmailTextFieldC = EmailTextFieldC, a.AlertName = AlertName
+    WHERE a.AlertId = ExistingAlertId;
+    DELETE FROM TableAlertOrganizations WHERE TableAlertOrganizations.AlertId = ExistingAlertId;
+    SET AlertId = ExistingAlertId;
+    SET Answer = 'The alert was updated';
+  ELSE
+    SET AlertId = 0;
+    SET Answer = 'The alert was not found';
+  END IF;
+END //
+
+-- AlertGetExistingAlertDefinition (CreateAlert.LoadExistingAlert reads the columns by position).
+CREATE PROCEDURE AlertGetExistingAlertDefinition(IN AlertId INT)
+BEGIN
+  SELECT * FROM TableAlertDefinitions a WHERE a.AlertId = AlertId;
+END //
+CREATE PROCEDURE AlertIsRelationChecked(IN AlertId INT, IN RelationId INT, OUT Answer BOOLEAN)
+BEGIN
+  SET Answer = EXISTS (SELECT 1 FROM TableAlertOrganizations o WHERE o.AlertId = AlertId AND o.RelationId = RelationId);
+END //
+CREATE PROCEDURE AlertAddUserOrgConnectionForAlert(IN AlertId INT, IN UserOrgId INT)
+BEGIN
+  INSERT IGNORE INTO TableAlertOrganizations (AlertId, RelationId) VALUES (AlertId, UserOrgId);
+END //
+
+-- The alert run (Utils.CheckAlerts): the unchecked changes of work orders whose relation an alert covers, matching the
+-- alert's events, become one row per alert and work order (numbered per alert as a set), marked when the alert marks rows,
+-- and one pending mail per set when the alert mails (the work orders, their changes and the fields the alert's mail shows).
+CREATE PROCEDURE Alert_InsertUpdateCheck()
+BEGIN
+  DECLARE LastChange INT;
+  DECLARE BaseSet INT;
+  DECLARE RunDate DATETIME(3) DEFAULT NOW(3);
+  SELECT IFNULL(MAX(c.ChangeId), 0) INTO LastChange FROM TableAlertChanges c WHERE c.Checked = 0;
+  SELECT IFNULL(MAX(m.SetNum), 0) INTO BaseSet FROM TableAlertMarkings m;
+  INSERT INTO TableAlertMarkings (AlertId, UserId, WorkOrderId, SetNum, Changes, MarkDate, IsOpen)
+  SELECT x.AlertId, x.UserId, x.WorkOrderId, BaseSet + DENSE_RANK() OVER (ORDER BY x.AlertId), x.Changes, RunDate, x.ActionMarkRow FROM (
+  SELECT a.AlertId, a.UserId, c.WorkOrderId, a.ActionMarkRow,
+    GROUP_CONCAT(IF(c.FieldName = 'NewRow', 'New row', CONCAT(c.FieldName, ': ', IFNULL(c.OldValue, ''), ' -> ', IFNULL(c.NewValue, '')))
+      ORDER BY c.ChangeId SEPARATOR '; ') Changes
+  FROM TableAlertChanges c
+  JOIN TableWorkOrder w ON w.WorkOrderId = c.WorkOrderId
+  JOIN TableAlertDefinitions a ON EXISTS (SELECT 1 FROM TableAlertOrganizations o
+    JOIN TableOrganizationRelations r ON r.RelationId = o.RelationId
+    WHERE o.AlertId = a.AlertId AND r.CustomerId = w.CustomerId AND r.ContractorId = w.ContractorId)
+  WHERE c.Checked = 0 AND c.ChangeId <= LastChange AND (a.ActionEmail OR a.ActionMarkRow)
+    AND CASE c.FieldName
+        WHEN 'NewRow' THEN a.EventNewRow
+        WHEN 'SplitId' THEN a.EventSplitId
+        WHEN 'CustomerWorkOrderNumber' THEN a.EventCustomerWorkOrderNumber
+        WHEN 'ContractorWorkOrderNumber' THEN a.EventContractorWorkOrderNumber
+        WHEN 'ContractorLotNumber' THEN a.EventContractorLotNumber
+        WHEN 'SendDate' THEN a.EventSendDate
+        WHEN 'RequestedDelivaryDate' THEN a.EventRequestedDelivaryDate
+        WHEN 'PlannedDelivaryDate' THEN a.EventPlannedDelivaryDate
+        WHEN 'ActualDelivaryDate' THEN a.EventActualDelivaryDate
+        WHEN 'CustomerPriority' THEN a.EventCustomerPriority
+        WHEN 'Quantity' THEN a.EventQuantity
+        WHEN 'CustomerCatalougeCode' THEN a.EventCustomerCatalougeCode
+        WHEN 'ProductDescription' THEN a.EventProductDescription
+        WHEN 'TextFieldA' THEN a.EventTextFieldA
+        WHEN 'TextFieldB' THEN a.EventTextFieldB
+        WHEN 'Remarks' THEN a.EventRemarks
+        WHEN 'OrderNumber' THEN a.EventOrderNumber
+        WHEN 'UpdateDate' THEN a.EventUpdateDate
+        WHEN 'DateCreated' THEN a.EventDateCreated
+        WHEN 'UpdateBy' THEN a.EventUpdateBy
+        WHEN 'TotalSum' THEN a.EventTotalSum
+        WHEN 'ContractorCatalogueCode' THEN a.EventContractorCatalogueCode
+        WHEN 'DateFieldA' THEN a.EventDateFieldA
+        WHEN 'DateFieldB' THEN a.EventDateFieldB
+        WHEN 'originalWoForDist' THEN a.EventoriginalWoForDist
+        WHEN 'originalQuantity' THEN a.EventoriginalQuantity
+        WHEN 'OriginalPlannedDeliveryDate' THEN a.EventOriginalPlannedDeliveryDate
+        WHEN 'OriginalRequestedDeliveryDate' THEN a.EventOriginalRequestedDeliveryDate
+        WHEN 'CustomerOrderNumber' THEN a.EventCustomerOrderNumber
+        WHEN 'TextFieldC' THEN a.EventTextFieldC
+        ELSE 0 END
+  GROUP BY a.AlertId, a.UserId, c.WorkOrderId) x;
+  UPDATE TableAlertChanges c SET c.Checked = 1 WHERE c.Checked = 0 AND c.ChangeId <= LastChange;
+  INSERT INTO TableAlertPendingMails (UserId, AlertId, SetNum, Recipient, Subject, Content, DateCreated)
+  SELECT a.UserId, a.AlertId, m.SetNum, MAX(u.Email), CONCAT(IF(a.IsCritical, 'Critical alert: ', 'Alert: '), a.AlertName),
+    CONCAT('<p>', a.AlertName, '</p><table border="1">', GROUP_CONCAT(CONCAT('<tr><td>', CONCAT_WS('<br/>',
+        CONCAT('Work order: ', IFNULL(w.CustomerWorkOrderNumber, ''), ' / ', IFNULL(w.ContractorWorkOrderNumber, ''),
+          ' (', IFNULL(w.CustomerOrganizationName, ''), ' - ', IFNULL(w.ContractorOrganizationName, ''), ')'),
+        m.Changes,
+        IF(a.EmailSplitId, CONCAT('SplitId: ', w.SplitId), NULL),
+        IF(a.EmailCustomerWorkOrderNumber, CONCAT('CustomerWorkOrderNumber: ', w.CustomerWorkOrderNumber), NULL),
+        IF(a.EmailContractorWorkOrderNumber, CONCAT('ContractorWorkOrderNumber: ', w.ContractorWorkOrderNumber), NULL),
+        IF(a.EmailContractorLotNumber, CONCAT('ContractorLotNumber: ', w.ContractorLotNumber), NULL),
+        IF(a.EmailSendDate, CONCAT('SendDate: ', DATE_FORMAT(w.SendDate, '%d/%m/%Y')), NULL),
+        IF(a.EmailRequestedDelivaryDate, CONCAT('RequestedDelivaryDate: ', DATE_FORMAT(w.RequestedDelivaryDate, '%d/%m/%Y')), NULL),
+        IF(a.EmailPlannedDelivaryDate, CONCAT('PlannedDelivaryDate: ', DATE_FORMAT(w.PlannedDelivaryDate, '%d/%m/%Y')), NULL),
+        IF(a.EmailActualDelivaryDate, CONCAT('ActualDelivaryDate: ', DATE_FORMAT(w.ActualDelivaryDate, '%d/%m/%Y')), NULL),
+        IF(a.EmailCustomerPriority, CONCAT('CustomerPriority: ', w.CustomerPriority), NULL),
+        IF(a.EmailQuantity, CONCAT('Quantity: ', w.Quantity), NULL),
+        IF(a.EmailCustomerCatalougeCode, CONCAT('CustomerCatalougeCode: ', w.CustomerCatalougeCode), NULL),
+        IF(a.EmailProductDescription, CONCAT('ProductDescription: ', w.ProductDescription), NULL),
+        IF(a.EmailTextFieldA, CONCAT('TextFieldA: ', w.TextFieldA), NULL),
+        IF(a.EmailTextFieldB, CONCAT('TextFieldB: ', w.TextFieldB), NULL),
+        IF(a.EmailRemarks, CONCAT('Remarks: ', w.Remarks), NULL),
+        IF(a.EmailOrderNumber, CONCAT('OrderNumber: ', w.OrderNumber), NULL),
+        IF(a.EmailUpdateDate, CONCAT('UpdateDate: ', DATE_FORMAT(w.UpdateDate, '%d/%m/%Y %H:%i')), NULL),
+        IF(a.EmailDateCreated, CONCAT('DateCreated: ', DATE_FORMAT(w.DateCreated, '%d/%m/%Y %H:%i')), NULL),
+        IF(a.EmailUpdateBy, CONCAT('UpdateBy: ', w.UpdateBy), NULL),
+        IF(a.EmailTotalSum, CONCAT('TotalSum: ', w.TotalSum), NULL),
+        IF(a.EmailContractorCatalogueCode, CONCAT('ContractorCatalogueCode: ', w.ContractorCatalogueCode), NULL),
+        IF(a.EmailDateFieldA, CONCAT('DateFieldA: ', DATE_FORMAT(w.DateFieldA, '%d/%m/%Y')), NULL),
+        IF(a.EmailDateFieldB, CONCAT('DateFieldB: ', DATE_FORMAT(w.DateFieldB, '%d/%m/%Y')), NULL),
+        IF(a.EmailoriginalWoForDist, CONCAT('originalWoForDist: ', w.originalWoForDist), NULL),
+        IF(a.EmailoriginalQuantity, CONCAT('originalQuantity: ', w.originalQuantity), NULL),
+        IF(a.EmailOriginalPlannedDeliveryDate, CONCAT('OriginalPlannedDeliveryDate: ', DATE_FORMAT(w.OriginalPlannedDeliveryDate, '%d/%m/%Y')), NULL),
+        IF(a.EmailOriginalRequestedDeliveryDate, CONCAT('OriginalRequestedDeliveryDate: ', DATE_FORMAT(w.OriginalRequestedDeliveryDate, '%d/%m/%Y')), NULL),
+        IF(a.EmailCustomerOrderNumber, CONCAT('CustomerOrderNumber: ', w.CustomerOrderNumber), NULL),
+        IF(a.EmailTextFieldC, CONCAT('TextFieldC: ', w.TextFieldC), NULL)), '</td></tr>') ORDER BY m.MarkingId SEPARATOR ''),
+      '</table><p><a href="/IXVALIN/AlertSet.aspx?SetNum=', m.SetNum, '">/IXVALIN/AlertSet.aspx?SetNum=', m.SetNum, '</a></p>'),
+    RunDate
+  FROM TableAlertMarkings m
+  JOIN TableAlertDefinitions a ON a.AlertId = m.AlertId
+  JOIN TableUsers u ON u.UserId = a.UserId
+  JOIN WorkOrdersView w ON w.WorkOrderId = m.WorkOrderId
+  WHERE m.MarkDate = RunDate AND m.SetNum > BaseSet AND a.ActionEmail AND IFNULL(u.Email, '') <> ''
+  GROUP BY a.UserId, a.AlertId, m.SetNum;
+END //
+-- Utils.SendPendingAlerts: the unsent mails (recipient, subject, content), stamped as sent.
+CREATE PROCEDURE AlertSendPendingMails()
+BEGIN
+  DECLARE RunDate DATETIME(3) DEFAULT NOW(3);
+  UPDATE TableAlertPendingMails SET SentDate = RunDate WHERE SentDate IS NULL;
+  SELECT p.Recipient, p.Subject, p.Content FROM TableAlertPendingMails p WHERE p.SentDate = RunDate ORDER BY p.MailId;
+END //
+-- MyAlerts / OpenUserAlerts: a marking closed by its user.
+CREATE PROCEDURE GalveRo_CloseRowMarking(IN MarkingId INT)
+BEGIN
+  UPDATE TableAlertMarkings m SET m.IsOpen = 0, m.CloseDate = NOW(3) WHERE m.MarkingId = MarkingId AND m.IsOpen = 1;
+END //
+-- AlertSet.UpdateAll: a work order's quantity and, by the side of the user, the customer's requested date and work-order
+-- number or the contractor's planned date and work-order number (a date left out stays as it is).
+CREATE PROCEDURE UpdateWorkOrder(IN WorkOrderId INT, IN Quantity DECIMAL(18,2), IN RelevantDate DATETIME(3), IN RelevantWONumber VARCHAR(50), IN IsClient BOOLEAN)
+BEGIN
+  UPDATE TableWorkOrder w SET w.Quantity = Quantity, w.UpdateDate = NOW(3),
+    w.RequestedDelivaryDate = IF(IsClient, IFNULL(RelevantDate, w.RequestedDelivaryDate), w.RequestedDelivaryDate),
+    w.CustomerWorkOrderNumber = IF(IsClient, RelevantWONumber, w.CustomerWorkOrderNumber),
+    w.PlannedDelivaryDate = IF(IsClient, w.PlannedDelivaryDate, IFNULL(RelevantDate, w.PlannedDelivaryDate)),
+    w.ContractorWorkOrderNumber = IF(IsClient, w.ContractorWorkOrderNumber, RelevantWONumber)
+  WHERE w.WorkOrderId = WorkOrderId;
+END //
+DELIMITER ;
+
+-- The term of Alerts.aspx's delete confirmation (Alerts.ConfirmDictMessage).
+INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES ('Alert.SureDelete', 'Delete this alert?', 'למחוק את ההתראה?', NOW(3));
 
 -- == Organizations, suppliers, users and administration ==
 
