@@ -202,6 +202,126 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
  ('Menu.AdvancedReports', 'Advanced reports', 'דוחות מתקדמים', NOW(3)), ('Menu.SearchSuppliers', 'Search suppliers', 'חיפוש ספקים', NOW(3));
 
 -- == Home pages: the dashboard and the work-order list ==
+-- Alert definitions of a user and the work-order rows they marked (the alerts area defines and fills them; the dashboard counts them).
+CREATE TABLE TableUserAlerts (
+  AlertId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, UserId INT NOT NULL, AlertName VARCHAR(100), IsCritical BOOLEAN NOT NULL DEFAULT 0,
+  DateCreated DATETIME(3)
+);
+CREATE TABLE TableAlertRowMarkings (
+  MarkingId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, AlertId INT NOT NULL, UserId INT NOT NULL, WorkOrderId INT NOT NULL,
+  DateCreated DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3), IsClosed BOOLEAN NOT NULL DEFAULT 0, ClosedDate DATETIME(3)
+);
+
+DELIMITER //
+-- Dashboard bars: per related organization its name, its open orders (pending) and the orders delivered this month (billing).
+CREATE PROCEDURE GalveRo_CurrentActivityGraphData(IN OrgId INT, IN IsClient BOOLEAN)
+BEGIN
+  SELECT o.OrganizationName,
+    CAST((SELECT COUNT(*) FROM TableWorkOrder w WHERE w.CustomerId = r.CustomerId AND w.ContractorId = r.ContractorId
+      AND w.originalWoForDist IS NULL AND w.ActualDelivaryDate IS NULL) AS INT) AS Pending,
+    CAST((SELECT COUNT(*) FROM TableWorkOrder w WHERE w.CustomerId = r.CustomerId AND w.ContractorId = r.ContractorId
+      AND w.ActualDelivaryDate >= DATE_FORMAT(NOW(), '%Y-%m-01') AND w.ActualDelivaryDate < '2099-01-01') AS INT) AS Billing
+  FROM TableOrganizationRelations r
+  JOIN TableOrganizations o ON o.OrganizationId = IF(IsClient, r.ContractorId, r.CustomerId)
+  WHERE IF(IsClient, r.CustomerId, r.ContractorId) = OrgId
+  ORDER BY o.OrganizationName;
+END //
+-- Alert-age charts: per alert of the user (in the order of HomeAlerts) its open markings aged MinDays..MaxDays days, normal and critical.
+CREATE PROCEDURE GalveRo_ReadAlertGraphData(IN UserId INT, IN Mindays INT, IN MaxDays INT)
+BEGIN
+  SELECT CAST(SUM(m.MarkingId IS NOT NULL AND NOT a.IsCritical) AS INT) AS Counts, CAST(SUM(m.MarkingId IS NOT NULL AND a.IsCritical) AS INT) AS Criticals
+  FROM TableUserAlerts a
+  LEFT JOIN TableAlertRowMarkings m ON m.AlertId = a.AlertId AND m.UserId = a.UserId AND NOT m.IsClosed
+    AND DATEDIFF(NOW(), m.DateCreated) BETWEEN Mindays AND MaxDays
+  WHERE a.UserId = UserId
+  GROUP BY a.AlertId ORDER BY a.AlertId;
+END //
+-- AlertsRepeaterDataSource: the user's alerts with their open markings.
+CREATE PROCEDURE HomeAlerts(IN UserId INT)
+BEGIN
+  SELECT a.AlertId, a.AlertName, a.IsCritical,
+    (SELECT COUNT(*) FROM TableAlertRowMarkings m WHERE m.AlertId = a.AlertId AND m.UserId = a.UserId AND NOT m.IsClosed) AS OpenCount
+  FROM TableUserAlerts a WHERE a.UserId = UserId ORDER BY a.AlertId;
+END //
+-- AlertsListDataSource: the user's ten latest open markings.
+CREATE PROCEDURE HomeAlertsList(IN UserId INT)
+BEGIN
+  SELECT m.MarkingId, m.DateCreated, a.AlertName, a.IsCritical, w.WorkOrderId, w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber
+  FROM TableAlertRowMarkings m JOIN TableUserAlerts a ON a.AlertId = m.AlertId JOIN TableWorkOrder w ON w.WorkOrderId = m.WorkOrderId
+  WHERE m.UserId = UserId AND NOT m.IsClosed ORDER BY m.DateCreated DESC, m.MarkingId DESC LIMIT 10;
+END //
+-- UploadPercentDataSource: the share of the organization's uploads of the last 30 days that had no error.
+CREATE PROCEDURE HomeUploadPercent(IN OrganizationId INT)
+BEGIN
+  SELECT CAST(IFNULL(ROUND(100 * SUM(NOT IFNULL(l.isError, 0)) / COUNT(*)), 0) AS INT) AS UploadPercent, COUNT(*) AS Uploads
+  FROM TableUploadsLogs l JOIN TableUsers u ON u.UserId = l.UserId
+  WHERE u.OrganiztionId = OrganizationId AND l.ActivityDate >= NOW() - INTERVAL 30 DAY;
+END //
+-- OnTimeDeliveryDataSource: per partner the percentage of delivered rows delivered by the requested date.
+CREATE PROCEDURE HomeOnTimeDelivery(IN Organization INT, IN IsClient BOOLEAN)
+BEGIN
+  SELECT o.OrganizationId, o.OrganizationName,
+    CAST(ROUND(100 * SUM(DATE(w.ActualDelivaryDate) <= DATE(w.RequestedDelivaryDate)) / COUNT(*)) AS INT) AS Percentage
+  FROM TableWorkOrder w JOIN TableOrganizations o ON o.OrganizationId = IF(IsClient, w.ContractorId, w.CustomerId)
+  WHERE IF(IsClient, w.CustomerId, w.ContractorId) = Organization AND w.ActualDelivaryDate < '2099-01-01'
+  GROUP BY o.OrganizationId, o.OrganizationName ORDER BY o.OrganizationName;
+END //
+-- SupplierYieldDataSource: per partner the delivered quantity as a percentage of delivered plus disqualified quantity.
+CREATE PROCEDURE HomeSupplierYield(IN OrganizationId INT, IN IsClient BOOLEAN)
+BEGIN
+  SELECT o.OrganizationId, o.OrganizationName,
+    CAST(ROUND(100 * SUM(IF(w.originalWOForDisqualify IS NULL, w.Quantity, 0)) / SUM(w.Quantity)) AS INT) AS Yield
+  FROM TableWorkOrder w JOIN TableOrganizations o ON o.OrganizationId = IF(IsClient, w.ContractorId, w.CustomerId)
+  WHERE IF(IsClient, w.CustomerId, w.ContractorId) = OrganizationId
+    AND (w.ActualDelivaryDate < '2099-01-01' OR w.originalWOForDisqualify IS NOT NULL)
+  GROUP BY o.OrganizationId, o.OrganizationName HAVING SUM(w.Quantity) > 0 ORDER BY o.OrganizationName;
+END //
+DELIMITER ;
+-- Terms of the dashboard and the work-order list.
+INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
+ ('Grid.Title', 'Work orders', 'הזמנות עבודה', NOW(3)),
+ ('Grid.AddFilter', 'Add a filter...', 'הוספת סינון...', NOW(3)),
+ ('Grid.Filter', 'Filter', 'סנן', NOW(3)),
+ ('Grid.ClearFilter', 'Clear filter', 'נקה סינון', NOW(3)),
+ ('Grid.CancelSort', 'Cancel sort', 'בטל מיון', NOW(3)),
+ ('Grid.BalanceBy', 'Balance by', 'יתרה לפי', NOW(3)),
+ ('Grid.RequestedDate', 'Requested date', 'תאריך מבוקש', NOW(3)),
+ ('Grid.PlannedDate', 'Planned date', 'תאריך מתוכנן', NOW(3)),
+ ('Grid.AddWorkOrder', 'Add a work order', 'הוספת הזמנה', NOW(3)),
+ ('Grid.SentQuantity', 'Sent quantity', 'כמות שנשלחה', NOW(3)),
+ ('Grid.SaveDist', 'Save distribution', 'שמור משלוח', NOW(3)),
+ ('Grid.Cancel', 'Cancel', 'בטל', NOW(3)),
+ ('Grid.Split', 'Split', 'פצל', NOW(3)),
+ ('Grid.SplitAmount', 'Amount', 'כמות', NOW(3)),
+ ('Grid.Customer', 'Customer', 'לקוח', NOW(3)),
+ ('Grid.Contractor', 'Contractor', 'ספק', NOW(3)),
+ ('Grid.CustomerWorkOrderNumber', 'Customer order no.', 'מס׳ הזמנת לקוח', NOW(3)),
+ ('Grid.SendDate', 'Sent', 'נשלח', NOW(3)),
+ ('Grid.Distributions', 'Distributions', 'משלוחים', NOW(3)),
+ ('Grid.RequestedDelivaryDate', 'Requested delivery', 'אספקה מבוקשת', NOW(3)),
+ ('Grid.PlannedDelivaryDate', 'Planned delivery', 'אספקה מתוכננת', NOW(3)),
+ ('Grid.Quantity', 'Quantity', 'כמות', NOW(3)),
+ ('Grid.ActualDelivaryDate', 'Actual delivery', 'אספקה בפועל', NOW(3)),
+ ('Grid.CustomerPriority', 'Priority', 'עדיפות', NOW(3)),
+ ('Grid.ContractorWorkOrderNumber', 'Contractor order no.', 'מס׳ הזמנת ספק', NOW(3)),
+ ('Grid.CustomerCatalougeCode', 'Catalogue code', 'מק״ט', NOW(3)),
+ ('Grid.ProductDescription', 'Description', 'תיאור', NOW(3)),
+ ('Grid.OrderNumber', 'Order no.', 'מס׳ הזמנה', NOW(3)),
+ ('Grid.Project', 'Project', 'פרויקט', NOW(3)),
+ ('Grid.Remarks', 'Remarks', 'הערות', NOW(3)),
+ ('Grid.SplitId', 'Split', 'פיצול', NOW(3)),
+ ('Grid.Balance', 'Balance', 'יתרה', NOW(3)),
+ ('Home.CurrentActivity', 'Current activity', 'פעילות נוכחית', NOW(3)),
+ ('Home.Pending', 'Pending', 'ממתין', NOW(3)),
+ ('Home.Billing', 'Delivered this month', 'סופק החודש', NOW(3)),
+ ('Home.Alerts', 'My alerts', 'ההתראות שלי', NOW(3)),
+ ('Home.Alerts05', '0-5 days', '0-5 ימים', NOW(3)),
+ ('Home.Alerts610', '6-10 days', '6-10 ימים', NOW(3)),
+ ('Home.Alerts11', '11+ days', '11+ ימים', NOW(3)),
+ ('Home.LatestAlerts', 'Latest alerts', 'התראות אחרונות', NOW(3)),
+ ('Home.UploadPercent', 'Successful uploads (30 days)', 'העלאות מוצלחות (30 יום)', NOW(3)),
+ ('Home.OnTimeDelivery', 'On-time delivery', 'אספקה בזמן', NOW(3)),
+ ('Home.SupplierYield', 'Supplier yield', 'תפוקת ספקים', NOW(3));
 
 -- == Work-order inventory grids ==
 

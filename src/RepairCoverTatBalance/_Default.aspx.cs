@@ -130,7 +130,7 @@ namespace LANVOVEX.IXVALIN
         private void LoadCharts()
         {
             CrateChartSeries(0, 5, Alerts05Chart, Totals05Literal, Totals05Label);
-            CrateChartSeries(5, 10, Alerts610Chart, Totals610Literal, Totals610Label);
+            CrateChartSeries(6, 10, Alerts610Chart, Totals610Literal, Totals610Label);
             CrateChartSeries(11, 1000, Alerts1015Chart, Totals1015Literal, Totals1015Label);
 
             CurrentAlertColor = 0;

@@ -76,8 +76,8 @@ namespace LANVOVEX.UserControls {
                 dt2 = DateTime.Now;
             }
             if (operatorDdl.SelectedValue == "BETWEEN")
-                return "'" + dt1.ToString("MM/dd/yyyy") + "' AND '" + dt2.ToString("MM/dd/yyyy") + "'";
-            else return "'" + dt1.ToString("MM/dd/yyyy") + "' ";
+                return "'" + dt1.ToString("yyyy-MM-dd") + "' AND '" + dt2.ToString("yyyy-MM-dd") + "'";
+            else return "'" + dt1.ToString("yyyy-MM-dd") + "' ";
         }
 
 

@@ -140,9 +140,9 @@ namespace LANVOVEX.IXVALIN
             {
                 Session["IsClient"] = value;
                 if (value)
-                    HyperLinkAddNew.NavigateUrl = "~/IXVALIN/Contractors/ContractoraddWoFrm.aspx";
-                else
                     HyperLinkAddNew.NavigateUrl = "~/IXVALIN/Clients/ClientaddWoFrm.aspx";
+                else
+                    HyperLinkAddNew.NavigateUrl = "~/IXVALIN/Contractors/ContractoraddWoFrm.aspx";
             }
         }
 

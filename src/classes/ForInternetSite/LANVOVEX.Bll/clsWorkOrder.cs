@@ -80,7 +80,7 @@ namespace LANVOVEX.Bll
             lqCyberioDataContext dc = new lqCyberioDataContext();
             dc.Refresh(RefreshMode.OverwriteCurrentValues);
             if (where == "") return null;
-            String[] whereParts = where.ToLower().Split(new string[] { "and" }, StringSplitOptions.RemoveEmptyEntries);
+            String[] whereParts = System.Text.RegularExpressions.Regex.Split(where.ToLower(), @"(?<!between\s+'[^']*'\s*)and");
             string w = "1=1";
 
             foreach (string wherePart in whereParts)
@@ -95,7 +95,7 @@ namespace LANVOVEX.Bll
                     w += "(t." + wherePartTrim + " OR w." + wherePartTrim + ")";
             }
 
-            var sql = string.Format(@"select * from TableWorkOrder w {0} ", w != string.Empty ? "where " + w : "");
+            var sql = string.Format(@"select distinct w.* from TableWorkOrder w left join TableWorkOrder t on t.originalWoForDist = w.WorkOrderId {0} ", w != string.Empty ? "where " + w : "");
 
             try
             {

@@ -1,0 +1,168 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Web.UI.WebControls;
+using LANVOVEX.Bll;
+using LANVOVEX.Dal;
+using Xunit;
+
+namespace LANVOVEX.Tests
+{
+    public class HomePagesTests
+    {
+        // A customer and a contractor related to each other; the session signed in as a user of the customer.
+        static (int customer, int contractor, int user) Partners(decimal durationDays = 90)
+        {
+            var context = WebContext.Start();
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB"); // web.config's globalization
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var db = new lqCyberioDataContext())
+            {
+                var cu = new TableOrganization { OrganizationName = "Cust " + tag, IsClient = true, IsContractor = false };
+                var co = new TableOrganization { OrganizationName = "Contr " + tag, IsClient = false, IsContractor = true };
+                db.TableOrganizations.InsertOnSubmit(cu);
+                db.TableOrganizations.InsertOnSubmit(co);
+                db.SubmitChanges();
+                db.TableOrganizationRelations.InsertOnSubmit(new TableOrganizationRelation { CustomerId = cu.OrganizationId, ContractorId = co.OrganizationId, DefaultTimeDurationDays = durationDays });
+                var u = new TableUser { UserName = "u" + tag, Password = "p", OrganiztionId = cu.OrganizationId, RollId = 20 };
+                db.TableUsers.InsertOnSubmit(u);
+                db.SubmitChanges();
+                context.Session["UserId"] = u.UserId;
+                context.Session["OrganizationId"] = cu.OrganizationId;
+                context.Session["IsClient"] = true;
+                return (cu.OrganizationId, co.OrganizationId, u.UserId);
+            }
+        }
+
+        static TableWorkOrder Order(int customer, int contractor, decimal quantity, DateTime? requested = null, DateTime? actual = null, int? distOf = null, DateTime? planned = null)
+        {
+            using (var db = new lqCyberioDataContext())
+            {
+                var w = new TableWorkOrder { CustomerId = customer, ContractorId = contractor, Quantity = quantity, originalQuantity = quantity, SendDate = DateTime.Today.AddDays(-30),
+                    RequestedDelivaryDate = requested ?? DateTime.Today.AddDays(30), PlannedDelivaryDate = planned, ActualDelivaryDate = actual, originalWoForDist = distOf, CustomerWorkOrderNumber = "C" + quantity, Project = "" };
+                db.TableWorkOrders.InsertOnSubmit(w);
+                db.SubmitChanges();
+                return w;
+            }
+        }
+
+        static TableWorkOrder Load(int id)
+        {
+            using (var db = new lqCyberioDataContext())
+                return db.TableWorkOrders.Single(w => w.WorkOrderId == id);
+        }
+
+        class Sorter : LANVOVEX.UserControls.columnSorter
+        {
+            // As the list loads it: the control's parts first, then the constructor called again on the instance.
+            public static Sorter For(string column, DbType type)
+            {
+                var s = new Sorter { operatorDdl = new DropDownList(), dateChooser = new TextBox(), date2Chooser = new TextBox(), errMsg = new Label(), ImageButton1 = new ImageButton() };
+                typeof(LANVOVEX.UserControls.columnSorter).GetConstructor(new[] { typeof(string), typeof(DbType) }).Invoke(s, new object[] { column, type });
+                return s;
+            }
+            public Sorter Set(string op, string value, string value2 = "") { operatorDdl.SelectedValue = op; dateChooser.Text = value; date2Chooser.Text = value2; return this; }
+        }
+
+        class List : LANVOVEX.IXVALIN.gridBasePage
+        {
+            public List()
+            {
+                GridView1 = new GridView();
+                ddlCalcField = new DropDownList();
+                ddlCalcField.Items.Add("RequestedDate");
+                ddlCalcField.Items.Add("PlannedDate");
+                HyperLinkAddNew = new HyperLink();
+            }
+            public void Cancel(int id) { delWoBtn_Click(new ImageButton { CommandArgument = id.ToString() }, null); }
+            public void By(string field) { ddlCalcField.SelectedValue = field; }
+            public string AddLink { get { return HyperLinkAddNew.NavigateUrl; } }
+        }
+
+        [Fact]
+        public void AColumnConditionFiltersTheOrdersOfTheCustomerThroughTheirDistributionsToo()
+        {
+            var p = Partners();
+            var march = Order(p.customer, p.contractor, 5, actual: new DateTime(2026, 3, 10));
+            var distInMarch = Order(p.customer, p.contractor, 6);
+            Order(p.customer, p.contractor, 2, actual: new DateTime(2026, 3, 12), distOf: distInMarch.WorkOrderId);
+            Order(p.customer, p.contractor, 7, actual: new DateTime(2026, 4, 10));
+
+            string where = string.Format(" CustomerId = {0}", p.customer) + " AND " + Sorter.For("ActualDelivaryDate", DbType.DateTime).Set("BETWEEN", "01/03/2026", "31/03/2026").getWhere(false);
+            var found = clsWorkOrder.getDataFromWhere(where, "");
+
+            Assert.Equal(new[] { march.WorkOrderId, distInMarch.WorkOrderId }, found.Select(w => w.WorkOrderId).OrderBy(i => i));
+            where = string.Format(" CustomerId = {0}", p.customer) + " AND " + Sorter.For("TableOrganization1.OrganizationName", DbType.String).Set("like", "Contr").getWhere(false);
+            Assert.Equal(3, clsWorkOrder.getDataFromWhere(where, "").Count);
+        }
+
+        [Fact]
+        public void SplitMovesTheAmountToANewRowWithTheNextSplitId()
+        {
+            var p = Partners();
+            var wo = Order(p.customer, p.contractor, 10);
+
+            new clsWorkOrder(wo.WorkOrderId).Split(4);
+
+            Assert.Equal(6, Load(wo.WorkOrderId).Quantity);
+            using (var db = new lqCyberioDataContext())
+            {
+                var part = db.TableWorkOrders.Single(w => w.CustomerId == p.customer && w.WorkOrderId != wo.WorkOrderId);
+                Assert.Equal(4, part.Quantity);
+                Assert.Equal(1, part.SplitId);
+            }
+            Assert.Throws<Exception>(() => new clsWorkOrder(wo.WorkOrderId).Split(7));
+        }
+
+        [Fact]
+        public void DeliveringADistributionTakesItsQuantityFromTheOrder()
+        {
+            var p = Partners();
+            var wo = Order(p.customer, p.contractor, 10);
+            var dist = Order(p.customer, p.contractor, 3, distOf: wo.WorkOrderId);
+
+            Bl_Dist.editDist(dist.WorkOrderId.ToString(), "4", "15/03/2026", "20/03/2026");
+
+            Assert.Equal(6, Load(wo.WorkOrderId).Quantity);
+            Assert.Equal(new DateTime(2026, 3, 15), Load(dist.WorkOrderId).ActualDelivaryDate);
+            Assert.Equal(new DateTime(2026, 3, 20), Load(dist.WorkOrderId).PlannedDelivaryDate);
+            Bl_Dist.editDist(dist.WorkOrderId.ToString(), "4", "", "");
+            Assert.Equal(10, Load(wo.WorkOrderId).Quantity);
+        }
+
+        [Fact]
+        public void CancelSetsTheCanceledDateAndTheFilterNoLongerListsTheOrder()
+        {
+            var p = Partners();
+            var wo = Order(p.customer, p.contractor, 10);
+
+            new List().Cancel(wo.WorkOrderId);
+
+            Assert.Equal(Utils.CanceledDate, Load(wo.WorkOrderId).ActualDelivaryDate);
+            Assert.Empty(clsWorkOrder.getDataFromWhere(string.Format(" CustomerId = {0}", p.customer), ""));
+        }
+
+        [Fact]
+        public void TheBalanceCountsAnOverdueOrderByTheChosenDate()
+        {
+            var p = Partners();
+            var wo = Order(p.customer, p.contractor, 10, requested: DateTime.Today.AddDays(-3), planned: DateTime.Today.AddDays(3));
+            var list = new List();
+
+            Assert.Equal(-10, list.GetInventoryBalance(wo.WorkOrderId));
+            list.By("PlannedDate");
+            Assert.Equal(0, list.GetInventoryBalance(wo.WorkOrderId));
+        }
+
+        [Fact]
+        public void TheAddLinkOpensTheFormOfTheSignedInSide()
+        {
+            Partners();
+            var list = new List();
+            list.isClient = true;
+            Assert.Equal("~/IXVALIN/Clients/ClientaddWoFrm.aspx", list.AddLink);
+            list.isClient = false;
+            Assert.Equal("~/IXVALIN/Contractors/ContractoraddWoFrm.aspx", list.AddLink);
+        }
+    }
+}
