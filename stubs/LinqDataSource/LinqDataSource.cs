@@ -67,9 +67,9 @@ namespace LANVOVEX.WebControls
             else if (e.Result is IEnumerable && !(e.Result is string)) q = ((IEnumerable)e.Result).AsQueryable();
             else q = new[] { e.Result }.AsQueryable();
             string whereText = Str("Where");
-            if (whereText.Trim() != "") q = q.Where(Expr(whereText, where, q.ElementType, out object[] wv), wv);
+            if (whereText.Trim() != "") q = q.Where(Config, Expr(whereText, where, q.ElementType, out object[] wv), wv);
             string order = string.Join(",", new[] { arguments.SortExpression, Str("OrderBy") }.Where(s => !string.IsNullOrEmpty(s) && s.Trim() != ""));
-            if (order != "") q = q.OrderBy(Expr(order, orderBy, q.ElementType, out object[] ov), ov);
+            if (order != "") q = q.OrderBy(Config, Expr(order, orderBy, q.ElementType, out object[] ov), ov);
             int total = -1;
             if (arguments.RetrieveTotalRowCount) arguments.TotalRowCount = total = q.Count();
             if (arguments.MaximumRows > 0) q = q.Skip(arguments.StartRowIndex).Take(arguments.MaximumRows);
@@ -77,6 +77,9 @@ namespace LANVOVEX.WebControls
             OnSelected(new System.Web.UI.WebControls.LinqDataSourceStatusEventArgs(result, total));
             return result;
         }
+
+        // As ASP.NET's own parser: keywords in any case (NULL), expressions in OrderBy.
+        static readonly ParsingConfig Config = new ParsingConfig { RestrictOrderByToPropertyOrField = false };
 
         static IDictionary<string, object> ToDict(IOrderedDictionary d)
         {
@@ -99,7 +102,7 @@ namespace LANVOVEX.WebControls
                 return "@" + (list.Count - 1);
             });
             values = list.ToArray();
-            return expr;
+            return Regex.Replace(expr, @"\bNULL\b", "null", RegexOptions.IgnoreCase);
         }
 
         static object Convert(object value, Type type)

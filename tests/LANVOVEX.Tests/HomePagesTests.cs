@@ -68,11 +68,22 @@ namespace LANVOVEX.Tests
         {
             public List()
             {
-                GridView1 = new GridView();
+                GridView1 = new GridView { ID = "GridView1", DataKeyNames = new[] { "WorkOrderId" } };
                 ddlCalcField = new DropDownList();
                 ddlCalcField.Items.Add("RequestedDate");
                 ddlCalcField.Items.Add("PlannedDate");
                 HyperLinkAddNew = new HyperLink();
+            }
+            public int[] Shown(string sort)
+            {
+                LinqDataSource1 = new LANVOVEX.WebControls.LinqDataSource { ID = "LinqDataSource1" }; // the markup's table (its type is found by name only when hosted)
+                LinqDataSource1.Selecting += (o, e) => e.Result = new lqCyberioDataContext().TableWorkOrders;
+                Controls.Add(LinqDataSource1);
+                Controls.Add(GridView1);
+                sortExpression = sort;
+                CustomerId = SessParam.OrganizationId.ToString(); // as ?IsClient sets it
+                SetDatasourceToDefault();
+                return GridView1.DataKeys.Cast<DataKey>().Select(k => (int)k.Value).ToArray();
             }
             public void Cancel(int id) { delWoBtn_Click(new ImageButton { CommandArgument = id.ToString() }, null); }
             public void By(string field) { ddlCalcField.SelectedValue = field; }
@@ -94,6 +105,19 @@ namespace LANVOVEX.Tests
             Assert.Equal(new[] { march.WorkOrderId, distInMarch.WorkOrderId }, found.Select(w => w.WorkOrderId).OrderBy(i => i));
             where = string.Format(" CustomerId = {0}", p.customer) + " AND " + Sorter.For("TableOrganization1.OrganizationName", DbType.String).Set("like", "Contr").getWhere(false);
             Assert.Equal(3, clsWorkOrder.getDataFromWhere(where, "").Count);
+        }
+
+        [Fact]
+        public void TheListShowsTheCustomersOpenOrdersUndeliveredFirstInTheChosenOrder()
+        {
+            var p = Partners();
+            var a = Order(p.customer, p.contractor, 5, requested: DateTime.Today.AddDays(9));
+            var b = Order(p.customer, p.contractor, 6, requested: DateTime.Today.AddDays(2));
+            var delivered = Order(p.customer, p.contractor, 7, actual: DateTime.Today);
+            Order(p.customer, p.contractor, 8, actual: Utils.CanceledDate);
+            Order(p.customer, p.contractor, 9, distOf: a.WorkOrderId);
+
+            Assert.Equal(new[] { b.WorkOrderId, a.WorkOrderId, delivered.WorkOrderId }, new List().Shown("RequestedDelivaryDate"));
         }
 
         [Fact]
