@@ -22,6 +22,9 @@ namespace LANVOVEX.WebControls
 {
     public class LinqDataSource : System.Web.UI.WebControls.LinqDataSource
     {
+        // Where starts empty, not null, as ASP.NET's (callers append to it).
+        public LinqDataSource() { typeof(System.Web.UI.WebControls.LinqDataSource).GetProperty("Where").SetValue(this, "", null); }
+
         protected override System.Web.UI.WebControls.LinqDataSourceView CreateView()
         {
             return new LinqDataSourceView(this);
