@@ -34,11 +34,11 @@ namespace LANVOVEX.Tests
             }
         }
 
-        static TableWorkOrder Order(int customer, int contractor, decimal quantity, DateTime? requested = null, DateTime? actual = null, int? distOf = null, DateTime? planned = null)
+        static TableWorkOrder Order(int customer, int contractor, decimal quantity, DateTime? requested = null, DateTime? actual = null, int? distOf = null, DateTime? planned = null, DateTime? sent = null)
         {
             using (var db = new lqCyberioDataContext())
             {
-                var w = new TableWorkOrder { CustomerId = customer, ContractorId = contractor, Quantity = quantity, originalQuantity = quantity, SendDate = DateTime.Today.AddDays(-30),
+                var w = new TableWorkOrder { CustomerId = customer, ContractorId = contractor, Quantity = quantity, originalQuantity = quantity, SendDate = sent ?? DateTime.Today.AddDays(-30),
                     RequestedDelivaryDate = requested ?? DateTime.Today.AddDays(30), PlannedDelivaryDate = planned, ActualDelivaryDate = actual, originalWoForDist = distOf, CustomerWorkOrderNumber = "C" + quantity, Project = "" };
                 db.TableWorkOrders.InsertOnSubmit(w);
                 db.SubmitChanges();
@@ -80,10 +80,17 @@ namespace LANVOVEX.Tests
                 LinqDataSource1.Selecting += (o, e) => e.Result = new lqCyberioDataContext().TableWorkOrders;
                 Controls.Add(LinqDataSource1);
                 Controls.Add(GridView1);
+                GridView1.RowDataBound += GridView1_RowDataBound;
+                using (var db = new lqCyberioDataContext())
+                    relations = db.TableOrganizationRelations.ToList();
                 sortExpression = sort;
                 CustomerId = SessParam.OrganizationId.ToString(); // as ?IsClient sets it
                 SetDatasourceToDefault();
                 return GridView1.DataKeys.Cast<DataKey>().Select(k => (int)k.Value).ToArray();
+            }
+            public bool[] Late()
+            {
+                return GridView1.Rows.Cast<GridViewRow>().Select(r => !r.BackColor.IsEmpty).ToArray();
             }
             public void Cancel(int id) { delWoBtn_Click(new ImageButton { CommandArgument = id.ToString() }, null); }
             public void By(string field) { ddlCalcField.SelectedValue = field; }
@@ -108,16 +115,18 @@ namespace LANVOVEX.Tests
         }
 
         [Fact]
-        public void TheListShowsTheCustomersOpenOrdersUndeliveredFirstInTheChosenOrder()
+        public void TheListShowsTheCustomersOpenOrdersInTheChosenOrderAndLateOnesInRed()
         {
-            var p = Partners();
+            var p = Partners(90); // an order given less than 90 / 9 days is late
             var a = Order(p.customer, p.contractor, 5, requested: DateTime.Today.AddDays(9));
-            var b = Order(p.customer, p.contractor, 6, requested: DateTime.Today.AddDays(2));
+            var b = Order(p.customer, p.contractor, 6, requested: DateTime.Today.AddDays(2), sent: DateTime.Today);
             var delivered = Order(p.customer, p.contractor, 7, actual: DateTime.Today);
             Order(p.customer, p.contractor, 8, actual: Utils.CanceledDate);
             Order(p.customer, p.contractor, 9, distOf: a.WorkOrderId);
 
-            Assert.Equal(new[] { b.WorkOrderId, a.WorkOrderId, delivered.WorkOrderId }, new List().Shown("RequestedDelivaryDate"));
+            var list = new List();
+            Assert.Equal(new[] { b.WorkOrderId, a.WorkOrderId, delivered.WorkOrderId }, list.Shown("RequestedDelivaryDate"));
+            Assert.Equal(new[] { true, false, false }, list.Late());
         }
 
         [Fact]
