@@ -34,6 +34,8 @@ namespace LANVOVEX.WebControls
     public class LinqDataSourceView : System.Web.UI.WebControls.LinqDataSourceView
     {
         readonly LinqDataSource owner;
+        // Keywords in any case (NULL) and expressions in OrderBy, as LinqDataSource's own parser takes them.
+        static readonly ParsingConfig config = new ParsingConfig { IsCaseSensitive = false, RestrictOrderByToPropertyOrField = false };
 
         public LinqDataSourceView(LinqDataSource owner) : base(owner, "DefaultView", HttpContext.Current) { this.owner = owner; }
 
@@ -70,9 +72,9 @@ namespace LANVOVEX.WebControls
             else if (e.Result is IEnumerable && !(e.Result is string)) q = ((IEnumerable)e.Result).AsQueryable();
             else q = new[] { e.Result }.AsQueryable();
             string whereText = Str("Where");
-            if (whereText.Trim() != "") q = q.Where(Config, Expr(whereText, where, q.ElementType, out object[] wv), wv);
+            if (whereText.Trim() != "") q = q.Where(config, Expr(whereText, where, q.ElementType, out object[] wv), wv);
             string order = string.Join(",", new[] { arguments.SortExpression, Str("OrderBy") }.Where(s => !string.IsNullOrEmpty(s) && s.Trim() != ""));
-            if (order != "") q = q.OrderBy(Config, Expr(order, orderBy, q.ElementType, out object[] ov), ov);
+            if (order != "") q = q.OrderBy(config, Expr(order, orderBy, q.ElementType, out object[] ov), ov);
             int total = -1;
             if (arguments.RetrieveTotalRowCount) arguments.TotalRowCount = total = q.Count();
             if (arguments.MaximumRows > 0) q = q.Skip(arguments.StartRowIndex).Take(arguments.MaximumRows);
@@ -80,9 +82,6 @@ namespace LANVOVEX.WebControls
             OnSelected(new System.Web.UI.WebControls.LinqDataSourceStatusEventArgs(result, total));
             return result;
         }
-
-        // As ASP.NET's own parser: keywords in any case (NULL), expressions in OrderBy.
-        static readonly ParsingConfig Config = new ParsingConfig { RestrictOrderByToPropertyOrField = false };
 
         static IDictionary<string, object> ToDict(IOrderedDictionary d)
         {
@@ -105,13 +104,14 @@ namespace LANVOVEX.WebControls
                 return "@" + (list.Count - 1);
             });
             values = list.ToArray();
-            return Regex.Replace(expr, @"\bNULL\b", "null", RegexOptions.IgnoreCase);
+            return expr;
         }
 
         static object Convert(object value, Type type)
         {
             Type t = Nullable.GetUnderlyingType(type) ?? type;
-            if (!(value is string) || t == typeof(string)) return value;
+            if (value == null || t.IsInstanceOfType(value)) return value;
+            if (!(value is string)) return System.Convert.ChangeType(value, t, CultureInfo.CurrentCulture);
             if ((string)value == "") return null;
             return TypeDescriptor.GetConverter(t).ConvertFromString(null, CultureInfo.CurrentCulture, (string)value);
         }
@@ -151,7 +151,7 @@ namespace LANVOVEX.WebControls
                 where.Add(p.Name + " == @" + args.Count);
                 args.Add(Convert(v, p.PropertyType));
             }
-            return q.Where(string.Join(" && ", where), args.ToArray()).Cast<object>().Single();
+            return q.Where(config, string.Join(" && ", where), args.ToArray()).Cast<object>().Single();
         }
 
         protected override int ExecuteInsert(IDictionary values)
