@@ -5,8 +5,8 @@
         <h3><asp:Literal ID="SuppliersGraphTitle" runat="server" Text="<%$ Dict: Home.CurrentActivity %>" /></h3>
         <asp:Chart ID="CurrentActivityChart" runat="server" Width="520" Height="260">
             <Series>
-                <asp:Series Name="Pending" ChartType="Column" Color="#00A8EB" IsValueShownAsLabel="true" LegendText="<%$ Dict: Home.Pending %>" />
-                <asp:Series Name="Billing" ChartType="Column" Color="#929396" IsValueShownAsLabel="true" LegendText="<%$ Dict: Home.Billing %>" />
+                <asp:Series Name="Pending" ChartType="Column" Color="#00A8EB" IsValueShownAsLabel="true" />
+                <asp:Series Name="Billing" ChartType="Column" Color="#929396" IsValueShownAsLabel="true" />
             </Series>
             <ChartAreas><asp:ChartArea Name="ChartArea1" /></ChartAreas>
         </asp:Chart>

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Web.UI;
+using System.Web.UI.DataVisualization.Charting;
 using System.Web.UI.WebControls;
 using LANVOVEX.Bll;
 using LANVOVEX.Dal;
@@ -95,6 +97,101 @@ namespace LANVOVEX.Tests
             public void Cancel(int id) { delWoBtn_Click(new ImageButton { CommandArgument = id.ToString() }, null); }
             public void By(string field) { ddlCalcField.SelectedValue = field; }
             public string AddLink { get { return HyperLinkAddNew.NavigateUrl; } }
+        }
+
+        static void Sql(string sql)
+        {
+            using (var db = new lqCyberioDataContext())
+                db.ExecuteCommand(sql.Replace("{", "{{").Replace("}", "}}"));
+        }
+
+        class Dashboard : LANVOVEX.IXVALIN._default
+        {
+            static Chart Chart(params string[] series)
+            {
+                var c = new Chart();
+                c.ChartAreas.Add(new ChartArea { Name = "ChartArea1" });
+                foreach (string s in series) c.Series.Add(s);
+                return c;
+            }
+            // The markup's data sources.
+            static System.Web.UI.WebControls.SqlDataSource Source(string procedure)
+            {
+                return new System.Web.UI.WebControls.SqlDataSource { ProviderName = "LANVOVEX.SqlClient", SelectCommand = procedure, SelectCommandType = SqlDataSourceCommandType.StoredProcedure,
+                    ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["LANVOVEXConnectionString"].ConnectionString };
+            }
+            public Dashboard()
+            {
+                CurrentActivityChart = Chart("Pending", "Billing");
+                Alerts05Chart = Chart(); Alerts610Chart = Chart(); Alerts1015Chart = Chart();
+                Totals05Literal = new Literal(); Totals610Literal = new Literal(); Totals1015Literal = new Literal();
+                Totals05Label = new Label(); Totals610Label = new Label(); Totals1015Label = new Label();
+                LastOrganizationalUpload = new Label();
+                AlertsRepeaterDataSource = Source("HomeAlerts"); AlertsListDataSource = Source("HomeAlertsList"); UploadPercentDataSource = Source("HomeUploadPercent");
+                OnTimeDeliveryDataSource = Source("HomeOnTimeDelivery"); SupplierYieldDataSource = Source("HomeSupplierYield");
+                Page_Load(this, EventArgs.Empty);
+            }
+            public Chart Activity { get { return CurrentActivityChart; } }
+            public string[] Totals { get { return new[] { Totals05Literal.Text + Totals05Label.Text, Totals610Literal.Text + Totals610Label.Text, Totals1015Literal.Text + Totals1015Label.Text }; } }
+            public string Rows(string source, string column)
+            {
+                var ds = (System.Web.UI.WebControls.SqlDataSource)GetType().BaseType.GetField(source, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(this);
+                return string.Join(",", ((DataView)ds.Select(DataSourceSelectArguments.Empty)).Cast<DataRowView>().Select(r => r[column]));
+            }
+            public string Doughnut(string percentage)
+            {
+                var item = new RepeaterItem(0, ListItemType.Item);
+                var chart = Chart("Series1");
+                var literal = new Literal { ID = "PercentageLitetal" };
+                item.Controls.Add(new HiddenField { ID = "DataHiddenField", Value = percentage });
+                chart.ID = "OnTimeDeliveryChart";
+                item.Controls.Add(chart);
+                item.Controls.Add(literal);
+                LoadOnTimeDeliveryChart(this, new RepeaterItemEventArgs(item));
+                var points = chart.Series[0].Points;
+                return literal.Text + " " + string.Join("/", points.Select(x => x.YValues[0] + System.Drawing.ColorTranslator.ToHtml(x.Color)));
+            }
+        }
+
+        [Fact]
+        public void TheDashboardChartsActivityPerPartnerAndAlertsByAge()
+        {
+            var p = Partners();
+            Order(p.customer, p.contractor, 5);
+            Order(p.customer, p.contractor, 3, actual: DateTime.Today);
+            Order(p.customer, p.contractor, 4, requested: DateTime.Today.AddDays(-40), actual: DateTime.Today.AddDays(-35));
+            Sql(string.Format("INSERT INTO TableUserAlerts (UserId, AlertName, IsCritical) VALUES ({0}, 'Planned', 0), ({0}, 'Late', 1)", p.user));
+            Sql(string.Format(@"INSERT INTO TableAlertRowMarkings (AlertId, UserId, WorkOrderId, DateCreated)
+                SELECT a.AlertId, a.UserId, 1, NOW() - INTERVAL d.n DAY FROM TableUserAlerts a JOIN (SELECT 0 AS n UNION SELECT 5 UNION SELECT 6) d ON NOT a.IsCritical WHERE a.UserId = {0}
+                UNION ALL SELECT a.AlertId, a.UserId, 1, NOW() - INTERVAL 12 DAY FROM TableUserAlerts a WHERE a.UserId = {0} AND a.IsCritical", p.user));
+
+            var page = new Dashboard();
+
+            Assert.StartsWith("Contr ", page.Activity.ChartAreas["ChartArea1"].AxisX.CustomLabels.Single().Text);
+            Assert.Equal(1, page.Activity.Series[0].Points.Single().YValues[0]);
+            Assert.Equal(1, page.Activity.Series[1].Points.Single().YValues[0]);
+            Assert.Equal(new[] { "2", "1", "1/1" }, page.Totals); // a marking 5 days old counts in 0-5 only
+        }
+
+        [Fact]
+        public void TheDashboardListsTheUsersAlertsAndThePartnersDeliveryAndYield()
+        {
+            var p = Partners();
+            var late = Order(p.customer, p.contractor, 6, requested: DateTime.Today.AddDays(-9), actual: DateTime.Today.AddDays(-2));
+            Order(p.customer, p.contractor, 2, requested: DateTime.Today.AddDays(-9), actual: DateTime.Today.AddDays(-9));
+            Sql(string.Format("UPDATE TableWorkOrder SET originalWOForDisqualify = {0}, ActualDelivaryDate = '2099-01-01' WHERE WorkOrderId = {0}", late.WorkOrderId));
+            Order(p.customer, p.contractor, 3, requested: DateTime.Today.AddDays(-9), actual: DateTime.Today);
+            Sql(string.Format("INSERT INTO TableUserAlerts (UserId, AlertName) VALUES ({0}, 'Planned'); INSERT INTO TableUploadsLogs (UserId, isError, received, updated) VALUES ({0}, 0, 3, 3), ({0}, 1, 1, 0)", p.user));
+            Sql(string.Format("INSERT INTO TableAlertRowMarkings (AlertId, UserId, WorkOrderId) SELECT AlertId, UserId, {1} FROM TableUserAlerts WHERE UserId = {0}", p.user, late.WorkOrderId));
+
+            var page = new Dashboard();
+
+            Assert.Equal("Planned/1", page.Rows("AlertsRepeaterDataSource", "AlertName") + "/" + page.Rows("AlertsRepeaterDataSource", "OpenCount"));
+            Assert.Equal("C6", page.Rows("AlertsListDataSource", "CustomerWorkOrderNumber"));
+            Assert.Equal("50", page.Rows("UploadPercentDataSource", "UploadPercent"));
+            Assert.Equal("50", page.Rows("OnTimeDeliveryDataSource", "Percentage"));
+            Assert.Equal("45", page.Rows("SupplierYieldDataSource", "Yield")); // 5 delivered of 11
+            Assert.Equal("60% 60#C84428/40#BCBDC0", page.Doughnut("60"));
         }
 
         [Fact]
