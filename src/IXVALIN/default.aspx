@@ -16,7 +16,7 @@
         <asp:Repeater ID="AlertsRepeater" runat="server" DataSourceID="AlertsRepeaterDataSource">
             <ItemTemplate><div class="SC_AlertLegend"><%# ReturnAlertColorDiv() %><%# Eval("AlertName") %> (<%# Eval("OpenCount") %>)</div></ItemTemplate>
         </asp:Repeater>
-        <asp:SqlDataSource ID="AlertsRepeaterDataSource" runat="server" ProviderName="LANVOVEX.SqlClient" ConnectionString="<%$ ConnectionStrings:LANVOVEXConnectionString %>"
+        <asp:SqlDataSource ID="AlertsRepeaterDataSource" runat="server" EnableViewState="false" ProviderName="LANVOVEX.SqlClient" ConnectionString="<%$ ConnectionStrings:LANVOVEXConnectionString %>"
             SelectCommand="HomeAlerts" SelectCommandType="StoredProcedure" />
         <table class="SC_AlertCharts"><tr>
             <td><%= LANVOVEX.Dictionary.Translate("Home.Alerts05") %>: <asp:Literal ID="Totals05Literal" runat="server" /><asp:Label ID="Totals05Label" runat="server" CssClass="red" />
@@ -33,14 +33,14 @@
                 <td><%# Eval("CustomerWorkOrderNumber") %></td><td><%# Eval("ContractorWorkOrderNumber") %></td></tr></ItemTemplate>
             <FooterTemplate></table></FooterTemplate>
         </asp:Repeater>
-        <asp:SqlDataSource ID="AlertsListDataSource" runat="server" ProviderName="LANVOVEX.SqlClient" ConnectionString="<%$ ConnectionStrings:LANVOVEXConnectionString %>"
+        <asp:SqlDataSource ID="AlertsListDataSource" runat="server" EnableViewState="false" ProviderName="LANVOVEX.SqlClient" ConnectionString="<%$ ConnectionStrings:LANVOVEXConnectionString %>"
             SelectCommand="HomeAlertsList" SelectCommandType="StoredProcedure" />
     </div>
     <div class="SC_Box">
         <asp:FormView ID="UploadPercentFormVlew" runat="server" DataSourceID="UploadPercentDataSource">
             <ItemTemplate><h3><%= LANVOVEX.Dictionary.Translate("Home.UploadPercent") %>: <span class="SC_UploadPercent"><%# Eval("UploadPercent") %>%</span></h3></ItemTemplate>
         </asp:FormView>
-        <asp:SqlDataSource ID="UploadPercentDataSource" runat="server" ProviderName="LANVOVEX.SqlClient" ConnectionString="<%$ ConnectionStrings:LANVOVEXConnectionString %>"
+        <asp:SqlDataSource ID="UploadPercentDataSource" runat="server" EnableViewState="false" ProviderName="LANVOVEX.SqlClient" ConnectionString="<%$ ConnectionStrings:LANVOVEXConnectionString %>"
             SelectCommand="HomeUploadPercent" SelectCommandType="StoredProcedure" />
         <asp:Label ID="LastOrganizationalUpload" runat="server" />
     </div>
@@ -54,7 +54,7 @@
                 </asp:Chart>
                 <asp:Literal ID="PercentageLitetal" runat="server" /> <%# Eval("OrganizationName") %></div></ItemTemplate>
         </asp:Repeater>
-        <asp:SqlDataSource ID="OnTimeDeliveryDataSource" runat="server" ProviderName="LANVOVEX.SqlClient" ConnectionString="<%$ ConnectionStrings:LANVOVEXConnectionString %>"
+        <asp:SqlDataSource ID="OnTimeDeliveryDataSource" runat="server" EnableViewState="false" ProviderName="LANVOVEX.SqlClient" ConnectionString="<%$ ConnectionStrings:LANVOVEXConnectionString %>"
             SelectCommand="HomeOnTimeDelivery" SelectCommandType="StoredProcedure" />
     </div>
     <div class="SC_Box">
@@ -62,7 +62,7 @@
         <asp:Repeater ID="SuppliersYieldRepeater" runat="server" DataSourceID="SupplierYieldDataSource">
             <ItemTemplate><%# YieldDivTitle(Eval("Yield")) %><span><%# Eval("OrganizationName") %></span> <%# YieldDivLength(Eval("Yield")) %></div></ItemTemplate>
         </asp:Repeater>
-        <asp:SqlDataSource ID="SupplierYieldDataSource" runat="server" ProviderName="LANVOVEX.SqlClient" ConnectionString="<%$ ConnectionStrings:LANVOVEXConnectionString %>"
+        <asp:SqlDataSource ID="SupplierYieldDataSource" runat="server" EnableViewState="false" ProviderName="LANVOVEX.SqlClient" ConnectionString="<%$ ConnectionStrings:LANVOVEXConnectionString %>"
             SelectCommand="HomeSupplierYield" SelectCommandType="StoredProcedure" />
     </div>
 </div>
