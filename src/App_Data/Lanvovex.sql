@@ -202,16 +202,6 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
  ('Menu.AdvancedReports', 'Advanced reports', 'דוחות מתקדמים', NOW(3)), ('Menu.SearchSuppliers', 'Search suppliers', 'חיפוש ספקים', NOW(3));
 
 -- == Home pages: the dashboard and the work-order list ==
--- Alert definitions of a user and the work-order rows they marked (the alerts area defines and fills them; the dashboard counts them).
-CREATE TABLE TableUserAlerts (
-  AlertId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, UserId INT NOT NULL, AlertName VARCHAR(100), IsCritical BOOLEAN NOT NULL DEFAULT 0,
-  DateCreated DATETIME(3)
-);
-CREATE TABLE TableAlertRowMarkings (
-  MarkingId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, AlertId INT NOT NULL, UserId INT NOT NULL, WorkOrderId INT NOT NULL,
-  DateCreated DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3), IsClosed BOOLEAN NOT NULL DEFAULT 0, ClosedDate DATETIME(3)
-);
-
 DELIMITER //
 -- Dashboard bars: per related organization its name, its open orders (pending) and the orders delivered this month (billing).
 CREATE PROCEDURE GalveRo_CurrentActivityGraphData(IN OrgId INT, IN IsClient BOOLEAN)
@@ -230,9 +220,9 @@ END //
 CREATE PROCEDURE GalveRo_ReadAlertGraphData(IN UserId INT, IN Mindays INT, IN MaxDays INT)
 BEGIN
   SELECT CAST(SUM(m.MarkingId IS NOT NULL AND NOT a.IsCritical) AS INT) AS Counts, CAST(SUM(m.MarkingId IS NOT NULL AND a.IsCritical) AS INT) AS Criticals
-  FROM TableUserAlerts a
-  LEFT JOIN TableAlertRowMarkings m ON m.AlertId = a.AlertId AND m.UserId = a.UserId AND NOT m.IsClosed
-    AND DATEDIFF(NOW(), m.DateCreated) BETWEEN Mindays AND MaxDays
+  FROM TableAlertDefinitions a
+  LEFT JOIN TableAlertMarkings m ON m.AlertId = a.AlertId AND m.UserId = a.UserId AND m.IsOpen
+    AND DATEDIFF(NOW(), m.MarkDate) BETWEEN Mindays AND MaxDays
   WHERE a.UserId = UserId
   GROUP BY a.AlertId ORDER BY a.AlertId;
 END //
@@ -240,15 +230,15 @@ END //
 CREATE PROCEDURE HomeAlerts(IN UserId INT)
 BEGIN
   SELECT a.AlertId, a.AlertName, a.IsCritical,
-    (SELECT COUNT(*) FROM TableAlertRowMarkings m WHERE m.AlertId = a.AlertId AND m.UserId = a.UserId AND NOT m.IsClosed) AS OpenCount
-  FROM TableUserAlerts a WHERE a.UserId = UserId ORDER BY a.AlertId;
+    (SELECT COUNT(*) FROM TableAlertMarkings m WHERE m.AlertId = a.AlertId AND m.UserId = a.UserId AND m.IsOpen) AS OpenCount
+  FROM TableAlertDefinitions a WHERE a.UserId = UserId ORDER BY a.AlertId;
 END //
 -- AlertsListDataSource: the user's ten latest open markings.
 CREATE PROCEDURE HomeAlertsList(IN UserId INT)
 BEGIN
-  SELECT m.MarkingId, m.DateCreated, a.AlertName, a.IsCritical, w.WorkOrderId, w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber
-  FROM TableAlertRowMarkings m JOIN TableUserAlerts a ON a.AlertId = m.AlertId JOIN TableWorkOrder w ON w.WorkOrderId = m.WorkOrderId
-  WHERE m.UserId = UserId AND NOT m.IsClosed ORDER BY m.DateCreated DESC, m.MarkingId DESC LIMIT 10;
+  SELECT m.MarkingId, m.MarkDate AS DateCreated, a.AlertName, a.IsCritical, w.WorkOrderId, w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber
+  FROM TableAlertMarkings m JOIN TableAlertDefinitions a ON a.AlertId = m.AlertId JOIN TableWorkOrder w ON w.WorkOrderId = m.WorkOrderId
+  WHERE m.UserId = UserId AND m.IsOpen ORDER BY m.MarkDate DESC, m.MarkingId DESC LIMIT 10;
 END //
 -- UploadPercentDataSource: the share of the organization's uploads of the last 30 days that had no error.
 CREATE PROCEDURE HomeUploadPercent(IN OrganizationId INT)

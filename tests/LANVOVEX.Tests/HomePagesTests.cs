@@ -160,10 +160,10 @@ namespace LANVOVEX.Tests
             Order(p.customer, p.contractor, 5);
             Order(p.customer, p.contractor, 3, actual: DateTime.Today);
             Order(p.customer, p.contractor, 4, requested: DateTime.Today.AddDays(-40), actual: DateTime.Today.AddDays(-35));
-            Sql(string.Format("INSERT INTO TableUserAlerts (UserId, AlertName, IsCritical) VALUES ({0}, 'Planned', 0), ({0}, 'Late', 1)", p.user));
-            Sql(string.Format(@"INSERT INTO TableAlertRowMarkings (AlertId, UserId, WorkOrderId, DateCreated)
-                SELECT a.AlertId, a.UserId, 1, NOW() - INTERVAL d.n DAY FROM TableUserAlerts a JOIN (SELECT 0 AS n UNION SELECT 5 UNION SELECT 6) d ON NOT a.IsCritical WHERE a.UserId = {0}
-                UNION ALL SELECT a.AlertId, a.UserId, 1, NOW() - INTERVAL 12 DAY FROM TableUserAlerts a WHERE a.UserId = {0} AND a.IsCritical", p.user));
+            Sql(string.Format("INSERT INTO TableAlertDefinitions (UserId, AlertName, IsCritical) VALUES ({0}, 'Planned', 0), ({0}, 'Late', 1)", p.user));
+            Sql(string.Format(@"INSERT INTO TableAlertMarkings (AlertId, UserId, WorkOrderId, SetNum, MarkDate)
+                SELECT a.AlertId, a.UserId, 1, 1, NOW() - INTERVAL d.n DAY FROM TableAlertDefinitions a JOIN (SELECT 0 AS n UNION SELECT 5 UNION SELECT 6) d ON NOT a.IsCritical WHERE a.UserId = {0}
+                UNION ALL SELECT a.AlertId, a.UserId, 1, 1, NOW() - INTERVAL 12 DAY FROM TableAlertDefinitions a WHERE a.UserId = {0} AND a.IsCritical", p.user));
 
             var page = new Dashboard();
 
@@ -181,8 +181,8 @@ namespace LANVOVEX.Tests
             Order(p.customer, p.contractor, 2, requested: DateTime.Today.AddDays(-9), actual: DateTime.Today.AddDays(-9));
             Sql(string.Format("UPDATE TableWorkOrder SET originalWOForDisqualify = {0}, ActualDelivaryDate = '2099-01-01' WHERE WorkOrderId = {0}", late.WorkOrderId));
             Order(p.customer, p.contractor, 3, requested: DateTime.Today.AddDays(-9), actual: DateTime.Today);
-            Sql(string.Format("INSERT INTO TableUserAlerts (UserId, AlertName) VALUES ({0}, 'Planned'); INSERT INTO TableUploadsLogs (UserId, isError, received, updated) VALUES ({0}, 0, 3, 3), ({0}, 1, 1, 0)", p.user));
-            Sql(string.Format("INSERT INTO TableAlertRowMarkings (AlertId, UserId, WorkOrderId) SELECT AlertId, UserId, {1} FROM TableUserAlerts WHERE UserId = {0}", p.user, late.WorkOrderId));
+            Sql(string.Format("INSERT INTO TableAlertDefinitions (UserId, AlertName) VALUES ({0}, 'Planned'); INSERT INTO TableUploadsLogs (UserId, isError, received, updated) VALUES ({0}, 0, 3, 3), ({0}, 1, 1, 0)", p.user));
+            Sql(string.Format("INSERT INTO TableAlertMarkings (AlertId, UserId, WorkOrderId, SetNum, MarkDate) SELECT AlertId, UserId, {1}, 1, NOW() FROM TableAlertDefinitions WHERE UserId = {0}", p.user, late.WorkOrderId));
 
             var page = new Dashboard();
 
