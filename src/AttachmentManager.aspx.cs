@@ -14,8 +14,8 @@ namespace LANVOVEX.IXVALIN
         public bool _userValid = true;
         public int woId
         {
-            set { Session["woId"] = value; }
-            get { return Session["woId"] == null ? -1 : (int)Session["woId"]; }
+            set { ViewState["woId"] = value; }
+            get { return ViewState["woId"] == null ? -1 : (int)ViewState["woId"]; }
         }
 
         private void validateUser()
@@ -62,7 +62,7 @@ namespace LANVOVEX.IXVALIN
         {
             get
             {
-                return string.Format(@"{0}\{1}", Server.MapPath("~") + Utils.AppSettings("AttachmentDirectory"), "WO" + woId);
+                return Path.Combine(Server.MapPath("~") + Utils.AppSettings("AttachmentDirectory"), "WO" + woId);
             }
         }
 
@@ -73,7 +73,7 @@ namespace LANVOVEX.IXVALIN
 
             System.IO.Directory.CreateDirectory(currPath);
 
-            uploadTool.SaveAs(currPath + "\\" + upPostedFile.FileName);
+            uploadTool.SaveAs(Path.Combine(currPath, upPostedFile.FileName));
 
             filesGridView.DataBind();
         }
@@ -106,7 +106,7 @@ namespace LANVOVEX.IXVALIN
 
         protected void filesGridView_RowCommand(object sender, GridViewCommandEventArgs e)
         {
-            FileInfo f = new FileInfo(currPath + "\\" + e.CommandArgument);
+            FileInfo f = new FileInfo(Path.Combine(currPath, e.CommandArgument.ToString()));
 
             if (e.CommandName.ToLower() == "filedelete")
             {

@@ -206,6 +206,92 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
 -- == Work-order inventory grids ==
 
 -- == Work-order forms, attachments, bulk update and disqualified material ==
+-- The work order behind the change code of an alert mail's link (AlertChangeWorkOrder.aspx?ChangeId=); the alert mails write the codes.
+CREATE TABLE AlertChangeCodes (ChangeId VARCHAR(50) NOT NULL PRIMARY KEY, WorkOrderId INT NOT NULL, DateCreated DATETIME(3), ChangedDate DATETIME(3));
+
+DELIMITER //
+-- BulkUpdate2's population: the open work orders of the organization and its partner (0: all partners) whose chosen date is in the range.
+CREATE PROCEDURE BulkUpdate_Population(IN DateType VARCHAR(50), IN MinDate DATETIME(3), IN MaxDate DATETIME(3), IN Project VARCHAR(50),
+    IN ContractorId INT, IN CustomerId INT, IN IsClient BOOLEAN)
+BEGIN
+  SELECT w.*, CASE WHEN IsClient THEN w.ContractorOrganizationName ELSE w.CustomerOrganizationName END AS PartnerName
+  FROM WorkOrdersView w
+  WHERE (w.CustomerId = CustomerId OR CustomerId = 0) AND (w.ContractorId = ContractorId OR ContractorId = 0)
+    AND w.ActualDelivaryDate IS NULL AND (Project IS NULL OR w.Project = Project)
+    AND CASE DateType WHEN 'RequestedDelivaryDate' THEN w.RequestedDelivaryDate WHEN 'SendDate' THEN w.SendDate ELSE w.PlannedDelivaryDate END
+        >= MinDate
+    AND CASE DateType WHEN 'RequestedDelivaryDate' THEN w.RequestedDelivaryDate WHEN 'SendDate' THEN w.SendDate ELSE w.PlannedDelivaryDate END
+        < MaxDate + INTERVAL 1 DAY
+  ORDER BY w.WorkOrderId;
+END //
+-- Shift a date by Days days; the first value is kept as the original one.
+CREATE PROCEDURE BulkUpdate_PlannedDeliveryDate(IN WorkOrderId INT, IN Days INT)
+BEGIN
+  UPDATE TableWorkOrder w SET w.OriginalPlannedDeliveryDate = IFNULL(w.OriginalPlannedDeliveryDate, w.PlannedDelivaryDate),
+    w.PlannedDelivaryDate = w.PlannedDelivaryDate + INTERVAL Days DAY, w.UpdateDate = NOW(3)
+  WHERE w.WorkOrderId = WorkOrderId;
+END //
+CREATE PROCEDURE BulkUpdate_RequestedDeliveryDate(IN WorkOrderId INT, IN Days INT)
+BEGIN
+  UPDATE TableWorkOrder w SET w.OriginalRequestedDeliveryDate = IFNULL(w.OriginalRequestedDeliveryDate, w.RequestedDelivaryDate),
+    w.RequestedDelivaryDate = w.RequestedDelivaryDate + INTERVAL Days DAY, w.UpdateDate = NOW(3)
+  WHERE w.WorkOrderId = WorkOrderId;
+END //
+CREATE PROCEDURE BulkUpdate_Priority(IN WorkOrderId INT, IN Priority INT)
+BEGIN
+  UPDATE TableWorkOrder w SET w.CustomerPriority = Priority, w.UpdateDate = NOW(3) WHERE w.WorkOrderId = WorkOrderId;
+END //
+CREATE PROCEDURE BulkUpdate_Remarks(IN WorkOrderId INT, IN Remarks VARCHAR(4000))
+BEGIN
+  UPDATE TableWorkOrder w SET w.Remarks = Remarks, w.UpdateDate = NOW(3) WHERE w.WorkOrderId = WorkOrderId;
+END //
+-- Disqualified material of an organization, as customer (IsClient 1) or as contractor: the rows split off by a disqualification.
+CREATE PROCEDURE GalveRo_GetDisqualifiedMaterial(IN OrgId INT, IN IsClient BOOLEAN)
+BEGIN
+  SELECT w.* FROM WorkOrdersView w
+  WHERE w.disqualifyDate IS NOT NULL AND (CASE WHEN IsClient THEN w.CustomerId ELSE w.ContractorId END) = OrgId
+  ORDER BY w.disqualifyDate DESC;
+END //
+-- Undo a disqualification: the row gets back its actual delivery date and is live material again.
+CREATE PROCEDURE GalveRo_UndoDisqualify(IN WorkOrderId INT, IN UpdatedBy INT)
+BEGIN
+  UPDATE TableWorkOrder w SET w.ActualDelivaryDate = w.originalActualDeliveryDate, w.originalActualDeliveryDate = NULL,
+    w.disqualifyDate = NULL, w.originalWOForDisqualify = NULL, w.UpdateBy = UpdatedBy, w.UpdateDate = NOW(3)
+  WHERE w.WorkOrderId = WorkOrderId AND w.disqualifyDate IS NOT NULL;
+END //
+-- The alert mail's landing page: a new planned delivery date and a comment for the change code's work order.
+CREATE PROCEDURE GalveRo_AlertChangeDatabyLandingPage(IN ChangeId VARCHAR(50), IN PlannedDeliveryDate DATETIME(3), IN TextFieldB VARCHAR(4000))
+BEGIN
+  IF NOT EXISTS (SELECT 1 FROM AlertChangeCodes a WHERE a.ChangeId = ChangeId) THEN
+    SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Unknown change code';
+  END IF;
+  UPDATE TableWorkOrder w JOIN AlertChangeCodes a ON a.WorkOrderId = w.WorkOrderId
+  SET w.OriginalPlannedDeliveryDate = IFNULL(w.OriginalPlannedDeliveryDate, w.PlannedDelivaryDate), w.PlannedDelivaryDate = PlannedDeliveryDate,
+    w.TextFieldB = TextFieldB, w.UpdateDate = NOW(3), a.ChangedDate = NOW(3)
+  WHERE a.ChangeId = ChangeId;
+END //
+DELIMITER ;
+
+-- Terms of the work-order forms (the inventory grid's edit form shares the field terms).
+INSERT IGNORE INTO Dict (DictTerm, en, he, InsertDate) VALUES
+ ('clientAddWo.Title', 'New work order', 'הזמנת עבודה חדשה', NOW(3)), ('clientAddWo.Add', 'Add', 'הוספה', NOW(3)),
+ ('clientAddWo.Back', 'Back', 'חזרה', NOW(3)), ('clientAddWo.successAddWo', 'The work order was added', 'הזמנת העבודה נוספה', NOW(3)),
+ ('clientAddWo.UnableToAddWoFrm', 'Unable to add the work order', 'לא ניתן להוסיף את הזמנת העבודה', NOW(3)),
+ ('editWo.Title', 'Edit work order', 'עריכת הזמנת עבודה', NOW(3)), ('editWo.QuantitySent', 'Quantity sent', 'כמות שנשלחה', NOW(3)),
+ ('editWo.Update', 'Update', 'עדכון', NOW(3)), ('editWo.Success', 'The work order was updated', 'הזמנת העבודה עודכנה', NOW(3)),
+ ('editWo.Error', 'The work order could not be updated', 'לא ניתן לעדכן את הזמנת העבודה', NOW(3)),
+ ('ContractoreditWoForm.ContractorId', 'Contractor', 'ספק', NOW(3)), ('ContractoreditWoForm.CustomerId', 'Customer', 'לקוח', NOW(3)),
+ ('ClienteditWoForm.clientWoNum', 'Customer work order', 'הזמנת לקוח', NOW(3)), ('ContractoreditWoForm.contractorWoNum', 'Contractor work order', 'הזמנת ספק', NOW(3)),
+ ('ContractoreditWoForm.Quantity', 'Quantity', 'כמות', NOW(3)), ('ContractoreditWoForm.CustomerPriority', 'Priority', 'עדיפות', NOW(3)),
+ ('ContractoreditWoForm.SendDate', 'Send date', 'תאריך שליחה', NOW(3)), ('ContractoreditWoForm.RequestedDelivaryDate', 'Requested delivery date', 'תאריך אספקה מבוקש', NOW(3)),
+ ('ContractoreditWoForm.PlannedDelivaryDate', 'Planned delivery date', 'תאריך אספקה מתוכנן', NOW(3)), ('ContractoreditWoForm.ActualDelivaryDate', 'Actual delivery date', 'תאריך אספקה בפועל', NOW(3)),
+ ('ContractoreditWoForm.DateFieldA', 'Date A', 'תאריך א', NOW(3)), ('ContractoreditWoForm.DateFieldB', 'Date B', 'תאריך ב', NOW(3)),
+ ('ContractoreditWoForm.OrderNumber', 'Order number', 'מספר הזמנה', NOW(3)), ('ContractoreditWoForm.Project', 'Project', 'פרויקט', NOW(3)),
+ ('ContractoreditWoForm.ContractorLotNumber', 'Lot number', 'מספר אצווה', NOW(3)),
+ ('ContractoreditWoForm.CustomerCatalougeCode', 'Customer catalogue code', 'מק"ט לקוח', NOW(3)), ('ContractoreditWoForm.ContractorCatalogueCode', 'Contractor catalogue code', 'מק"ט ספק', NOW(3)),
+ ('ContractoreditWoForm.ProductDescription', 'Product description', 'תיאור מוצר', NOW(3)), ('ContractoreditWoForm.TextFieldA', 'Text A', 'טקסט א', NOW(3)),
+ ('ContractoreditWoForm.TextFieldB', 'QC remarks', 'הערות בקרת איכות', NOW(3)), ('ContractoreditWoForm.TextFieldC', 'Text C', 'טקסט ג', NOW(3)),
+ ('ContractoreditWoForm.Remarks', 'Remarks', 'הערות', NOW(3));
 
 -- == Data transfer ==
 

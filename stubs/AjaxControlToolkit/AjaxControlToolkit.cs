@@ -44,7 +44,7 @@ namespace AjaxControlToolkit
     {
     }
 
-    // The target text box is typed by hand; SelectedDate fills it when it is empty.
+    // The target text box is typed by hand; SelectedDate fills it when it is empty; a read-only target is opened for typing.
     public class CalendarExtender : ExtenderControlBase
     {
         public string Format { get; set; }
@@ -53,6 +53,7 @@ namespace AjaxControlToolkit
         protected override void OnPreRender(EventArgs e)
         {
             var target = TargetControl as TextBox;
+            if (target != null) target.Attributes.Remove("readonly");
             if (target != null && target.Text == "" && SelectedDate.HasValue) target.Text = SelectedDate.Value.ToString(Format ?? "d");
             base.OnPreRender(e);
         }

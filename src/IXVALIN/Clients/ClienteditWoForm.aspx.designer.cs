@@ -1,0 +1,11 @@
+namespace LANVOVEX.IXVALIN.Clients
+{
+    public partial class ClienteditWoForm
+    {
+        protected global::System.Web.UI.WebControls.Label errMsg;
+        protected global::System.Web.UI.WebControls.Label successMsg;
+        protected global::LANVOVEX.WebControls.LinqDataSource LinqDataSource1;
+        protected global::System.Web.UI.WebControls.FormView FormView1;
+        protected global::System.Web.UI.WebControls.Button goBackBtn;
+    }
+}
