@@ -317,7 +317,7 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
 
 -- == Work-order forms, attachments, bulk update and disqualified material ==
 -- The work order behind the change code of an alert mail's link (AlertChangeWorkOrder.aspx?ChangeId=); the alert mails write the codes.
-CREATE TABLE AlertChangeCodes (ChangeId VARCHAR(50) NOT NULL PRIMARY KEY, WorkOrderId INT NOT NULL, DateCreated DATETIME(3), ChangedDate DATETIME(3));
+CREATE TABLE AlertChangeCodes (ChangeId VARCHAR(50) NOT NULL PRIMARY KEY, WorkOrderId INT NOT NULL, DateCreated DATETIME(3), ChangedDate DATETIME(3), MarkingId INT);
 
 DELIMITER //
 -- BulkUpdate2's population: the open work orders of the organization and its partner (0: all partners) whose chosen date is in the range.
@@ -637,6 +637,12 @@ BEGIN
         ELSE 0 END
   GROUP BY a.AlertId, a.UserId, c.WorkOrderId) x;
   UPDATE TableAlertChanges c SET c.Checked = 1 WHERE c.Checked = 0 AND c.ChangeId <= LastChange;
+  -- A mailed row of the work order's contractor gets a change code: its link leads to AlertChangeWorkOrder.aspx.
+  INSERT INTO AlertChangeCodes (ChangeId, WorkOrderId, DateCreated, MarkingId)
+  SELECT REPLACE(UUID(), '-', ''), m.WorkOrderId, RunDate, m.MarkingId FROM TableAlertMarkings m
+  JOIN TableAlertDefinitions a ON a.AlertId = m.AlertId JOIN TableUsers u ON u.UserId = a.UserId
+  JOIN TableWorkOrder w ON w.WorkOrderId = m.WorkOrderId
+  WHERE m.MarkDate = RunDate AND m.SetNum > BaseSet AND a.ActionEmail AND u.OrganiztionId = w.ContractorId;
   INSERT INTO TableAlertPendingMails (UserId, AlertId, SetNum, Recipient, Subject, Content, DateCreated)
   SELECT a.UserId, a.AlertId, m.SetNum, MAX(u.Email), CONCAT(IF(a.IsCritical, 'Critical alert: ', 'Alert: '), a.AlertName),
     CONCAT('<p>', a.AlertName, '</p><table border="1">', GROUP_CONCAT(CONCAT('<tr><td>', CONCAT_WS('<br/>',
@@ -671,13 +677,15 @@ BEGIN
         IF(a.EmailOriginalPlannedDeliveryDate, CONCAT('OriginalPlannedDeliveryDate: ', DATE_FORMAT(w.OriginalPlannedDeliveryDate, '%d/%m/%Y')), NULL),
         IF(a.EmailOriginalRequestedDeliveryDate, CONCAT('OriginalRequestedDeliveryDate: ', DATE_FORMAT(w.OriginalRequestedDeliveryDate, '%d/%m/%Y')), NULL),
         IF(a.EmailCustomerOrderNumber, CONCAT('CustomerOrderNumber: ', w.CustomerOrderNumber), NULL),
-        IF(a.EmailTextFieldC, CONCAT('TextFieldC: ', w.TextFieldC), NULL)), '</td></tr>') ORDER BY m.MarkingId SEPARATOR ''),
+        IF(a.EmailTextFieldC, CONCAT('TextFieldC: ', w.TextFieldC), NULL),
+        CONCAT('<a href="/IXVALIN/AlertChangeWorkOrder.aspx?ChangeId=', k.ChangeId, '">New planned date</a>')), '</td></tr>') ORDER BY m.MarkingId SEPARATOR ''),
       '</table><p><a href="/IXVALIN/AlertSet.aspx?SetNum=', m.SetNum, '">/IXVALIN/AlertSet.aspx?SetNum=', m.SetNum, '</a></p>'),
     RunDate
   FROM TableAlertMarkings m
   JOIN TableAlertDefinitions a ON a.AlertId = m.AlertId
   JOIN TableUsers u ON u.UserId = a.UserId
   JOIN WorkOrdersView w ON w.WorkOrderId = m.WorkOrderId
+  LEFT JOIN AlertChangeCodes k ON k.MarkingId = m.MarkingId
   WHERE m.MarkDate = RunDate AND m.SetNum > BaseSet AND a.ActionEmail AND IFNULL(u.Email, '') <> ''
   GROUP BY a.UserId, a.AlertId, m.SetNum;
 END //

@@ -99,6 +99,18 @@ namespace LANVOVEX.Tests
             string mail = Mails().Single();
             Assert.Contains("To: u" + customer + tag + "@test.example", mail);
             Assert.Contains("PlannedDelivaryDate: 10/01/2027 -> 20/01/2027", mail);
+            Assert.DoesNotContain("AlertChangeWorkOrder", mail);
+        }
+
+        [Fact]
+        public void TheContractorsAlertMailLinksToTheLandingPageOfItsOrder()
+        {
+            Alert(contractorUser, relation);
+            Execute("UPDATE TableWorkOrder SET PlannedDelivaryDate = '2027-02-01' WHERE WorkOrderId = {0}", order);
+            Utils.CheckAlerts();
+            Utils.SendPendingAlerts();
+            string code = Query<string>("SELECT ChangeId FROM AlertChangeCodes WHERE WorkOrderId = {0}", order).Single();
+            Assert.Contains("/IXVALIN/AlertChangeWorkOrder.aspx?ChangeId=" + code, Mails().Single());
         }
 
         [Fact]
