@@ -8,7 +8,7 @@
 <% if (rowEnabled(240)) { %><li class="SC_Sub"><a href="/Reports/ExceptionsReport.aspx"><%= LANVOVEX.Dictionary.Translate("Menu.ExceptionsReport") %></a></li><% } %>
 <% if (rowEnabled(300)) { %><li><a href="/IXVALIN/Default.aspx"><asp:Literal ID="InventoryMenuSupplier" runat="server" Text="<%$ Dict: Menu.InventorySupplier %>" /></a></li><% } %>
 <% if (rowEnabled(310)) { %><li class="SC_Sub"><a href="/Reports/reportsParams.aspx"><asp:Literal ID="DataViewsMenuSupplier" runat="server" Text="<%$ Dict: Menu.DataViewsSupplier %>" /></a></li><% } %>
-<% if (rowEnabled(320)) { %><li class="SC_Sub"><a href="/WoDownload.aspx"><asp:Literal ID="DataTransferMenuSupplier" runat="server" Text="<%$ Dict: Menu.DataTransferSupplier %>" /></a></li><% } %>
+<% if (rowEnabled(320)) { %><li class="SC_Sub"><a href="/IXVALIN/WoDownload.aspx"><asp:Literal ID="DataTransferMenuSupplier" runat="server" Text="<%$ Dict: Menu.DataTransferSupplier %>" /></a></li><% } %>
 <% if (rowEnabled(330)) { %><li class="SC_Sub"><a href="/IXVALIN/ClientsCard.aspx"><asp:Literal ID="MyClientsMenu" runat="server" Text="<%$ Dict: Menu.MyClients %>" /></a></li><% } %>
 <% if (rowEnabled(340)) { %><li class="SC_Sub"><a href="/Subcontractor/ApprovedMaterialsInProcess.aspx"><%= LANVOVEX.Dictionary.Translate("Menu.ApprovedMaterials") %></a></li><% } %>
 <% if (rowEnabled(400)) { %><li><a href="/IXVALIN/Messages.aspx"><%= LANVOVEX.Dictionary.Translate("Menu.Messages") %></a></li><% } %>

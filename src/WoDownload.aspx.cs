@@ -173,7 +173,7 @@ namespace LANVOVEX.IXVALIN
                 String doc = streamReader.ReadString();
                 stream.Close();
 
-                System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
+                System.Text.Encoding encoding = Utils.currEncoding;
                 byte[] data = new byte[encoding.GetBytes(doc).Length];
                  data = encoding.GetBytes(doc);
 

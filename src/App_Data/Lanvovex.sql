@@ -208,6 +208,26 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
 -- == Work-order forms, attachments, bulk update and disqualified material ==
 
 -- == Data transfer ==
+-- Both organization codes are required of a template; validateCsvFieldsList skips the one naming the uploader's own side.
+UPDATE Lookup_CsvFields SET Required = 1 WHERE CsvField_Name IN ('ContractorCode', 'CustomerCode');
+INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
+ ('dataTransfer.Title', 'Data transfer', 'העברת נתונים', NOW(3)), ('dataTransfer.Upload', 'Upload work orders', 'העלאת הזמנות', NOW(3)),
+ ('dataTransfer.Download', 'Download work orders', 'הורדת הזמנות', NOW(3)),
+ ('WoDownload.Title', 'Download work orders', 'הורדת הזמנות', NOW(3)), ('WoDownload.Partner', 'Partner', 'שותף', NOW(3)),
+ ('WoDownload.FromDate', 'Sent from date', 'נשלחו מתאריך', NOW(3)), ('WoDownload.BetweenDates', 'Sent between dates', 'נשלחו בין תאריכים', NOW(3)),
+ ('WoDownload.Format', 'File format', 'סוג קובץ', NOW(3)), ('WoDownload.Download', 'Download', 'הורדה', NOW(3)), ('WoDownload.Cancel', 'Cancel', 'ביטול', NOW(3)),
+ ('clientAddWoFile.Title', 'Upload work orders', 'העלאת הזמנות', NOW(3)), ('clientAddWoFile.Template', 'Template:', 'תבנית:', NOW(3)),
+ ('clientAddWoFile.newTemplate', '(new template)', '(תבנית חדשה)', NOW(3)), ('clientAddWoFile.DeleteTemplate', 'Delete template', 'מחיקת תבנית', NOW(3)),
+ ('clientAddWoFile.AreYouSureDeleteTemplate', 'Delete this template?', 'למחוק את התבנית?', NOW(3)),
+ ('clientAddWoFile.FileRequired', 'Choose a file', 'יש לבחור קובץ', NOW(3)), ('clientAddWoFile.HasHeaders', 'The first line holds the column names', 'השורה הראשונה מכילה את שמות העמודות', NOW(3)),
+ ('clientAddWoFile.badFileType', 'Choose a .csv or .xml file', 'יש לבחור קובץ csv או xml', NOW(3)),
+ ('clientAddWoFile.MapColumns', 'New template: map the file''s columns to fields', 'תבנית חדשה: מיפוי עמודות הקובץ לשדות', NOW(3)),
+ ('clientAddWoFile.FileColumn', 'File column', 'עמודה בקובץ', NOW(3)), ('clientAddWoFile.Field', 'Field', 'שדה', NOW(3)),
+ ('clientAddWoFile.IsKey', 'Key', 'מפתח', NOW(3)), ('clientAddWoFile.AddField', 'Add', 'הוספה', NOW(3)), ('clientAddWoFile.ClearFields', 'Clear', 'ניקוי', NOW(3)),
+ ('clientAddWoFile.SaveTemplate', 'Save template', 'שמירת תבנית', NOW(3)), ('clientAddWoFile.TemplateName', 'Template name', 'שם התבנית', NOW(3)),
+ ('clientAddWoFile.Save', 'Save', 'שמירה', NOW(3)), ('clientAddWoFile.Next', 'Next', 'הבא', NOW(3)), ('clientAddWoFile.Import', 'Import', 'ייבוא', NOW(3)),
+ ('clientAddWoFile.Previous', 'Previous', 'הקודם', NOW(3)), ('clientAddWoFile.Finish', 'Finish', 'סיום', NOW(3)),
+ ('clientAddWoFile.DealFailed', 'failed.', 'נכשלה.', NOW(3));
 
 -- == Alerts and messages ==
 

@@ -65,8 +65,8 @@ namespace LANVOVEX.Bll
             toAdd.TextFieldA = (string)GetVal("TextFieldA", dict, typeof(string));
             toAdd.TextFieldB = (string)GetVal("TextFieldB", dict, typeof(string));
             toAdd.TextFieldC = (string)GetVal("TextFieldC", dict, typeof(string));
-            toAdd.DateFieldA = (DateTime?)GetVal("DateFieldA", dict, typeof(string));
-            toAdd.DateFieldB = (DateTime?)GetVal("DateFieldB", dict, typeof(string));
+            toAdd.DateFieldA = Utils.ParseDate((string)GetVal("DateFieldA", dict, typeof(string)));
+            toAdd.DateFieldB = Utils.ParseDate((string)GetVal("DateFieldB", dict, typeof(string)));
             toAdd.CustomerWorkOrderNumber = (string)GetVal("CustomerWorkOrderNumber", dict, typeof(string));
             toAdd.SendDate = Utils.ParseDate((string)GetVal("SendDate", dict, typeof(string)));
             toAdd.RequestedDelivaryDate = Utils.ParseDate((string)GetVal("RequestedDelivaryDate", dict, typeof(string)));

@@ -26,7 +26,10 @@ namespace LANVOVEX.Bll
 
         public clsCsvTemplate(int userId)
         {
-
+            _db = new lqCyberioDataContext();
+            TableCsvTemplate template = _db.TableCsvTemplates.Where(S => S.userId == userId).OrderByDescending(T => T.dateAdded).FirstOrDefault();
+            IsExist = template != null;
+            Old_DataRow = New_DataRow = IsExist ? GetTemplateFields(template.idx) : new List<TableCsvTemplateForUser>();
         }
 
         public static List<TableCsvTemplate> getTemplatesForUser(string userId)
@@ -121,9 +124,9 @@ namespace LANVOVEX.Bll
                 foreach (Lookup_CsvField item in RequiredFields)
                 {
                     //Skip client check for nonclients and Skip contractor check for non contractor
-                    if (item.CsvField_Name == "CustomerCode" && SessParam.IsClient == false)
+                    if (item.CsvField_Name == "CustomerCode" && SessParam.IsClient == true)
                         continue;
-                    if (item.CsvField_Name == "ContractorCode" && SessParam.IsClient == true)
+                    if (item.CsvField_Name == "ContractorCode" && SessParam.IsClient == false)
                         continue;
 
                     if (fieldsToCheck.Select(S => S.CsvTemplate_FieldId).Contains(item.Idx) == false)

@@ -328,14 +328,14 @@ namespace LANVOVEX.IXVALIN
 
         private void MakeFile(string fileTxt)
         {
-            string mySpace = Server.MapPath("~") + @"\fileStorage\user" + Utils.currUserId;
+            string mySpace = Server.MapPath("~") + "/fileStorage/user" + Utils.currUserId;
             DirectoryInfo info = new DirectoryInfo(mySpace);
             if (!info.Exists)
             {
                 info.Create();
             }
 
-            StreamWriter sw = new StreamWriter(mySpace + @"\" + mFileName);
+            StreamWriter sw = new StreamWriter(mySpace + "/" + mFileName);
             sw.Write(fileTxt);
             sw.Close();
         }
@@ -510,18 +510,18 @@ namespace LANVOVEX.IXVALIN
                 logBox.Text = "";
                 mFileName = FileUpload1.FileName;
                 ImportFileName = System.IO.Path.GetFileName(mFileName);
+                if (!mFileName.EndsWith("xml") && !mFileName.EndsWith("csv"))
+                    throw new Exception(Dictionary.Translate("clientAddWoFile.badFileType"));
                 if (FileUpload1.HasFile)
                 {
-                    if (!mFileName.EndsWith("xml") && !mFileName.EndsWith("csv"))
-                        throw new Exception(Dictionary.Translate("clientAddWoFile.badFileType"));
                     reader = new StreamReader(FileUpload1.FileContent, Utils.currEncoding, true);
+                    FileTxt = reader.ReadToEnd();
                 }
-                FileTxt = reader.ReadToEnd();
                 MakeFile(FileTxt);
                 if (mFileName.EndsWith("xml"))
                 {
-                    NewWoList = File_Parser.ParseXml(reader);
-                    FinishWizard();
+                    NewWoList = File_Parser.ParseXml(new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(FileTxt)), Encoding.UTF8));
+                    myWizard.ActiveStepIndex = 2;
                 }
                 else
                 {
