@@ -8,8 +8,8 @@
     <asp:HiddenField ID="itemToAddHidden" runat="server" />
     <asp:HiddenField ID="itemToAddNameHidden" runat="server" />
     <asp:HiddenField ID="Hidden1" runat="server" />
-    <asp:LinqDataSource ID="fieldNamesDs" runat="server" ContextTypeName="LANVOVEX.Dal.lqCyberioDataContext" TableName="Lookup_CsvFields" />
-    <asp:LinqDataSource ID="LinqDataSource1" runat="server" ContextTypeName="LANVOVEX.Dal.lqCyberioDataContext" TableName="TableCsvTemplates" />
+    <lq:LinqDataSource ID="fieldNamesDs" runat="server" ContextTypeName="LANVOVEX.Dal.lqCyberioDataContext" TableName="Lookup_CsvFields" />
+    <lq:LinqDataSource ID="LinqDataSource1" runat="server" ContextTypeName="LANVOVEX.Dal.lqCyberioDataContext" TableName="TableCsvTemplates" />
     <asp:Wizard ID="myWizard" runat="server" DisplaySideBar="false"
         StartNextButtonText="<%$ Dict: clientAddWoFile.Next %>" StepNextButtonText="<%$ Dict: clientAddWoFile.Import %>"
         StepPreviousButtonText="<%$ Dict: clientAddWoFile.Previous %>" FinishPreviousButtonText="<%$ Dict: clientAddWoFile.Previous %>"
