@@ -895,3 +895,246 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
 -- == Reports: parameters and viewer, advanced reports, data reports ==
 
 -- == Chart reports, GalveRo reports and the exception views ==
+-- TPT is the customer 25 / contractor 46 pair of the exception views. Raw material: an item whose code
+-- (TextFieldA, else the contractor's catalogue code) starts with 'RM'.
+DELIMITER //
+CREATE FUNCTION TPT_isRM(TextFieldA LONGTEXT, ContractorCatalogueCode VARCHAR(50)) RETURNS INT DETERMINISTIC
+RETURN CASE WHEN COALESCE(NULLIF(TextFieldA, ''), ContractorCatalogueCode) LIKE 'RM%' THEN 1 ELSE 0 END //
+-- A TPT work order's life-cycle stage, the steps of ExceptionsProcessReport: 0 new, 1 planned before it is sent,
+-- 2 sent and waiting for a quote, 3 quoted (planned) and waiting for the customer's approval (DateFieldB),
+-- 4 approved and waiting for the delivery, 5 delivered (2099-01-01 marks a deleted order, not a delivery).
+CREATE FUNCTION TPT_LifeCycleStage(SendDate DATETIME(3), PlannedDate DATETIME(3), DateFieldB DATETIME(3), ActualDate DATETIME(3)) RETURNS INT DETERMINISTIC
+RETURN CASE WHEN ActualDate < '2099-01-01' THEN 5 WHEN DateFieldB IS NOT NULL THEN 4
+  WHEN SendDate IS NOT NULL AND PlannedDate IS NOT NULL THEN 3 WHEN SendDate IS NOT NULL THEN 2
+  WHEN PlannedDate IS NOT NULL THEN 1 ELSE 0 END //
+DELIMITER ;
+
+-- TPT raw data: each change of a TPT work order's life-cycle stage (TPTRawDataView, DataFlowReport_Special).
+CREATE TABLE TableTPTRawData (
+  Idx INT NOT NULL AUTO_INCREMENT PRIMARY KEY, WorkOrderId INT NOT NULL, `Date` DATETIME(3) NOT NULL,
+  OldLifeCycleStage INT NOT NULL, NewLifeCycleStage INT NOT NULL, KEY IX_WorkOrder (WorkOrderId)
+);
+
+DELIMITER //
+CREATE TRIGGER TPT_WorkOrderInserted AFTER INSERT ON TableWorkOrder FOR EACH ROW
+BEGIN
+  DECLARE s INT DEFAULT TPT_LifeCycleStage(NEW.SendDate, NEW.PlannedDelivaryDate, NEW.DateFieldB, NEW.ActualDelivaryDate);
+  IF NEW.CustomerId = 25 AND NEW.ContractorId = 46 AND s > 0 THEN
+    INSERT INTO TableTPTRawData (WorkOrderId, `Date`, OldLifeCycleStage, NewLifeCycleStage) VALUES (NEW.WorkOrderId, NOW(3), 0, s);
+  END IF;
+END //
+CREATE TRIGGER TPT_WorkOrderUpdated AFTER UPDATE ON TableWorkOrder FOR EACH ROW
+BEGIN
+  DECLARE o INT DEFAULT TPT_LifeCycleStage(OLD.SendDate, OLD.PlannedDelivaryDate, OLD.DateFieldB, OLD.ActualDelivaryDate);
+  DECLARE s INT DEFAULT TPT_LifeCycleStage(NEW.SendDate, NEW.PlannedDelivaryDate, NEW.DateFieldB, NEW.ActualDelivaryDate);
+  IF NEW.CustomerId = 25 AND NEW.ContractorId = 46 AND s <> o THEN
+    INSERT INTO TableTPTRawData (WorkOrderId, `Date`, OldLifeCycleStage, NewLifeCycleStage) VALUES (NEW.WorkOrderId, NOW(3), o, s);
+  END IF;
+END //
+-- TPTRawDataView: the stage changes, each filter left out (NULL) when not chosen.
+CREATE PROCEDURE TPT_GetRawData(IN `Date` DATE, IN DateTill DATE, IN OldLifeCycleStage INT, IN NewLifeCycleStage INT, IN WorkOrderId INT)
+BEGIN
+  SELECT r.Idx, r.WorkOrderId, w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber, r.`Date`, r.OldLifeCycleStage, r.NewLifeCycleStage
+  FROM TableTPTRawData r JOIN TableWorkOrder w ON w.WorkOrderId = r.WorkOrderId
+  WHERE (`Date` IS NULL OR r.`Date` >= `Date`) AND (DateTill IS NULL OR r.`Date` < DateTill + INTERVAL 1 DAY)
+    AND (OldLifeCycleStage IS NULL OR r.OldLifeCycleStage = OldLifeCycleStage) AND (NewLifeCycleStage IS NULL OR r.NewLifeCycleStage = NewLifeCycleStage)
+    AND (WorkOrderId IS NULL OR r.WorkOrderId = WorkOrderId)
+  ORDER BY r.`Date`, r.Idx;
+END //
+-- DataFlowReport_Special: how many days TPT work orders spent in a stage, counted in buckets of Step days up to MaxNum ("MaxNum+").
+-- The work orders are those whose date of DateType (1 sent, 2 requested, 3 planned, 4 actual) lies in the period and whose
+-- TextFieldA / TextFieldC contain TextA / TextC. Current 0: stays that ended; 1: work orders still in the stage (days till now).
+-- Stage 5 (delivered) is the whole way from the first stage to the delivery, which has no current part.
+CREATE PROCEDURE Report_DataFlowReport_Special(IN Stage INT, IN DateType INT, IN StartDate DATETIME, IN EndDate DATETIME,
+    IN Step INT, IN MaxNum INT, IN `Current` INT, IN TextA VARCHAR(100), IN TextC VARCHAR(100))
+BEGIN
+  DECLARE nLast INT DEFAULT CEIL(MaxNum / Step) + 1;
+  WITH RECURSIVE b (n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM b WHERE n < nLast),
+  s AS (SELECT r.WorkOrderId, r.`Date` AS Entered, (SELECT MIN(x.`Date`) FROM TableTPTRawData x
+          WHERE x.WorkOrderId = r.WorkOrderId AND x.Idx > r.Idx AND x.OldLifeCycleStage = r.NewLifeCycleStage) AS Left_,
+        (SELECT MIN(f.`Date`) FROM TableTPTRawData f WHERE f.WorkOrderId = r.WorkOrderId) AS First_
+      FROM TableTPTRawData r JOIN TableWorkOrder w ON w.WorkOrderId = r.WorkOrderId
+      WHERE r.NewLifeCycleStage = Stage
+        AND CASE DateType WHEN 1 THEN w.SendDate WHEN 2 THEN w.RequestedDelivaryDate WHEN 3 THEN w.PlannedDelivaryDate
+              ELSE w.ActualDelivaryDate END BETWEEN StartDate AND EndDate
+        AND (IFNULL(TextA, '') = '' OR w.TextFieldA LIKE CONCAT('%', TextA, '%'))
+        AND (IFNULL(TextC, '') = '' OR w.TextFieldC LIKE CONCAT('%', TextC, '%'))),
+  d AS (SELECT CASE WHEN Stage = 5 THEN DATEDIFF(Entered, First_) ELSE DATEDIFF(IFNULL(Left_, NOW()), Entered) END AS Days FROM s
+      WHERE CASE WHEN Stage = 5 THEN `Current` = 0 ELSE (Left_ IS NULL) = (`Current` = 1) END)
+  SELECT CASE WHEN b.n = nLast THEN CONCAT((nLast - 1) * Step, '+') ELSE CONCAT((b.n - 1) * Step, ' - ', b.n * Step) END AS Label,
+    CAST(b.n AS INT) AS X, CAST(COUNT(d.Days) AS INT) AS Y
+  FROM b LEFT JOIN d ON LEAST(FLOOR(d.Days / Step) + 1, nLast) = b.n
+  GROUP BY b.n ORDER BY b.n;
+END //
+DELIMITER ;
+
+-- Disqualification reports (DisqualifyReasonsReport). The population: the work orders of my organization (as client when IsClient,
+-- else as contractor) with the partner (0 = all), whose date of DateType (1 sent, 2 requested, 3 planned, 4 actual) lies between
+-- DateStart and DateEnd, of the catalogue code ('' = all); deleted orders left out. A disqualified quantity is the split work order
+-- made by clsWorkOrder.SplitWorkOrder (disqualifyDate set, actual date kept in originalActualDeliveryDate), with its reasons in
+-- TableWorkOrderCancelReasons. QCStage: 0 all, 1 disqualified before the delivery, 2 after it. Submitted = all the quantity,
+-- Disqualified = the disqualified quantity of the reason (0 = any) and QC stage.
+DELIMITER //
+CREATE PROCEDURE GalveRo_DisqualifyPopulation(IN CatalogueCode VARCHAR(50), IN UserOrgId INT, IN PartnerOrgId INT, IN IsClient BOOLEAN,
+    IN DateType INT, IN DateStart DATETIME, IN DateEnd DATETIME, IN DisqualifyReason INT, IN QCStage INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmpDisqualify;
+  CREATE TEMPORARY TABLE tmpDisqualify AS
+  SELECT w.WorkOrderId, IF(IsClient, w.ContractorId, w.CustomerId) AS PartnerId, w.Quantity AS Submitted,
+    CASE WHEN w.disqualifyDate IS NOT NULL AND (IFNULL(QCStage, 0) = 0 OR QCStage = IF(w.originalActualDeliveryDate IS NULL, 1, 2))
+      AND (IFNULL(DisqualifyReason, 0) = 0 OR EXISTS (SELECT 1 FROM TableWorkOrderCancelReasons c WHERE c.WorkOrderId = w.WorkOrderId AND c.CancelReason = DisqualifyReason))
+      THEN w.Quantity ELSE 0 END AS Disqualified,
+    CASE DateType WHEN 1 THEN w.SendDate WHEN 2 THEN w.RequestedDelivaryDate WHEN 3 THEN w.PlannedDelivaryDate
+      ELSE IF(w.disqualifyDate IS NULL, w.ActualDelivaryDate, w.originalActualDeliveryDate) END AS ReportDate
+  FROM TableWorkOrder w
+  WHERE IF(IsClient, w.CustomerId, w.ContractorId) = UserOrgId AND (PartnerOrgId = 0 OR IF(IsClient, w.ContractorId, w.CustomerId) = PartnerOrgId)
+    AND (IFNULL(CatalogueCode, '') = '' OR w.CustomerCatalougeCode = CatalogueCode OR w.ContractorCatalogueCode = CatalogueCode)
+    AND (w.disqualifyDate IS NOT NULL OR w.ActualDelivaryDate IS NULL OR w.ActualDelivaryDate < '2099-01-01')
+    AND CASE DateType WHEN 1 THEN w.SendDate WHEN 2 THEN w.RequestedDelivaryDate WHEN 3 THEN w.PlannedDelivaryDate
+      ELSE IF(w.disqualifyDate IS NULL, w.ActualDelivaryDate, w.originalActualDeliveryDate) END BETWEEN DateStart AND DateEnd;
+END //
+-- Per reason: the population's submitted quantity and the quantity disqualified for that reason.
+CREATE PROCEDURE GalveRo_DisqualifyReasonReport(IN CatalogueCode VARCHAR(50), IN UserOrgId INT, IN PartnerOrgId INT, IN IsClient BOOLEAN,
+    IN DateType INT, IN DateStart DATETIME, IN DateEnd DATETIME, IN DisqualifyReason INT, IN QCStage INT)
+BEGIN
+  DECLARE total DECIMAL(18,2);
+  CALL GalveRo_DisqualifyPopulation(CatalogueCode, UserOrgId, PartnerOrgId, IsClient, DateType, DateStart, DateEnd, DisqualifyReason, QCStage);
+  SELECT IFNULL(SUM(t.Submitted), 0) INTO total FROM tmpDisqualify t;
+  SELECT r.ReasonName, total AS Submitted, CAST(IFNULL(SUM(t.Disqualified), 0) AS DECIMAL(18,2)) AS Disqualified
+  FROM TableCancelReasons r LEFT JOIN TableWorkOrderCancelReasons c ON c.CancelReason = r.ReasonId
+    LEFT JOIN tmpDisqualify t ON t.WorkOrderId = c.WorkOrderId
+  WHERE (r.OrganizationId IS NULL OR r.OrganizationId = UserOrgId) AND (IFNULL(DisqualifyReason, 0) = 0 OR r.ReasonId = DisqualifyReason)
+  GROUP BY r.ReasonId, r.ReasonName ORDER BY r.ReasonId;
+END //
+-- Per partner organization: submitted and disqualified quantity (any QC stage).
+CREATE PROCEDURE GalveRo_DisqualifyByOrganization(IN CatalogueCode VARCHAR(50), IN UserOrgId INT, IN PartnerOrgId INT, IN IsClient BOOLEAN,
+    IN DateType INT, IN DateStart DATETIME, IN DateEnd DATETIME, IN DisqualifyReason INT)
+BEGIN
+  CALL GalveRo_DisqualifyPopulation(CatalogueCode, UserOrgId, PartnerOrgId, IsClient, DateType, DateStart, DateEnd, DisqualifyReason, 0);
+  SELECT o.OrganizationName, CAST(SUM(t.Submitted) AS DECIMAL(18,2)) AS Submitted, CAST(SUM(t.Disqualified) AS DECIMAL(18,2)) AS Disqualified
+  FROM tmpDisqualify t JOIN TableOrganizations o ON o.OrganizationId = t.PartnerId
+  GROUP BY o.OrganizationId, o.OrganizationName ORDER BY o.OrganizationName;
+END //
+-- Over time (TrendType 1 month, 2 quarter, 3 year): the disqualified percentage of the submitted quantity.
+CREATE PROCEDURE GalveRo_DisqualifyTrendsReport(IN CatalogueCode VARCHAR(50), IN UserOrgId INT, IN PartnerOrgId INT, IN IsClient BOOLEAN,
+    IN DateType INT, IN DateStart DATETIME, IN DateEnd DATETIME, IN DisqualifyReason INT, IN TrendType INT, IN QCStage INT)
+BEGIN
+  CALL GalveRo_DisqualifyPopulation(CatalogueCode, UserOrgId, PartnerOrgId, IsClient, DateType, DateStart, DateEnd, DisqualifyReason, QCStage);
+  SELECT CASE TrendType WHEN 2 THEN CONCAT(YEAR(t.ReportDate), ' Q', QUARTER(t.ReportDate)) WHEN 3 THEN CAST(YEAR(t.ReportDate) AS CHAR)
+      ELSE DATE_FORMAT(t.ReportDate, '%m/%Y') END AS Period,
+    CAST(IF(SUM(t.Submitted) > 0, 100 * SUM(t.Disqualified) / SUM(t.Submitted), 0) AS DECIMAL(18,2)) AS Percentage
+  FROM tmpDisqualify t
+  GROUP BY YEAR(t.ReportDate), IF(TrendType = 3, 0, IF(TrendType = 2, QUARTER(t.ReportDate), MONTH(t.ReportDate)))
+  ORDER BY MIN(t.ReportDate);
+END //
+-- The grid (RowDisqualifyDataSource): each disqualified quantity of the population with its reasons, the quantity its work order was
+-- submitted with (what is left of it and all its disqualified splits) and the disqualified percentage of that.
+CREATE PROCEDURE GalveRo_DisqualifyRows(IN UserOrgId INT, IN PartnerOrgId INT, IN IsClient BOOLEAN, IN DateType INT,
+    IN DateStart DATETIME, IN DateEnd DATETIME, IN Reason INT, IN QCStage INT)
+BEGIN
+  CALL GalveRo_DisqualifyPopulation('', UserOrgId, PartnerOrgId, IsClient, DateType, DateStart, DateEnd, Reason, QCStage);
+  SELECT (SELECT GROUP_CONCAT(r.ReasonName ORDER BY r.ReasonId SEPARATOR ', ') FROM TableWorkOrderCancelReasons c
+      JOIN TableCancelReasons r ON r.ReasonId = c.CancelReason WHERE c.WorkOrderId = w.WorkOrderId) AS Reasons,
+    w.CustomerWorkOrderNumber, w.CustomerCatalougeCode, w.ContractorWorkOrderNumber, w.ContractorCatalogueCode, p.OrganizationName AS PartnerName,
+    s.Submitted, w.Quantity AS Disqualified, CAST(IF(s.Submitted > 0, 100 * w.Quantity / s.Submitted, 0) AS DECIMAL(18,2)) AS Percentage,
+    w.disqualifyDate AS DisqualifyDate
+  FROM tmpDisqualify t JOIN TableWorkOrder w ON w.WorkOrderId = t.WorkOrderId
+    LEFT JOIN TableOrganizations p ON p.OrganizationId = t.PartnerId
+    JOIN (SELECT o.WorkOrderId, o.Quantity + IFNULL((SELECT SUM(x.Quantity) FROM TableWorkOrder x WHERE x.originalWOForDisqualify = o.WorkOrderId), 0) AS Submitted
+          FROM TableWorkOrder o) s ON s.WorkOrderId = w.originalWOForDisqualify
+  WHERE t.Disqualified > 0
+  ORDER BY w.disqualifyDate;
+END //
+DELIMITER ;
+
+-- Disqualification reasons and the reasons of a disqualified work order: the same definitions as the inventory grids' area
+-- (branch issue-8), repeated here for the disqualification reports.
+CREATE TABLE TableCancelReasons (ReasonId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, OrganizationId INT, ReasonName VARCHAR(100) NOT NULL);
+CREATE TABLE TableWorkOrderCancelReasons (
+  Idx INT NOT NULL AUTO_INCREMENT PRIMARY KEY, WorkOrderId INT NOT NULL, CancelReason INT NOT NULL,
+  DateCreated DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3), KEY IX_WorkOrder (WorkOrderId)
+);
+INSERT INTO TableCancelReasons (OrganizationId, ReasonName) VALUES
+  (NULL, 'Dimensions out of tolerance'), (NULL, 'Surface defect'), (NULL, 'Wrong material'), (NULL, 'Missing documents');
+DELIMITER //
+CREATE PROCEDURE GalveRo_AddWOCancelReason(IN WorkOrderId INT, IN CancelReason INT)
+BEGIN
+  INSERT INTO TableWorkOrderCancelReasons (WorkOrderId, CancelReason) VALUES (WorkOrderId, CancelReason);
+END //
+CREATE PROCEDURE GalveRo_GetCancelReasons(IN OrganizationId INT)
+BEGIN
+  SELECT r.ReasonId, r.ReasonName FROM TableCancelReasons r
+  WHERE r.OrganizationId IS NULL OR r.OrganizationId = OrganizationId ORDER BY r.ReasonId;
+END //
+DELIMITER ;
+
+-- OpenUserAlerts: the user's alerts and the rows they marked (the alerts area's TableAlertDefinitions and TableAlertMarkings).
+DELIMITER //
+CREATE PROCEDURE GalveRo_GetUserAlerts(IN UserId INT)
+BEGIN
+  SELECT a.AlertId, a.AlertName FROM TableAlertDefinitions a WHERE a.UserId = UserId ORDER BY a.AlertName;
+END //
+-- The user's markings: of the partner organization (0 = all), open (Status 1) or closed by the user (0), of the alert (NULL = all),
+-- marked (LimitDate 1) or closed (2) between StartDate and EndDate (LimitDate 0: any time).
+CREATE PROCEDURE GalveRo_OpenUserAlerts(IN UserId INT, IN OrganizationId INT, IN Status INT, IN LimitDate INT,
+    IN StartDate DATETIME, IN EndDate DATETIME, IN AlertId INT)
+BEGIN
+  SELECT m.MarkingId, a.AlertName, IF(w.CustomerId = o.OrganizationId, cu.OrganizationName, co.OrganizationName) AS PartnerName,
+    w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber, w.CustomerCatalougeCode, w.Quantity, m.MarkDate, m.CloseDate
+  FROM TableAlertMarkings m JOIN TableAlertDefinitions a ON a.AlertId = m.AlertId JOIN TableWorkOrder w ON w.WorkOrderId = m.WorkOrderId
+    JOIN TableUsers u ON u.UserId = m.UserId JOIN TableOrganizations o ON o.OrganizationId = u.OrganiztionId
+    LEFT JOIN TableOrganizations cu ON cu.OrganizationId = w.ContractorId LEFT JOIN TableOrganizations co ON co.OrganizationId = w.CustomerId
+  WHERE m.UserId = UserId AND IF(Status = 1, m.IsOpen, m.CloseDate IS NOT NULL) AND (AlertId IS NULL OR m.AlertId = AlertId)
+    AND (OrganizationId = 0 OR OrganizationId IN (w.CustomerId, w.ContractorId))
+    AND (LimitDate = 0 OR IF(LimitDate = 2, m.CloseDate, m.MarkDate) BETWEEN StartDate AND EndDate)
+  ORDER BY m.MarkDate DESC;
+END //
+-- Dead inventory on a date: my open work orders (as client when IsClient = 1, else as contractor) sent by that date and not updated
+-- since, of the partner (0 = all), the work-order numbers (NULL = all) contained.
+CREATE PROCEDURE GalveRo_DeadInventoryReport(IN SendDate DATETIME, IN UserOrgId INT, IN IsClient INT, IN ContractorWorkOrderNumber VARCHAR(50),
+    IN CustomerWorkOrderNumber VARCHAR(50), IN OrganizationId INT)
+BEGIN
+  SELECT p.OrganizationName AS PartnerName, w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber, w.CustomerCatalougeCode,
+    w.ProductDescription, w.Quantity, w.SendDate, w.PlannedDelivaryDate, w.UpdateDate,
+    DATEDIFF(NOW(), IFNULL(w.UpdateDate, w.SendDate)) AS IdleDays
+  FROM TableWorkOrder w LEFT JOIN TableOrganizations p ON p.OrganizationId = IF(IsClient = 1, w.ContractorId, w.CustomerId)
+  WHERE IF(IsClient = 1, w.CustomerId, w.ContractorId) = UserOrgId
+    AND (OrganizationId = 0 OR IF(IsClient = 1, w.ContractorId, w.CustomerId) = OrganizationId)
+    AND w.ActualDelivaryDate IS NULL AND w.SendDate <= SendDate AND IFNULL(w.UpdateDate, w.SendDate) <= SendDate
+    AND (ContractorWorkOrderNumber IS NULL OR w.ContractorWorkOrderNumber LIKE CONCAT('%', ContractorWorkOrderNumber, '%'))
+    AND (CustomerWorkOrderNumber IS NULL OR w.CustomerWorkOrderNumber LIKE CONCAT('%', CustomerWorkOrderNumber, '%'))
+  ORDER BY w.SendDate;
+END //
+-- Missing orders: my open work orders (either side) that have no order number, their date of LimitDate (0 any; 1 sent, 2 requested,
+-- 3 planned) between StartDate and EndDate, the work-order numbers (NULL = all) contained.
+CREATE PROCEDURE GalveRo_MissingOrdersReport(IN OrganizationId INT, IN LimitDate INT, IN StartDate DATETIME, IN EndDate DATETIME,
+    IN ContractorWOId VARCHAR(50), IN CustomerWOId VARCHAR(50))
+BEGIN
+  SELECT cu.OrganizationName AS CustomerName, co.OrganizationName AS ContractorName, w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber,
+    w.CustomerCatalougeCode, w.Quantity, w.SendDate, w.RequestedDelivaryDate, w.PlannedDelivaryDate
+  FROM TableWorkOrder w LEFT JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId LEFT JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId
+  WHERE OrganizationId IN (w.CustomerId, w.ContractorId) AND w.ActualDelivaryDate IS NULL AND IFNULL(w.OrderNumber, '') = ''
+    AND (LimitDate = 0 OR CASE LimitDate WHEN 1 THEN w.SendDate WHEN 2 THEN w.RequestedDelivaryDate ELSE w.PlannedDelivaryDate END BETWEEN StartDate AND EndDate)
+    AND (ContractorWOId IS NULL OR w.ContractorWorkOrderNumber LIKE CONCAT('%', ContractorWOId, '%'))
+    AND (CustomerWOId IS NULL OR w.CustomerWorkOrderNumber LIKE CONCAT('%', CustomerWOId, '%'))
+  ORDER BY w.SendDate;
+END //
+-- Last order: for each partner and catalogue code of my organization the latest work order (by send date, NULL dates = no limit),
+-- shown when it is open (Open 1) or delivered (0).
+CREATE PROCEDURE GalveRo_LastOrderReport(IN StartDate DATETIME, IN EndDate DATETIME, IN `Open` INT, IN OrgId INT)
+BEGIN
+  SELECT cu.OrganizationName AS CustomerName, co.OrganizationName AS ContractorName, w.CustomerCatalougeCode, w.ProductDescription,
+    w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber, w.Quantity, w.SendDate, w.PlannedDelivaryDate, w.ActualDelivaryDate
+  FROM TableWorkOrder w LEFT JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId LEFT JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId
+  WHERE OrgId IN (w.CustomerId, w.ContractorId) AND (w.ActualDelivaryDate IS NULL OR w.ActualDelivaryDate < '2099-01-01')
+    AND (StartDate IS NULL OR w.SendDate >= StartDate) AND (EndDate IS NULL OR w.SendDate <= EndDate)
+    AND (w.ActualDelivaryDate IS NULL) = (`Open` = 1)
+    AND NOT EXISTS (SELECT 1 FROM TableWorkOrder x WHERE x.CustomerId = w.CustomerId AND x.ContractorId = w.ContractorId
+      AND x.CustomerCatalougeCode <=> w.CustomerCatalougeCode AND (x.ActualDelivaryDate IS NULL OR x.ActualDelivaryDate < '2099-01-01')
+      AND (StartDate IS NULL OR x.SendDate >= StartDate) AND (EndDate IS NULL OR x.SendDate <= EndDate)
+      AND (x.SendDate > w.SendDate OR (x.SendDate = w.SendDate AND x.WorkOrderId > w.WorkOrderId)))
+  ORDER BY w.SendDate DESC;
+END //
+DELIMITER ;
+
+INSERT IGNORE INTO Dict (DictTerm, en, he, InsertDate) VALUES ('reportsParams.AllReasons', 'All reasons', 'כל הסיבות', NOW(3));

@@ -129,7 +129,7 @@ namespace LANVOVEX.Reports.ChartReports
                 {
                     string currentInterval = (max > originalMax) ? min.ToString() + "+" :
                                             min.ToString() + " - " + max.ToString();
-                    int currentResult = CountWorkOrders(min, max, originalMax, lst);
+                    int currentResult = CountWorkOrders(min, max - 1, originalMax, lst);
                     DataFlowChart.Series[0].Points.AddXY(i, currentResult);
                     CustomLabel currentLabel = new CustomLabel()
                     {

@@ -10,11 +10,7 @@ using System.Drawing;
 // Need to use these for charting graphics handling
 using System.Drawing.Imaging;
 using DevExpress.Web.ASPxEditors;
-using LANVOVEX.BaseClasses.BLL;
-using LANVOVEX.BaseClasses.DAL;
 using LANVOVEX.Validators;
-using LANVOVEX.UserObject;
-using LANVOVEX.UserObject.SystemOptions;
 using System.Data.SqlClient;
 using System.Configuration;
 

@@ -15,7 +15,10 @@ namespace LANVOVEX.IXVALIN
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
+            {
+                RawDataGridview.DataBind(); // Mono binds a DataSourceID grid only after Page_Load
                 RawDataGridview.HeaderRow.TableSection = TableRowSection.TableHeader;
+            }
         }
 
         protected void RefreshData(object sender, EventArgs e)
