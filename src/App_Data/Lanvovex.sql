@@ -1137,4 +1137,5 @@ BEGIN
 END //
 DELIMITER ;
 
-INSERT IGNORE INTO Dict (DictTerm, en, he, InsertDate) VALUES ('reportsParams.AllReasons', 'All reasons', 'כל הסיבות', NOW(3));
+INSERT IGNORE INTO Dict (DictTerm, en, he, InsertDate) VALUES ('reportsParams.AllReasons', 'All reasons', 'כל הסיבות', NOW(3)),
+ ('validationFailedRequired', 'Required', 'שדה חובה', NOW(3));

@@ -143,10 +143,10 @@ namespace LANVOVEX.Tests
         class Special : LANVOVEX.Reports.ChartReports.DataFlowReport_Special
         {
             public Chart C { get { return DataFlowChart; } }
-            public Special(string textA)
+            public Special(string textA, string stage = "4", string periods = "1")
             {
-                StageRBL = Radio("4"); DateTypeDDL = List("1"); StepDDL = List("5"); MaxDaysDDL = List("20");
-                NumPeriodsHiddenField = new HiddenField { Value = "1" };
+                StageRBL = Radio(stage); DateTypeDDL = List("1"); StepDDL = List("5"); MaxDaysDDL = List("20");
+                NumPeriodsHiddenField = new HiddenField { Value = periods };
                 TextFieldABox = new TextBox { Text = textA }; TextFieldCBox = new TextBox();
                 txtFromDate = new CYBERIOReadOnlyTxtBox { Text = "01/01/2001" }; txtToDate = new CYBERIOReadOnlyTxtBox { Text = "31/01/2001" };
                 txtFromDate2 = new CYBERIOReadOnlyTxtBox(); txtToDate2 = new CYBERIOReadOnlyTxtBox(); txtFromDate3 = new CYBERIOReadOnlyTxtBox();
@@ -173,6 +173,10 @@ namespace LANVOVEX.Tests
             Assert.Equal(new double[] { 1, 0, 1, 0, 0 }, Ys(page.C.Series[0])); // 2 and 12 days
             Assert.Equal(new double[] { 0, 0, 0, 0, 1 }, Ys(page.C.Series[1])); // in the stage since 2001
             Assert.Equal(5, page.C.ChartAreas["ChartArea1"].AxisX.CustomLabels.Count);
+
+            page = Processed(new Special(item, "5", "2")); // the whole way, a second period chosen but left without dates
+            page.Generate();
+            Assert.Equal(new double[] { 1, 0, 1, 0, 0 }, Ys(page.C.Series.Single())); // 2 and 12 days from its first stage
         }
 
         class Disqualify : LANVOVEX.Reports.ChartReports.DisqualifyReasonsReport

@@ -190,19 +190,9 @@ namespace LANVOVEX.Reports.ChartReports
 
             if (StageRBL.SelectedValue == "5")
             {
-                if (numberOfPeriods >= 4)
-                {
-                    this.DataFlowChart.Series.Remove(this.DataFlowChart.Series[7]);
-                }
-                if (numberOfPeriods >= 3)
-                {
-                    this.DataFlowChart.Series.Remove(this.DataFlowChart.Series[5]);
-                }
-                if (numberOfPeriods >= 2)
-                {
-                    this.DataFlowChart.Series.Remove(this.DataFlowChart.Series[3]);
-                }
-                this.DataFlowChart.Series.Remove(this.DataFlowChart.Series[1]);
+                // the shown periods' series are left in pairs: remove each pair's current one
+                for (int i = this.DataFlowChart.Series.Count - 1; i > 0; i -= 2)
+                    this.DataFlowChart.Series.Remove(this.DataFlowChart.Series[i]);
             }
 
         }
