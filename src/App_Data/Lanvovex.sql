@@ -214,5 +214,77 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
 -- == Organizations, suppliers, users and administration ==
 
 -- == Reports: parameters and viewer, advanced reports, data reports ==
+-- Data reports' SqlDataSources (parameters by name). Cancelled work orders carry ActualDelivaryDate 2099-01-01; TextFieldB holds the QC state.
+DELIMITER //
+-- Open work orders in QC of the organization (customer or contractor), by the date DateType picks (1 send, 2 requested, 3 planned).
+CREATE PROCEDURE MaterialInQCReport(IN OrganizationId INT, IN DateType VARCHAR(10))
+BEGIN
+  SELECT w.WorkOrderId, cu.OrganizationName AS CustomerName, co.OrganizationName AS ContractorName, w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber,
+    w.CustomerCatalougeCode, w.ProductDescription, w.Quantity,
+    CASE DateType WHEN '1' THEN w.SendDate WHEN '2' THEN w.RequestedDelivaryDate ELSE w.PlannedDelivaryDate END AS ReportDate
+  FROM TableWorkOrder w JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId
+  WHERE (w.CustomerId = OrganizationId OR w.ContractorId = OrganizationId) AND w.TextFieldB = 'QC' AND w.ActualDelivaryDate IS NULL
+  ORDER BY ReportDate, w.WorkOrderId;
+END //
+-- Delivered work orders per customer and contractor: on time (by the requested date) and yield (quantity not disqualified).
+CREATE PROCEDURE OtdYieldReport(IN OrganizationId INT, IN IsClient VARCHAR(1), IN Product LONGTEXT)
+BEGIN
+  SELECT cu.OrganizationName AS CustomerName, co.OrganizationName AS ContractorName, COUNT(*) AS DeliveredOrders,
+    SUM(CAST(w.ActualDelivaryDate AS DATE) <= CAST(w.RequestedDelivaryDate AS DATE)) AS OnTimeOrders,
+    ROUND(100 * SUM(CAST(w.ActualDelivaryDate AS DATE) <= CAST(w.RequestedDelivaryDate AS DATE)) / COUNT(*), 1) AS OTDPercent,
+    ROUND(100 * SUM(CASE WHEN w.originalWOForDisqualify IS NULL THEN w.Quantity ELSE 0 END) / SUM(w.Quantity), 1) AS YieldPercent
+  FROM TableWorkOrder w JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId
+  WHERE ((IsClient = '1' AND w.CustomerId = OrganizationId) OR (IsClient = '0' AND w.ContractorId = OrganizationId))
+    AND (Product = 'All products' OR w.ProductDescription = Product)
+    AND w.ActualDelivaryDate < '2099-01-01' AND w.RequestedDelivaryDate IS NOT NULL AND w.Quantity > 0
+  GROUP BY cu.OrganizationName, co.OrganizationName ORDER BY CustomerName, ContractorName;
+END //
+-- Missing parts: the organization's open orders past their requested date, per part; then those orders as customer and as contractor.
+CREATE PROCEDURE MissingPartsItems(IN OrganizationId INT)
+BEGIN
+  SELECT w.CustomerCatalougeCode, w.ProductDescription, COUNT(*) AS WorkOrders, SUM(w.Quantity) AS MissingQuantity, MIN(w.RequestedDelivaryDate) AS FirstRequestedDate
+  FROM TableWorkOrder w
+  WHERE w.CustomerId = OrganizationId AND w.ActualDelivaryDate IS NULL AND w.RequestedDelivaryDate < CURDATE() AND w.Quantity > 0
+  GROUP BY w.CustomerCatalougeCode, w.ProductDescription ORDER BY FirstRequestedDate;
+END //
+CREATE PROCEDURE MissingPartsClientOrders(IN OrganizationId INT)
+BEGIN
+  SELECT w.WorkOrderId, co.OrganizationName AS ContractorName, w.CustomerWorkOrderNumber, w.CustomerCatalougeCode, w.ProductDescription, w.Quantity, w.RequestedDelivaryDate
+  FROM TableWorkOrder w JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId
+  WHERE w.CustomerId = OrganizationId AND w.ActualDelivaryDate IS NULL AND w.RequestedDelivaryDate < CURDATE() AND w.Quantity > 0
+  ORDER BY w.RequestedDelivaryDate;
+END //
+CREATE PROCEDURE MissingPartsContractorOrders(IN OrganizationId INT)
+BEGIN
+  SELECT w.WorkOrderId, cu.OrganizationName AS CustomerName, w.ContractorWorkOrderNumber, w.ContractorCatalogueCode, w.ProductDescription, w.Quantity, w.RequestedDelivaryDate
+  FROM TableWorkOrder w JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId
+  WHERE w.ContractorId = OrganizationId AND w.ActualDelivaryDate IS NULL AND w.RequestedDelivaryDate < CURDATE() AND w.Quantity > 0
+  ORDER BY w.RequestedDelivaryDate;
+END //
+-- Raw material at the contractor: work orders (not distributions) whose material was sent and which are not cancelled.
+CREATE PROCEDURE RowMaterialInventoryControl(IN OrganizationId INT)
+BEGIN
+  SELECT w.WorkOrderId, cu.OrganizationName AS CustomerName, co.OrganizationName AS ContractorName, w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber,
+    w.ContractorLotNumber, w.ProductDescription, w.SendDate, IFNULL(w.originalQuantity, w.Quantity) AS SentQuantity
+  FROM TableWorkOrder w JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId
+  WHERE (w.CustomerId = OrganizationId OR w.ContractorId = OrganizationId) AND w.originalWoForDist IS NULL
+    AND w.SendDate <= NOW(3) AND (w.ActualDelivaryDate IS NULL OR w.ActualDelivaryDate < '2099-01-01')
+  ORDER BY w.SendDate, w.WorkOrderId;
+END //
+-- Open lines without material: not delivered and not yet sent, due (2 requested, 3 planned) between the dates.
+CREATE PROCEDURE OpenLinesWithoutMaterial(IN DateType VARCHAR(10), IN StartDate DATETIME(3), IN EndDate DATETIME(3))
+BEGIN
+  SELECT w.WorkOrderId, cu.OrganizationName AS CustomerName, co.OrganizationName AS ContractorName, w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber,
+    w.ProductDescription, w.Quantity, w.SendDate, w.RequestedDelivaryDate, w.PlannedDelivaryDate
+  FROM TableWorkOrder w JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId
+  WHERE w.ActualDelivaryDate IS NULL AND (w.SendDate IS NULL OR w.SendDate > NOW(3))
+    AND (CASE DateType WHEN '3' THEN w.PlannedDelivaryDate ELSE w.RequestedDelivaryDate END) BETWEEN StartDate AND EndDate
+  ORDER BY CASE DateType WHEN '3' THEN w.PlannedDelivaryDate ELSE w.RequestedDelivaryDate END;
+END //
+DELIMITER ;
+INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
+ ('Report.DeliveryDispatch', 'Delivery dispatch', 'תחזית אספקות', NOW(3)), ('Reports.OpenMaterialReport', 'Open material', 'חומר פתוח', NOW(3)),
+ ('Reports.FutureInventoryReport', 'Future inventory', 'מלאי עתידי', NOW(3)), ('advancedRptPrams.ExceptionsReport', 'Exceptions report', 'דוח חריגים', NOW(3)),
+ ('advancedRptPrams.TPTRawDataReport', 'TPT raw data', 'נתוני TPT גולמיים', NOW(3));
 
 -- == Chart reports, GalveRo reports and the exception views ==

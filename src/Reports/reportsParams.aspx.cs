@@ -23,7 +23,7 @@ namespace LANVOVEX.Reports
         {
             if (this.Page.IsPostBack)
             {
-                if (int.Parse(ddlReports.SelectedValue.ToString()) == (int)ReportInfo.ReportType.OpenLateWorkOrder)
+                if (int.Parse(ddlReports.SelectedValue.ToString()) == (int)ReportInfo.ReportTypes.OpenLateWorkOrder)
                 {
                     lblErr.Visible = false;
                     panelErr.Visible = false;
@@ -38,7 +38,7 @@ namespace LANVOVEX.Reports
                     ddlLateOrderColumnDate.Visible = true;
                 }
 
-                else if (int.Parse(ddlReports.SelectedValue.ToString()) == (int)ReportInfo.ReportType.InventorySummary)
+                else if (int.Parse(ddlReports.SelectedValue.ToString()) == (int)ReportInfo.ReportTypes.InventorySummary)
                 {
                     lblOrg.Visible = true;
                     ddlOrgs.Visible = true;
@@ -49,7 +49,7 @@ namespace LANVOVEX.Reports
                     lblBetween2.Visible = true;
                     ddlLateOrderColumnDate.Visible = false;
                 }
-                else if (int.Parse(ddlReports.SelectedValue.ToString()) == (int)ReportInfo.ReportType.RelatedOrganization)
+                else if (int.Parse(ddlReports.SelectedValue.ToString()) == (int)ReportInfo.ReportTypes.RelatedOrganization)
                 {
                     lblOrg.Visible = false;
                     ddlOrgs.Visible = false;
@@ -61,7 +61,7 @@ namespace LANVOVEX.Reports
                     ddlLateOrderColumnDate.Visible = false;
                 }
  
-                else if (int.Parse(ddlReports.SelectedValue.ToString()) == (int)ReportInfo.ReportType.CanceledOrders)
+                else if (int.Parse(ddlReports.SelectedValue.ToString()) == (int)ReportInfo.ReportTypes.CanceledOrders)
                 {
                     lblErr.Visible = false;
                     panelErr.Visible = false;
@@ -129,15 +129,15 @@ namespace LANVOVEX.Reports
 
             switch (repInfo.ReportType)
             {
-                case (int)ReportInfo.ReportType.OpenLateWorkOrder:
+                case (int)ReportInfo.ReportTypes.OpenLateWorkOrder:
                     repInfo.DateColumn = ddlLateOrderColumnDate.SelectedItem.Text;
                     break;
-                case (int)ReportInfo.ReportType.InventorySummary:
+                case (int)ReportInfo.ReportTypes.InventorySummary:
                     repInfo.DateColumn = columnListDdl.SelectedItem.Text;
                     repInfo.DateFrom = Utils.ParseDate(txtFromDate.Text);
                     repInfo.DateTill = Utils.ParseDate(txtToDate.Text);
                     break;
-                case (int)ReportInfo.ReportType.RelatedOrganization:
+                case (int)ReportInfo.ReportTypes.RelatedOrganization:
                     repInfo.DateFrom = Utils.ParseDate(txtFromDate.Text);
                     repInfo.DateTill = Utils.ParseDate(txtToDate.Text);
                     break;

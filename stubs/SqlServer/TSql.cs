@@ -52,7 +52,8 @@ namespace System.Data.SqlClient
             var literals = new List<string>();
             string s = Literal.Replace(sql ?? "", m => { literals.Add(m.Value.TrimStart('N', 'n')); return "\u0001" + (literals.Count - 1) + "\u0002"; });
             s = string.Join(";\n", Split(s).Select(x => Statement(x, procParams, isStringParam)));
-            return Regex.Replace(s, "\u0001(\\d+)\u0002", m => literals[int.Parse(m.Groups[1].Value)]);
+            // A 'MM/dd/yyyy' literal is a date to SQL Server (us_english); MariaDB reads dates as 'yyyy-MM-dd'.
+            return Regex.Replace(s, "\u0001(\\d+)\u0002", m => Regex.Replace(literals[int.Parse(m.Groups[1].Value)], @"^'(\d{1,2})/(\d{1,2})/(\d{4})'$", "'$3-$1-$2'"));
         }
 
         // The statements of a batch: split at ';' and where a new statement starts on a new line (SQL Server needs no ';').

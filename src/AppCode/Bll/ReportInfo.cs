@@ -11,6 +11,8 @@ namespace LANVOVEX.Bll
     /// </summary>
     public class ReportInfo
     {
+        public enum ReportTypes { InventorySummary = 4, OpenLateWorkOrder = 2, RelatedOrganization = 3, CanceledOrders = 6 }
+
         int reportType;
         
         // OrganizationId - the dimension of the view from which the report was created

@@ -50,7 +50,7 @@ namespace LANVOVEX.Reports
                     {
                         this.ClientsReports();
                     }
-                    else if (_userRole == "Contractor")
+                    else if (_userRole == "Contructor")
                     {
                         this.ContractorsReports();
                     }
@@ -95,6 +95,7 @@ namespace LANVOVEX.Reports
                         dsReportsLANVOVEX.TableWorkOrdersDataTable dtInventoryBalance = new dsReportsLANVOVEX.TableWorkOrdersDataTable();
                         dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter adptInventoryBalance = new dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter();
                         adptInventoryBalance.FillInventoryByOrgIdContractor(dtInventoryBalance, _repInfo.SelectedOrganizationId, _repInfo.OrganizationId);
+                        CrystalReportViewer1.ReportSource = dtInventoryBalance;
                         break;
                     }
                 case 2:
@@ -103,6 +104,7 @@ namespace LANVOVEX.Reports
                         dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter adptOpenLateOrders = new dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter();
                         string plannedDelivery = (_repInfo.DateColumn == "PlannedDelivaryDate") ? "1" : "0";
                         adptOpenLateOrders.FillOpenLateWOContractor(dtOpenLateOrders, _repInfo.SelectedOrganizationId, _repInfo.OrganizationId, plannedDelivery);
+                        CrystalReportViewer1.ReportSource = dtOpenLateOrders;
                         break;
                     }
                 case 3:
@@ -110,6 +112,7 @@ namespace LANVOVEX.Reports
                         dsReportsLANVOVEX.TableOrganizationDataTable dtContractorsForClient = new dsReportsLANVOVEX.TableOrganizationDataTable();
                         dsReportsLANVOVEXTableAdapters.TableOrganizationTableAdapter adptContractorsForClient = new dsReportsLANVOVEXTableAdapters.TableOrganizationTableAdapter();
                         adptContractorsForClient.FillCustomersDetailsForContractor(dtContractorsForClient, _repInfo.SelectedOrganizationId, _repInfo.OrganizationId);
+                        CrystalReportViewer1.ReportSource = dtContractorsForClient;
                         break;
                     }
                 case 4:
@@ -132,6 +135,7 @@ namespace LANVOVEX.Reports
                         var orderBy = "OrganizationName, " + _repInfo.DateColumn;
 
                         adptContractorsForClient.FillByWhere(dtContractorsForClient, query, orderBy, false);
+                        CrystalReportViewer1.ReportSource = dtContractorsForClient;
 
                         break;
                     }
@@ -149,6 +153,7 @@ namespace LANVOVEX.Reports
                         }
 
                         adptLogReport.FillByWhere(dtLogReport, query, "");
+                        CrystalReportViewer1.ReportSource = dtLogReport;
                         break;
                     }
                 case 6:
@@ -156,6 +161,7 @@ namespace LANVOVEX.Reports
                         dsReportsLANVOVEX.TableCanceledWoDataTable dtCanceledWorkOrders = new dsReportsLANVOVEX.TableCanceledWoDataTable();
                         dsReportsLANVOVEXTableAdapters.TableCanceledWoTableAdapter adptCanceledWorkOrders = new dsReportsLANVOVEXTableAdapters.TableCanceledWoTableAdapter();
                         adptCanceledWorkOrders.FillCancelledWoContractor(dtCanceledWorkOrders, _repInfo.OrganizationId);
+                        CrystalReportViewer1.ReportSource = dtCanceledWorkOrders;
                         break;
                     }
                 case 7:
@@ -163,6 +169,7 @@ namespace LANVOVEX.Reports
                         dsReportsLANVOVEX.TableWorkOrdersDataTable dtLateOrders = new dsReportsLANVOVEX.TableWorkOrdersDataTable();
                         dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter adptLateOrders = new dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter();
                         adptLateOrders.FillLateWOContractor(dtLateOrders, _repInfo.SelectedOrganizationId, _repInfo.OrganizationId);
+                        CrystalReportViewer1.ReportSource = dtLateOrders;
                         break;
                     }
             }
@@ -180,6 +187,7 @@ namespace LANVOVEX.Reports
                         dsReportsLANVOVEX.TableWorkOrdersDataTable dtInventoryBalance = new dsReportsLANVOVEX.TableWorkOrdersDataTable();
                         dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter adptInventoryBalance = new dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter();
                         adptInventoryBalance.FillInventoryByOrgIdCustomer(dtInventoryBalance, _repInfo.OrganizationId, _repInfo.SelectedOrganizationId);
+                        CrystalReportViewer1.ReportSource = dtInventoryBalance;
                         break;
                     }
 
@@ -190,6 +198,7 @@ namespace LANVOVEX.Reports
                         dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter adptOpenLateOrders = new dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter();
                         string plannedDelivery = (_repInfo.DateColumn == "PlannedDelivaryDate") ? "1" : "0";
                         adptOpenLateOrders.FillOpenLateWOCustomers(dtOpenLateOrders, _repInfo.OrganizationId, _repInfo.SelectedOrganizationId, plannedDelivery);
+                        CrystalReportViewer1.ReportSource = dtOpenLateOrders;
                         break;
                     }
 
@@ -199,6 +208,7 @@ namespace LANVOVEX.Reports
                         dsReportsLANVOVEX.TableOrganizationDataTable dtContractorsForClient = new dsReportsLANVOVEX.TableOrganizationDataTable();
                         dsReportsLANVOVEXTableAdapters.TableOrganizationTableAdapter adptContractorsForClient = new dsReportsLANVOVEXTableAdapters.TableOrganizationTableAdapter();
                         adptContractorsForClient.FillContractorsDetailsForClient(dtContractorsForClient, _repInfo.OrganizationId, _repInfo.SelectedOrganizationId);
+                        CrystalReportViewer1.ReportSource = dtContractorsForClient;
                         break;
                     }
 
@@ -222,6 +232,7 @@ namespace LANVOVEX.Reports
                         var orderBy = "OrganizationName, " + _repInfo.DateColumn;
 
                         adptContractorsForClient.FillByWhere(dtContractorsForClient, query, orderBy, true);
+                        CrystalReportViewer1.ReportSource = dtContractorsForClient;
 
                         break;
                     }
@@ -239,6 +250,7 @@ namespace LANVOVEX.Reports
                         }
 
                         adptLogReport.FillByWhere(dtLogReport, query, "");
+                        CrystalReportViewer1.ReportSource = dtLogReport;
                         break;
                     }
                 //Canceled work orders
@@ -247,6 +259,7 @@ namespace LANVOVEX.Reports
                         dsReportsLANVOVEX.TableCanceledWoDataTable tblCanceledWorkOrders = new dsReportsLANVOVEX.TableCanceledWoDataTable();
                         dsReportsLANVOVEXTableAdapters.TableCanceledWoTableAdapter adptCanceledWorkOrders = new dsReportsLANVOVEXTableAdapters.TableCanceledWoTableAdapter();
                         adptCanceledWorkOrders.FillCanceledWorkOrders(tblCanceledWorkOrders, _repInfo.OrganizationId);
+                        CrystalReportViewer1.ReportSource = tblCanceledWorkOrders;
                         break;
                     }
 
@@ -256,6 +269,7 @@ namespace LANVOVEX.Reports
                         dsReportsLANVOVEX.TableWorkOrdersDataTable dtLateOrders = new dsReportsLANVOVEX.TableWorkOrdersDataTable();
                         dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter adptLateOrders = new dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter();
                         adptLateOrders.FillLateWOCustomer(dtLateOrders, _repInfo.OrganizationId, _repInfo.SelectedOrganizationId);
+                        CrystalReportViewer1.ReportSource = dtLateOrders;
                         break;
                     }
 
@@ -301,6 +315,7 @@ namespace LANVOVEX.Reports
                                 }
 
                                 adptTableOTDContractors.FillByWhere(dtTableOTDContractors, query + extraQuery, "");
+                                CrystalReportViewer1.ReportSource = dtTableOTDContractors;
                             }
                             else if (org.Data.IsContractor.Value)
                             {
@@ -316,6 +331,7 @@ namespace LANVOVEX.Reports
                                 }
 
                                 adptTableOTDCustomers.FillByWhere(TableOTDCustomers, query + extraQuery, "");
+                                CrystalReportViewer1.ReportSource = TableOTDCustomers;
                             }
 
                             break;
@@ -325,6 +341,7 @@ namespace LANVOVEX.Reports
                         {
 
                             dsAdvancedRpt.TableSearchTagRatingDataTable dtSelfRating = LANVOVEX.Bll.clsOrganization.SelfRating(_repInfo.OrganizationId);
+                            CrystalReportViewer1.ReportSource = dtSelfRating;
 
                             break;
                         }
@@ -372,6 +389,7 @@ namespace LANVOVEX.Reports
                             }
                             query += " ";
                             adptAvgWoDuration.FillByWhere(dtAvgWoDuration, query, "", org.Data.IsClient.Value);
+                            CrystalReportViewer1.ReportSource = dtAvgWoDuration;
 
                             break;
                         }
@@ -388,6 +406,7 @@ namespace LANVOVEX.Reports
                             {
                                 dtQuantityPerMonth = clsOrganization.GetQuantityPerMonthReport(_repInfo.OrganizationId, _repInfo.SelectedOrganizationId, "SendDate", _repInfo.DateFrom.Value, _repInfo.DateTill.Value);
                             }
+                            CrystalReportViewer1.ReportSource = dtQuantityPerMonth;
                             break;
                         }
                     //Inventory balance
@@ -403,6 +422,7 @@ namespace LANVOVEX.Reports
                             {
                                 dtInventoryBalance = clsWorkOrder.GetInventoryBalanceForReport(_repInfo.OrganizationId, _repInfo.SelectedOrganizationId, _repInfo.DateFrom.Value, _repInfo.DateTill.Value);
                             }
+                            CrystalReportViewer1.ReportSource = dtInventoryBalance;
                             break;
                         }
                     //Delivered quantities
@@ -418,6 +438,7 @@ namespace LANVOVEX.Reports
                             {
                                 dtDelivered = clsOrganization.GetInventoryBalanceForReport(_repInfo.SelectedOrganizationId, _repInfo.OrganizationId, "RequestedDelivaryDate", _repInfo.DateFrom.Value, _repInfo.DateTill.Value);
                             }
+                            CrystalReportViewer1.ReportSource = dtDelivered;
                             break;
                         }
                 }

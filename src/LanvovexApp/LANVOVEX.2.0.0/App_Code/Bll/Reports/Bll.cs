@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 
 namespace LANVOVEX.Reports
 {
-    public class Bll
+    public class ReportsBll
     {
 
         public static DataSet ds;
