@@ -2,12 +2,12 @@
 <ul class="SC_Menu">
 <% if (rowEnabled(100)) { %><li><a href="/IXVALIN/default.aspx"><%= LANVOVEX.Dictionary.Translate("Menu.Home") %></a></li><% } %>
 <% if (rowEnabled(200)) { %><li><a href="/IXVALIN/Default.aspx"><asp:Literal ID="InventoryMenuCustomer" runat="server" Text="<%$ Dict: Menu.InventoryCustomer %>" /></a></li><% } %>
-<% if (rowEnabled(210)) { %><li class="SC_Sub"><a href="/Reports/reportsParams.aspx"><asp:Literal ID="DataViewsMenuCustomer" runat="server" Text="<%$ Dict: Menu.DataViewsCustomer %>" /></a></li><% } %>
+<% if (rowEnabled(210)) { %><li class="SC_Sub"><a href="/Reports/reportsParams.aspx?userRole=Client"><asp:Literal ID="DataViewsMenuCustomer" runat="server" Text="<%$ Dict: Menu.DataViewsCustomer %>" /></a></li><% } %>
 <% if (rowEnabled(220)) { %><li class="SC_Sub"><a href="/IXVALIN/dataTransfer.aspx"><asp:Literal ID="DataTransferMenuCustomer" runat="server" Text="<%$ Dict: Menu.DataTransferCustomer %>" /></a></li><% } %>
 <% if (rowEnabled(230)) { %><li class="SC_Sub"><a href="/IXVALIN/SubContractors.aspx"><asp:Literal ID="MySuppliersMenu" runat="server" Text="<%$ Dict: Menu.MySuppliers %>" /></a></li><% } %>
-<% if (rowEnabled(240)) { %><li class="SC_Sub"><a href="/Reports/ExceptionsReport.aspx"><%= LANVOVEX.Dictionary.Translate("Menu.ExceptionsReport") %></a></li><% } %>
+<% if (rowEnabled(240)) { %><li class="SC_Sub"><a href="/Reports/AdvReportsViewer.aspx"><%= LANVOVEX.Dictionary.Translate("Menu.ExceptionsReport") %></a></li><% } %>
 <% if (rowEnabled(300)) { %><li><a href="/IXVALIN/Default.aspx"><asp:Literal ID="InventoryMenuSupplier" runat="server" Text="<%$ Dict: Menu.InventorySupplier %>" /></a></li><% } %>
-<% if (rowEnabled(310)) { %><li class="SC_Sub"><a href="/Reports/reportsParams.aspx"><asp:Literal ID="DataViewsMenuSupplier" runat="server" Text="<%$ Dict: Menu.DataViewsSupplier %>" /></a></li><% } %>
+<% if (rowEnabled(310)) { %><li class="SC_Sub"><a href="/Reports/reportsParams.aspx?userRole=Contructor"><asp:Literal ID="DataViewsMenuSupplier" runat="server" Text="<%$ Dict: Menu.DataViewsSupplier %>" /></a></li><% } %>
 <% if (rowEnabled(320)) { %><li class="SC_Sub"><a href="/WoDownload.aspx"><asp:Literal ID="DataTransferMenuSupplier" runat="server" Text="<%$ Dict: Menu.DataTransferSupplier %>" /></a></li><% } %>
 <% if (rowEnabled(330)) { %><li class="SC_Sub"><a href="/IXVALIN/ClientsCard.aspx"><asp:Literal ID="MyClientsMenu" runat="server" Text="<%$ Dict: Menu.MyClients %>" /></a></li><% } %>
 <% if (rowEnabled(340)) { %><li class="SC_Sub"><a href="/Subcontractor/ApprovedMaterialsInProcess.aspx"><%= LANVOVEX.Dictionary.Translate("Menu.ApprovedMaterials") %></a></li><% } %>

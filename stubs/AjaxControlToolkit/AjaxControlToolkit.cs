@@ -54,6 +54,7 @@ namespace AjaxControlToolkit
         {
             var target = TargetControl as TextBox;
             if (target != null && target.Text == "" && SelectedDate.HasValue) target.Text = SelectedDate.Value.ToString(Format ?? "d");
+            if (target != null) target.Attributes.Remove("readonly"); // no pop-up calendar here: a read-only target (CYBERIOReadOnlyTxtBox) is typed into
             base.OnPreRender(e);
         }
     }
