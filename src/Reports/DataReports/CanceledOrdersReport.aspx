@@ -8,7 +8,7 @@
     <h2><asp:Label ID="ReportTitleLabel" runat="server" Text="Cancelled work orders" /></h2>
     <asp:Panel ID="DemoPanel" runat="server">The share of cancelled work orders, by count and by quantity.</asp:Panel>
     <h3><asp:Label ID="ContractorsTitleLabel" runat="server" Text="My contractors" /></h3>
-    <dxwgv:ASPxGridView ID="ContractorsGrid" runat="server" AutoGenerateColumns="False">
+    <dxwgv:ASPxGridView ID="ContractorsGrid" runat="server">
         <Columns>
             <dxwgv:GridViewDataTextColumn FieldName="OrganizationName" Caption="Contractor" />
             <dxwgv:GridViewDataTextColumn FieldName="CancelledPercent" Caption="Cancelled (orders)" />
@@ -16,7 +16,7 @@
         </Columns>
     </dxwgv:ASPxGridView>
     <h3><asp:Label ID="CustomersGridTitle" runat="server" Text="My customers" /></h3>
-    <dxwgv:ASPxGridView ID="CustomersGridView" runat="server" AutoGenerateColumns="False">
+    <dxwgv:ASPxGridView ID="CustomersGridView" runat="server">
         <Columns>
             <dxwgv:GridViewDataTextColumn FieldName="OrganizationName" Caption="Customer" />
             <dxwgv:GridViewDataTextColumn FieldName="CancelledPercent" Caption="Cancelled (orders)" />

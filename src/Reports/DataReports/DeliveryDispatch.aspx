@@ -25,7 +25,7 @@
     <dxe:ASPxButton ID="ExportToXLS" runat="server" Text="Export to XLS" OnClick="btnXlsExport_Click" />
     <dxe:ASPxButton ID="ExportToXLSx" runat="server" Text="Export to XLSX" OnClick="btnXlsxExport_Click" />
     <dxwgvx:ASPxGridViewExporter ID="gridExport" runat="server" GridViewID="ReportGrid" FileName="DeliveryDispatch" />
-    <dxwgv:ASPxGridView ID="ReportGrid" runat="server" AutoGenerateColumns="False">
+    <dxwgv:ASPxGridView ID="ReportGrid" runat="server">
         <Columns>
             <dxwgv:GridViewDataTextColumn FieldName="OrganizationName" Caption="Organization" />
             <dxwgv:GridViewDataTextColumn FieldName="Disp0" />

@@ -16,7 +16,7 @@
     <dxe:ASPxButton ID="ExportToXLS" runat="server" Text="Export to XLS" OnClick="btnXlsExport_Click" />
     <dxe:ASPxButton ID="ExportToXLSx" runat="server" Text="Export to XLSX" OnClick="btnXlsxExport_Click" />
     <dxwgvx:ASPxGridViewExporter ID="gridExport" runat="server" GridViewID="ReportGrid" FileName="MaterialInQCReport" />
-    <dxwgv:ASPxGridView ID="ReportGrid" runat="server" DataSourceID="MaterialInQCDataSource" AutoGenerateColumns="False">
+    <dxwgv:ASPxGridView ID="ReportGrid" runat="server" DataSourceID="MaterialInQCDataSource">
         <Columns>
             <dxwgv:GridViewDataTextColumn FieldName="CustomerName" Caption="Customer" />
             <dxwgv:GridViewDataTextColumn FieldName="ContractorName" Caption="Contractor" />

@@ -9,7 +9,7 @@
     <dxe:ASPxButton ID="ExportToXLSx" runat="server" Text="Export to XLSX" OnClick="btnXlsxExport_Click" />
     <dxe:ASPxButton ID="ExportToPDF" runat="server" Text="Export to PDF" OnClick="btnPdfExport_Click" />
     <dxwgvx:ASPxGridViewExporter ID="gridExport" runat="server" GridViewID="MissingPartsGrid" FileName="MissingParts" />
-    <dxwgv:ASPxGridView ID="MissingPartsGrid" runat="server" DataSourceID="MissingItemsDataSource" AutoGenerateColumns="False">
+    <dxwgv:ASPxGridView ID="MissingPartsGrid" runat="server" DataSourceID="MissingItemsDataSource">
         <Columns>
             <dxwgv:GridViewDataTextColumn FieldName="CustomerCatalougeCode" Caption="Catalogue code" />
             <dxwgv:GridViewDataTextColumn FieldName="ProductDescription" Caption="Product" />
@@ -19,7 +19,7 @@
         </Columns>
     </dxwgv:ASPxGridView>
     <h3>Late orders from my contractors</h3>
-    <dxwgv:ASPxGridView ID="ClientOrdersDxGridview" runat="server" DataSourceID="ClientsOrdersDataSource" AutoGenerateColumns="False">
+    <dxwgv:ASPxGridView ID="ClientOrdersDxGridview" runat="server" DataSourceID="ClientsOrdersDataSource">
         <Columns>
             <dxwgv:GridViewDataTextColumn FieldName="ContractorName" Caption="Contractor" />
             <dxwgv:GridViewDataTextColumn FieldName="CustomerWorkOrderNumber" Caption="Work order" />
@@ -30,7 +30,7 @@
         </Columns>
     </dxwgv:ASPxGridView>
     <h3>Late orders to my customers</h3>
-    <dxwgv:ASPxGridView ID="ContractorOrdersDXGridview" runat="server" DataSourceID="ContractorOrdersDataSource" AutoGenerateColumns="False">
+    <dxwgv:ASPxGridView ID="ContractorOrdersDXGridview" runat="server" DataSourceID="ContractorOrdersDataSource">
         <Columns>
             <dxwgv:GridViewDataTextColumn FieldName="CustomerName" Caption="Customer" />
             <dxwgv:GridViewDataTextColumn FieldName="ContractorWorkOrderNumber" Caption="Work order" />

@@ -9,7 +9,7 @@
     <dxe:ASPxButton ID="ExportToXLSx" runat="server" Text="Export to XLSX" OnClick="btnXlsxExport_Click" />
     <dxe:ASPxButton ID="ExportToPDF" runat="server" Text="Export to PDF" OnClick="btnPdfExport_Click" />
     <dxwgvx:ASPxGridViewExporter ID="gridExport" runat="server" GridViewID="RowMaterialInventoryControlReportGrid" FileName="RowMaterialInventoryControl" />
-    <dxwgv:ASPxGridView ID="RowMaterialInventoryControlReportGrid" runat="server" DataSourceID="RowMaterialInventoryControlDataSource" AutoGenerateColumns="False">
+    <dxwgv:ASPxGridView ID="RowMaterialInventoryControlReportGrid" runat="server" DataSourceID="RowMaterialInventoryControlDataSource">
         <Columns>
             <dxwgv:GridViewDataTextColumn FieldName="CustomerName" Caption="Customer" />
             <dxwgv:GridViewDataTextColumn FieldName="ContractorName" Caption="Contractor" />

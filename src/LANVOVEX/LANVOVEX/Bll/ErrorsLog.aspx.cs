@@ -8,9 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using DevExpress.Data;
-using DevExpress.Data.Filtering;
 using DevExpress.Data.Linq;
-using DevExpress.Data.Linq.Helpers;
 using DevExpress.Web.ASPxGridView;
 using LANVOVEX.Dal;
 

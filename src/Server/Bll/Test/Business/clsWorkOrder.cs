@@ -90,7 +90,7 @@ namespace LANVOVEX.Bll
                      select S.Quantity).Sum();
 
                 if (toAdd.ActualDelivaryDate != null && toAdd.ActualDelivaryDate != CONST_DateDeleted)
-                    Qty = Qty + toAdd.Quantity;
+                    Qty = (Qty ?? 0) + toAdd.Quantity;
 
                 decimal answer = Qty == null ? originalQuantity : originalQuantity - (decimal)Qty;
 
