@@ -199,5 +199,27 @@ namespace LANVOVEX.Tests
                 string.Format(" CustomerId = {0}  And (ActualDelivaryDate <> '01/01/2099')  And (ActualDelivaryDate is not null)  And (Quantity > 0)  ", customer), "", true);
             Assert.Equal(new object[] { "Co " + tag, 2L, 7m }, new[] { duration.Rows[0]["OrganizationName"], duration.Rows[0]["WorkOrders"], duration.Rows[0]["AvgDurationDays"] });
         }
+
+        // reportsViewer as its popup is opened: ?userRole=..&repinfo=.. with the ReportInfo in the session.
+        class Viewer : reportsViewer
+        {
+            public object Show(string userRole, ReportInfo info)
+            {
+                WebContext.Start(query: "repinfo=key&userRole=" + userRole).Session["key"] = info;
+                typeof(System.Web.UI.Page).GetMethod("SetContext", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(this, new object[] { System.Web.HttpContext.Current });
+                CrystalReportViewer1 = new CrystalDecisions.Web.CrystalReportViewer();
+                Page_Init(this, EventArgs.Empty);
+                return CrystalReportViewer1.ReportSource;
+            }
+        }
+
+        [Fact]
+        public void ViewerShowsTheContractorsReportForTheRoleItsCallersSend()
+        {
+            Order("cancelled", 8, -10, delivered: Cancelled);
+            var shown = new Viewer().Show("Contructor", new ReportInfo { ReportType = (int)ReportInfo.ReportTypes.CanceledOrders, OrganizationId = contractor });
+            Assert.Equal(new[] { "cancelled" }, Numbers(Assert.IsType<dsReportsLANVOVEX.TableCanceledWoDataTable>(shown)));
+        }
     }
 }

@@ -5,8 +5,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using CrystalDecisions.Web;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
 using System.Drawing.Printing;
 using System.Security.Principal;
 using LANVOVEX.Bll;
