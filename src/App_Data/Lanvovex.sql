@@ -285,6 +285,7 @@ DELIMITER ;
 INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
  ('Report.DeliveryDispatch', 'Delivery dispatch', 'תחזית אספקות', NOW(3)), ('Reports.OpenMaterialReport', 'Open material', 'חומר פתוח', NOW(3)),
  ('Reports.FutureInventoryReport', 'Future inventory', 'מלאי עתידי', NOW(3)), ('advancedRptPrams.ExceptionsReport', 'Exceptions report', 'דוח חריגים', NOW(3)),
- ('advancedRptPrams.TPTRawDataReport', 'TPT raw data', 'נתוני TPT גולמיים', NOW(3));
+ ('advancedRptPrams.TPTRawDataReport', 'TPT raw data', 'נתוני TPT גולמיים', NOW(3)),
+ ('validationFailedRequired', 'Required', 'שדה חובה', NOW(3)), ('validationFailedDateBiggerThenEqual', 'The end date is before the start date', 'תאריך הסיום מוקדם מתאריך ההתחלה', NOW(3));
 
 -- == Chart reports, GalveRo reports and the exception views ==
