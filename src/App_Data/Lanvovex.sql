@@ -205,6 +205,65 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
 
 -- == Work-order inventory grids ==
 
+-- Disqualification reasons (DeleteReasonsDataSource of the inventory pages): OrganizationId NULL = offered to every organization.
+CREATE TABLE TableCancelReasons (ReasonId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, OrganizationId INT, ReasonName VARCHAR(100) NOT NULL);
+-- The reasons ticked when a quantity of a work order is disqualified.
+CREATE TABLE TableWorkOrderCancelReasons (
+  Idx INT NOT NULL AUTO_INCREMENT PRIMARY KEY, WorkOrderId INT NOT NULL, CancelReason INT NOT NULL,
+  DateCreated DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3), KEY IX_WorkOrder (WorkOrderId)
+);
+INSERT INTO TableCancelReasons (OrganizationId, ReasonName) VALUES
+  (NULL, 'Dimensions out of tolerance'), (NULL, 'Surface defect'), (NULL, 'Wrong material'), (NULL, 'Missing documents');
+
+DELIMITER //
+-- The edit form's new dates must come in sequence: nothing is delivered (requested, planned, actual) before it is sent.
+-- A date not handed in is NULL; the send date then is the stored one. Answer 'OK' or the message shown to the user.
+CREATE PROCEDURE CheckDatesOnUpdate(IN WorkOrderId INT, IN NewSendDate DATETIME(3), IN NewRequestedDelivaryDate DATETIME(3),
+    IN NewPlannedDelivaryDate DATETIME(3), IN NewActualDelivaryDate DATETIME(3), IN NewDateFieldA DATETIME(3), IN NewDateFieldB DATETIME(3),
+    IN NewOriginalPlannedDeliveryDate DATETIME(3), IN NewOriginalRequestedDeliveryDate DATETIME(3), OUT Answer VARCHAR(64))
+BEGIN
+  DECLARE sent DATETIME(3);
+  IF NOT EXISTS (SELECT 1 FROM TableWorkOrder w WHERE w.WorkOrderId = WorkOrderId) THEN
+    SET Answer = 'Work order not found';
+  ELSE
+    SELECT DATE(COALESCE(NewSendDate, w.SendDate)) INTO sent FROM TableWorkOrder w WHERE w.WorkOrderId = WorkOrderId;
+    SET Answer = CASE
+      WHEN DATE(NewRequestedDelivaryDate) < sent THEN 'Requested delivery date is before the send date'
+      WHEN DATE(NewPlannedDelivaryDate) < sent THEN 'Planned delivery date is before the send date'
+      WHEN DATE(NewActualDelivaryDate) < sent THEN 'Actual delivery date is before the send date'
+      WHEN DATE(NewOriginalRequestedDeliveryDate) < sent THEN 'Original requested date is before the send date'
+      WHEN DATE(NewOriginalPlannedDeliveryDate) < sent THEN 'Original planned date is before the send date'
+      ELSE 'OK' END;
+  END IF;
+END //
+-- Deleted work orders carry the actual delivery date 2099-01-01 (clsWorkOrder.CONST_DateDeleted); the real one is kept.
+CREATE PROCEDURE MarkOrderAsDeleted(IN OrderId INT, IN UpdatedBy INT)
+BEGIN
+  UPDATE TableWorkOrder SET originalActualDeliveryDate = ActualDelivaryDate, ActualDelivaryDate = '2099-01-01',
+    UpdateBy = UpdatedBy, UpdateDate = NOW(3)
+  WHERE WorkOrderId = OrderId;
+END //
+CREATE PROCEDURE ToggleDebateValue(IN OrderId INT, IN UpdatedBy INT)
+BEGIN
+  UPDATE TableWorkOrder SET debate = NOT debate, UpdateBy = UpdatedBy, UpdateDate = NOW(3) WHERE WorkOrderId = OrderId;
+END //
+CREATE PROCEDURE GalveRo_AddWOCancelReason(IN WorkOrderId INT, IN CancelReason INT)
+BEGIN
+  INSERT INTO TableWorkOrderCancelReasons (WorkOrderId, CancelReason) VALUES (WorkOrderId, CancelReason);
+END //
+-- Rows a user marked (TableUserWorkOrderMarkings) are shown in colour.
+CREATE PROCEDURE IsRowMarked(IN OrderId INT, IN UserId INT, OUT IsMarked BOOLEAN)
+BEGIN
+  SET IsMarked = EXISTS (SELECT 1 FROM TableUserWorkOrderMarkings m WHERE m.WorkOrderId = OrderId AND m.UserId = UserId);
+END //
+-- The disqualification reasons an organization is offered: its own and the common ones.
+CREATE PROCEDURE GalveRo_GetCancelReasons(IN OrganizationId INT)
+BEGIN
+  SELECT r.ReasonId, r.ReasonName FROM TableCancelReasons r
+  WHERE r.OrganizationId IS NULL OR r.OrganizationId = OrganizationId ORDER BY r.ReasonId;
+END //
+DELIMITER ;
+
 -- == Work-order forms, attachments, bulk update and disqualified material ==
 
 -- == Data transfer ==

@@ -21,7 +21,7 @@ namespace LANVOVEX.IXVALIN
     public partial class Inventory1 : LANVOVEX.Bll.BasePage
     {
 
-        private string InitTitle;
+        private string InitTitle { get { return (string)ViewState["InitTitle"]; } set { ViewState["InitTitle"] = value; } }
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
@@ -160,7 +160,7 @@ namespace LANVOVEX.IXVALIN
         protected void InventoryDataSourceServerSelecting(object sender, LinqServerModeDataSourceSelectEventArgs e)
         {
             if (IsPostBack) return;
-            using (lqCyberioDataContext dataContext = new lqCyberioDataContext(g.AppConnectionString))
+            lqCyberioDataContext dataContext = new lqCyberioDataContext(g.AppConnectionString); // not disposed: the grid runs the query after this handler
             {
                 var deleted = new DateTime(2099, 1, 1);
 
@@ -1142,7 +1142,7 @@ namespace LANVOVEX.IXVALIN
 
             if (TryGetFocusedRowValue("CustomerWorkOrderNumber", out CustomerWorkOrderNumber)
                 && TryGetFocusedRowValue("ContractorWorkOrderNumber", out ContractorWorkOrderNumber)
-                && TryGetFocusedRowValue("CustomerCatalogueCode", out CustomerCatalogueCode)
+                && TryGetFocusedRowValue("CustomerCatalougeCode", out CustomerCatalogueCode)
                 && TryGetFocusedRowValue("ContractorCatalogueCode", out ContractorCatalogueCode)
                 && TryGetFocusedWorkOrderID(out WorkOrderId)
                 && TryGetDecimalFocusedRowValue("Quantity", out Quantity))

@@ -27,7 +27,7 @@ namespace LANVOVEX.IXVALIN
 {
     public partial class Inventory2 : Bll.BasePage
     {
-        string InitTitle;
+        string InitTitle { get { return (string)ViewState["InitTitle"]; } set { ViewState["InitTitle"] = value; } }
 
         /// <summary>
         /// activate debate/not debate button only for chief of protf (46)
@@ -169,7 +169,7 @@ namespace LANVOVEX.IXVALIN
             if (!IsPostBack)
             {
 
-                using (lqCyberioDataContext Context = new lqCyberioDataContext(g.AppConnectionString))
+                lqCyberioDataContext Context = new lqCyberioDataContext(g.AppConnectionString); // not disposed: the grid runs the query after this handler
                 {
                     System.DateTime deleted = new DateTime(2099, 1, 1);
                     
@@ -1054,7 +1054,7 @@ namespace LANVOVEX.IXVALIN
 
             if (TryGetFocusedRowValue("CustomerWorkOrderNumber", out CustomerWONum)
                 && TryGetFocusedRowValue("ContractorWorkOrderNumber", out ContractorWONum)
-                && TryGetFocusedRowValue("CustomerCatalogueCode", out CustomerCatNum)
+                && TryGetFocusedRowValue("CustomerCatalougeCode", out CustomerCatNum)
                 && TryGetFocusedRowValue("ContractorCatalogueCode", out ContractorCatNum)
                 && TryGetFocusedWorkOrderID(out WOId)
                 && TryGetDecimalFocusedRowValue("Quantity", out Qty))

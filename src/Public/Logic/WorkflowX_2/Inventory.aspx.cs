@@ -20,7 +20,7 @@ namespace LANVOVEX.IXVALIN
 {
     public partial class Inventory : LANVOVEX.Bll.BasePage
     {       
-        private string InitTitle;
+        private string InitTitle { get { return (string)ViewState["InitTitle"]; } set { ViewState["InitTitle"] = value; } }
 
         #region Private methods
         string CurDate()
@@ -1039,7 +1039,7 @@ namespace LANVOVEX.IXVALIN
             DisqualifyQtyTextBox.Text = "";
             if (TryGetFocusedRowValue("CustomerWorkOrderNumber", out _CustomerWorkOrderNumber) &&
                 TryGetFocusedRowValue("ContractorWorkOrderNumber", out _ContractorWorkOrderNumber) &&
-                TryGetFocusedRowValue("CustomerCatalogueCode", out _CustomerCatalogueCode) &&
+                TryGetFocusedRowValue("CustomerCatalougeCode", out _CustomerCatalogueCode) &&
                 TryGetFocusedRowValue("ContractorCatalogueCode", out _ContractorCatalogueCode) &&
                 TryGetFocusedWorkOrderID(out _WOId) &&
                 TryGetDecimalFocusedRowValue("Quantity", out _Qty))
