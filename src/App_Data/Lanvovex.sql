@@ -264,6 +264,51 @@ BEGIN
 END //
 DELIMITER ;
 
+-- Terms of the inventory pages and their edit form (IGNORE: other areas may add the same terms).
+INSERT IGNORE INTO Dict (DictTerm, en, he, InsertDate) VALUES
+ ('Master.Title', 'LANVOVEX', 'LANVOVEX', NOW(3)),
+ ('Inventory.New', 'New', 'חדש', NOW(3)),
+ ('Inventory.Split', 'Split', 'פיצול', NOW(3)),
+ ('Inventory.SplitQuantity', 'Quantity to split off', 'כמות לפיצול', NOW(3)),
+ ('Inventory.Cancel', 'Cancel', 'ביטול', NOW(3)),
+ ('Inventory.Close', 'Close', 'סגירה', NOW(3)),
+ ('Inventory.Disqualify', 'Disqualify', 'פסילה', NOW(3)),
+ ('Inventory.DisqualifyReasons', 'Reasons', 'סיבות', NOW(3)),
+ ('Inventory.Disqualified', 'The quantity was disqualified', 'הכמות נפסלה', NOW(3)),
+ ('Inventory.DisqualifyErrorText', 'Enter a quantity and tick at least one reason', 'יש להזין כמות ולסמן לפחות סיבה אחת', NOW(3)),
+ ('Inventory.DeleteSelected', 'Delete selected', 'מחיקת המסומנים', NOW(3)),
+ ('Inventory.ToggleDebate', 'Toggle debate', 'סימון מחלוקת', NOW(3)),
+ ('Inventory.Loading', 'Loading...', 'טוען...', NOW(3)),
+ ('Inventory.Contractor', 'Contractor', 'ספק', NOW(3)),
+ ('Inventory.Customer', 'Customer', 'לקוח', NOW(3)),
+ ('Inventory.OpenQuantity', 'Open quantity', 'כמות פתוחה', NOW(3)),
+ ('Inventory.RequestedBalance', 'Balance by requested date', 'יתרה לפי תאריך מבוקש', NOW(3)),
+ ('Inventory.PlannedBalance', 'Balance by planned date', 'יתרה לפי תאריך מתוכנן', NOW(3)),
+ ('Inventory.Debate', 'Debate', 'מחלוקת', NOW(3)),
+ ('Inventory.SentQuantity', 'Sent quantity', 'כמות שנשלחה', NOW(3)),
+ ('Inventory.UpdateDate', 'Updated', 'עודכן', NOW(3)),
+ ('ClienteditWoForm.clientWoNum', 'Customer work order', 'הזמנת לקוח', NOW(3)),
+ ('ContractoreditWoForm.contractorWoNum', 'Contractor work order', 'הזמנת ספק', NOW(3)),
+ ('ContractoreditWoForm.ContractorId', 'Partner', 'שותף', NOW(3)),
+ ('ContractoreditWoForm.Quantity', 'Quantity', 'כמות', NOW(3)),
+ ('ContractoreditWoForm.CustomerPriority', 'Priority', 'עדיפות', NOW(3)),
+ ('ContractoreditWoForm.SendDate', 'Send date', 'תאריך שליחה', NOW(3)),
+ ('ContractoreditWoForm.RequestedDelivaryDate', 'Requested delivery', 'אספקה מבוקשת', NOW(3)),
+ ('ContractoreditWoForm.PlannedDelivaryDate', 'Planned delivery', 'אספקה מתוכננת', NOW(3)),
+ ('ContractoreditWoForm.ActualDelivaryDate', 'Actual delivery', 'אספקה בפועל', NOW(3)),
+ ('ContractoreditWoForm.DateFieldA', 'Date A', 'תאריך א', NOW(3)),
+ ('ContractoreditWoForm.DateFieldB', 'Date B', 'תאריך ב', NOW(3)),
+ ('ContractoreditWoForm.ContractorLotNumber', 'Lot number', 'מספר מנה', NOW(3)),
+ ('ContractoreditWoForm.OrderNumber', 'Order number', 'מספר הזמנה', NOW(3)),
+ ('ContractoreditWoForm.CustomerOrderNumber', 'Customer order number', 'מספר הזמנת לקוח', NOW(3)),
+ ('ContractoreditWoForm.CustomerCatalougeCode', 'Customer catalogue code', 'מק"ט לקוח', NOW(3)),
+ ('ContractoreditWoForm.ContractorCatalogueCode', 'Contractor catalogue code', 'מק"ט ספק', NOW(3)),
+ ('ContractoreditWoForm.ProductDescription', 'Product description', 'תיאור מוצר', NOW(3)),
+ ('ContractoreditWoForm.TextFieldA', 'Text A', 'טקסט א', NOW(3)),
+ ('ContractoreditWoForm.TextFieldB', 'QC stage', 'שלב בקרת איכות', NOW(3)),
+ ('ContractoreditWoForm.TextFieldC', 'Text C', 'טקסט ג', NOW(3)),
+ ('ContractoreditWoForm.Remarks', 'Remarks', 'הערות', NOW(3));
+
 -- == Work-order forms, attachments, bulk update and disqualified material ==
 
 -- == Data transfer ==
