@@ -3,10 +3,10 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <script type="text/javascript">
     // The ids of the ticked rows go to the hidden field the server reads (RemoveSelectedPaka, MarkSelectedAsDebate).
-    function GatherWorkOrders(fieldId) {
+    function GatherWorkOrders(fieldName) {
         var ids = [], boxes = document.getElementsByName('WorkOrderSelect');
         for (var i = 0; i < boxes.length; i++) if (boxes[i].checked) ids.push(boxes[i].value);
-        document.getElementById(fieldId).value = ids.join(',');
+        document.querySelector('[id$=' + fieldName + ']').value = ids.join(',');
         return ids.length > 0;
     }
 </script>
@@ -18,7 +18,9 @@
 <lq:LinqDataSource ID="DistributionDataSource" runat="server" ContextTypeName="LANVOVEX.Dal.lqCyberioDataContext" TableName="WorkOrdersViews" Where="originalWoForDist == @MasterWorkWorderID" OrderBy="WorkOrderId">
     <WhereParameters><asp:SessionParameter Name="MasterWorkWorderID" SessionField="MasterWorkWorderID" Type="Int32" /></WhereParameters>
 </lq:LinqDataSource>
-<asp:SqlDataSource ID="DeleteReasonsDataSource" runat="server" ProviderName="LANVOVEX.SqlClient" ConnectionString="<%$ ConnectionStrings:LANVOVEXConnectionString %>" SelectCommand="GalveRo_GetCancelReasons" SelectCommandType="StoredProcedure" />
+<asp:SqlDataSource ID="DeleteReasonsDataSource" runat="server" ProviderName="LANVOVEX.SqlClient" ConnectionString="<%$ ConnectionStrings:LANVOVEXConnectionString %>" SelectCommand="GalveRo_GetCancelReasons" SelectCommandType="StoredProcedure">
+    <SelectParameters></SelectParameters><%-- OrganizationId is added in code; Mono loads its view state only into a collection made before --%>
+</asp:SqlDataSource>
 <dxdl:LinqServerModeDataSource ID="InventoryDataSourceServer" runat="server" ContextTypeName="LANVOVEX.Dal.lqCyberioDataContext" TableName="WorkOrdersViews" EnableInsert="true" EnableUpdate="true" OnSelecting="InventoryDataSourceServerSelecting" />
 <asp:UpdatePanel ID="InventoryUpdatePanel" runat="server"><ContentTemplate><asp:Label ID="TestLabel" runat="server" /></ContentTemplate></asp:UpdatePanel>
 <div class="SC_Toolbar">
@@ -27,8 +29,8 @@
     <dxe:ASPxButton ID="ExportToPDF" runat="server" Text="PDF" OnClick="btnPdfExport_Click" />
     <dxe:ASPxButton ID="ExportToRTF" runat="server" Text="RTF" OnClick="btnRtfExport_Click" />
     <dxe:ASPxButton ID="ExportToCSV" runat="server" Text="CSV" OnClick="btnCsvExport_Click" />
-    <asp:Button ID="DeleteSelectedButton" runat="server" Text="<%$ Dict: Inventory.DeleteSelected %>" OnClick="RemoveSelectedPaka" />
-    <asp:Button ID="MarkSelectedDebate" runat="server" Text="<%$ Dict: Inventory.ToggleDebate %>" OnClick="MarkSelectedAsDebate" />
+    <asp:Button ID="DeleteSelectedButton" runat="server" Text="<%$ Dict: Inventory.DeleteSelected %>" OnClick="RemoveSelectedPaka" OnClientClick="return GatherWorkOrders('ToRemoveArrayHiddenField');" />
+    <asp:Button ID="MarkSelectedDebate" runat="server" Text="<%$ Dict: Inventory.ToggleDebate %>" OnClick="MarkSelectedAsDebate" OnClientClick="return GatherWorkOrders('ToggleDebateArrayHiddenField');" />
     <asp:HyperLink ID="INV1LinkTMP" runat="server" NavigateUrl="~/IXVALIN/Inventory1.aspx" Visible="false" />
 </div>
 <asp:HiddenField ID="ToRemoveArrayHiddenField" runat="server" />
@@ -71,14 +73,13 @@
     <asp:Label ID="DisqualifyMessageLabel" runat="server" ForeColor="Red" />
     <asp:Label ID="PostDisqualifyMessage" runat="server" Visible="false" Text="<%$ Dict: Inventory.Disqualified %>" />
 </asp:Panel>
-<dxlp:ASPxLoadingPanel ID="LoadingPanel" runat="server" Text="<%$ Dict: Inventory.Loading %>" />
+<dxlp:ASPxLoadingPanel ID="LoadingPanel" runat="server" />
 <dxwgv:ASPxGridView ID="InventoryGrid" runat="server" DataSourceID="InventoryDataSourceServer" KeyFieldName="WorkOrderId" Width="100%"
     OnStartRowEditing="InventoryGrid_StartRowEditing" OnCancelRowEditing="InventoryGrid_CancelRowEditing"
     OnRowUpdated="InventoryGrid_RowUpdated" OnRowInserted="InventoryGrid_RowInserted" OnRowInserting="InventoryGrid_RowInserting"
     OnRowUpdating="InventoryGrid_RowUpdating" OnCustomButtonCallback="InventoryGrid_CustomButtonCallback"
     OnCustomUnboundColumnData="InventoryGrid_CustomUnboundColumnData" OnHtmlRowPrepared="ASPxGridView1_HtmlRowPrepared"
     OnPageIndexChanged="PageIndexChange">
-    <SettingsBehavior AllowFocusedRow="true" />
     <SettingsDetail ShowDetailRow="true" />
     <Columns>
         <dxwgv:GridViewCommandColumn VisibleIndex="0" Caption=" ">
@@ -117,7 +118,7 @@
         <dxwgv:GridViewDataDateColumn FieldName="DateFieldA" Caption="<%$ Dict: ContractoreditWoForm.DateFieldA %>" VisibleIndex="24" />
         <dxwgv:GridViewDataDateColumn FieldName="DateFieldB" Caption="<%$ Dict: ContractoreditWoForm.DateFieldB %>" VisibleIndex="25" />
         <dxwgv:GridViewDataTextColumn FieldName="Remarks" Caption="<%$ Dict: ContractoreditWoForm.Remarks %>" VisibleIndex="26" />
-        <dxwgv:GridViewDataCheckColumn FieldName="debate" Caption="<%$ Dict: Inventory.Debate %>" VisibleIndex="27" />
+        <dxwgv:GridViewDataTextColumn FieldName="debate" Caption="<%$ Dict: Inventory.Debate %>" VisibleIndex="27" />
     </Columns>
     <Templates>
         <DetailRow>

@@ -159,7 +159,6 @@ namespace LANVOVEX.IXVALIN
 
         protected void InventoryDataSourceServerSelecting(object sender, LinqServerModeDataSourceSelectEventArgs e)
         {
-            if (IsPostBack) return;
             lqCyberioDataContext dataContext = new lqCyberioDataContext(g.AppConnectionString); // not disposed: the grid runs the query after this handler
             {
                 var deleted = new DateTime(2099, 1, 1);

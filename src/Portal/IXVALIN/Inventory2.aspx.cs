@@ -9,17 +9,11 @@ using LANVOVEX.Dal;
 using LANVOVEX.Bll;
 using DevExpress.Web.Data;
 using System.Data;
-using DevExpress.Data.Filtering;
 using DevExpress.Web.ASPxEditors;
 using DevExpress.Data.Linq;
 using System.Web.UI.WebControls;
-using DevExpress.Web.ASPxClasses;
 using CrystalDecisions.Web;
-using CrystalDecisions.Shared;
 using DevExpress.Web.ASPxGridView.Export;
-using DevExpress.Web.ASPxGridView.Export.Helper;
-using DevExpress.Web.ASPxPager;
-using DevExpress.Web.ASPxGridView.Rendering;
 using DevExpress.Data;
 
 
@@ -166,7 +160,6 @@ namespace LANVOVEX.IXVALIN
         // Adding parameters to the query [PAKA]
         protected void InventoryDataSourceServerSelecting(object sender, LinqServerModeDataSourceSelectEventArgs e)
         {
-            if (!IsPostBack)
             {
 
                 lqCyberioDataContext Context = new lqCyberioDataContext(g.AppConnectionString); // not disposed: the grid runs the query after this handler

@@ -10,11 +10,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 using DevExpress.Web.ASPxGridView;
-using DevExpress.Web.ASPxDataView;
 using DevExpress.Web.ASPxEditors;
 using DevExpress.Web.Data;
 using DevExpress.Data;
-using DevExpress.Data.Filtering;
 
 namespace LANVOVEX.IXVALIN
 {
