@@ -267,7 +267,7 @@ DELIMITER ;
 -- Terms of the inventory pages and their edit form (IGNORE: other areas may add the same terms).
 INSERT IGNORE INTO Dict (DictTerm, en, he, InsertDate) VALUES
  ('Master.Title', 'LANVOVEX', 'LANVOVEX', NOW(3)),
- ('Inventory.New', 'New', 'חדש', NOW(3)),
+ ('Inventory.New', 'New', 'חדש', NOW(3)), ('Inventory.Edit', 'Edit', 'עריכה', NOW(3)),
  ('Inventory.Split', 'Split', 'פיצול', NOW(3)),
  ('Inventory.SplitQuantity', 'Quantity to split off', 'כמות לפיצול', NOW(3)),
  ('Inventory.Cancel', 'Cancel', 'ביטול', NOW(3)),

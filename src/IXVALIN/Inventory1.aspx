@@ -83,7 +83,7 @@
     <SettingsDetail ShowDetailRow="true" />
     <Columns>
         <dxwgv:GridViewCommandColumn VisibleIndex="0" Caption=" ">
-            <EditButton Visible="true" />
+            <EditButton Visible="true" Text="<%$ Dict: Inventory.Edit %>" />
             <CustomButtons>
                 <dxwgv:GridViewCommandColumnCustomButton ID="NewCustomButton" Text="<%$ Dict: Inventory.New %>" />
                 <dxwgv:GridViewCommandColumnCustomButton ID="SpliterButton" Text="<%$ Dict: Inventory.Split %>" />
