@@ -442,7 +442,7 @@ namespace DevExpress.Web.ASPxGridView
                 case "Edit": FocusedRowIndex = i; StartEdit(i); break;
                 case "Delete": DeleteRow(i); break;
                 case "New": AddNewRow(); break;
-                case "Detail": if (Expanded.Contains(i)) Expanded.Remove(i); else Expanded.Add(i); dirty = true; break;
+                case "Detail": object key = KeyOf(i); if (Expanded.Contains(key)) Expanded.Remove(key); else Expanded.Add(key); dirty = true; break; // expanded rows by key, as rows move
                 case "Custom": FocusedRowIndex = i; dirty = true; CustomButtonCallback?.Invoke(this, new ASPxGridViewCustomButtonCallbackEventArgs(a[1], i)); break;
             }
         }
@@ -524,7 +524,7 @@ namespace DevExpress.Web.ASPxGridView
                 if (SettingsDetail.ShowDetailRow)
                 {
                     var cell = new TableCell();
-                    cell.Controls.Add(new Command { Text = Expanded.Contains(i) ? "-" : "+", Argument = "Detail$" + i });
+                    cell.Controls.Add(new Command { Text = Expanded.Contains(KeyOf(i)) ? "-" : "+", Argument = "Detail$" + i });
                     tr.Cells.Add(cell);
                 }
                 foreach (GridViewColumn c in columns)
@@ -550,7 +550,7 @@ namespace DevExpress.Web.ASPxGridView
                     else if (dc != null) cell.Text = HttpUtility.HtmlEncode(Text(CellValue(dc, i, row), dc));
                 }
                 HtmlRowPrepared?.Invoke(this, new ASPxGridViewTableRowEventArgs(tr, GridViewRowType.Data, i, KeyOf(i), row));
-                if (SettingsDetail.ShowDetailRow && Expanded.Contains(i) && Templates.DetailRow != null)
+                if (SettingsDetail.ShowDetailRow && Expanded.Contains(KeyOf(i)) && Templates.DetailRow != null)
                 {
                     var container = Container<GridViewDetailRowTemplateContainer>("d" + i, i, row);
                     Templates.DetailRow.InstantiateIn(container);
