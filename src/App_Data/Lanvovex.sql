@@ -116,7 +116,7 @@ BEGIN
   VALUES (SplitId, CustomerId, ContractorId, CustomerWorkOrderNumber, ContractorWorkOrderNumber, ContractorLotNumber, SendDate, RequestedDelivaryDate,
     PlannedDelivaryDate, ActualDelivaryDate, CustomerPriority, Quantity, CustomerCatalougeCode, ProductDescription, TextFieldA, TextFieldB,
     Remarks, OrderNumber, UpdateDate, DateCreated, UpdateBy, TotalSum, ContractorCatalogueCode, DateFieldA,
-    DateFieldB, originalWoForDist, originalQuantity, OriginalPlannedDeliveryDate, OriginalRequestedDeliveryDate, CustomerOrderNumber, TextFieldC, IFNULL(Project, ''),
+    DateFieldB, originalWoForDist, IFNULL(originalQuantity, Quantity), OriginalPlannedDeliveryDate, OriginalRequestedDeliveryDate, CustomerOrderNumber, TextFieldC, IFNULL(Project, ''),
     originalActualDeliveryDate, disqualifyDate, originalWOForDisqualify);
 END //
 CREATE PROCEDURE UpdateWorkOrderView(
@@ -314,6 +314,110 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
  ('Home.SupplierYield', 'Supplier yield', 'תפוקת ספקים', NOW(3));
 
 -- == Work-order inventory grids ==
+
+-- Disqualification reasons (DeleteReasonsDataSource of the inventory pages): OrganizationId NULL = offered to every organization.
+CREATE TABLE TableCancelReasons (ReasonId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, OrganizationId INT, ReasonName VARCHAR(100) NOT NULL);
+-- The reasons ticked when a quantity of a work order is disqualified.
+CREATE TABLE TableWorkOrderCancelReasons (
+  Idx INT NOT NULL AUTO_INCREMENT PRIMARY KEY, WorkOrderId INT NOT NULL, CancelReason INT NOT NULL,
+  DateCreated DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3), KEY IX_WorkOrder (WorkOrderId)
+);
+INSERT INTO TableCancelReasons (OrganizationId, ReasonName) VALUES
+  (NULL, 'Dimensions out of tolerance'), (NULL, 'Surface defect'), (NULL, 'Wrong material'), (NULL, 'Missing documents');
+
+DELIMITER //
+-- The edit form's new dates must come in sequence: nothing is delivered (requested, planned, actual) before it is sent.
+-- A date not handed in is NULL; the send date then is the stored one. Answer 'OK' or the message shown to the user.
+CREATE PROCEDURE CheckDatesOnUpdate(IN WorkOrderId INT, IN NewSendDate DATETIME(3), IN NewRequestedDelivaryDate DATETIME(3),
+    IN NewPlannedDelivaryDate DATETIME(3), IN NewActualDelivaryDate DATETIME(3), IN NewDateFieldA DATETIME(3), IN NewDateFieldB DATETIME(3),
+    IN NewOriginalPlannedDeliveryDate DATETIME(3), IN NewOriginalRequestedDeliveryDate DATETIME(3), OUT Answer VARCHAR(64))
+BEGIN
+  DECLARE sent DATETIME(3);
+  IF NOT EXISTS (SELECT 1 FROM TableWorkOrder w WHERE w.WorkOrderId = WorkOrderId) THEN
+    SET Answer = 'Work order not found';
+  ELSE
+    SELECT DATE(COALESCE(NewSendDate, w.SendDate)) INTO sent FROM TableWorkOrder w WHERE w.WorkOrderId = WorkOrderId;
+    SET Answer = CASE
+      WHEN DATE(NewRequestedDelivaryDate) < sent THEN 'Requested delivery date is before the send date'
+      WHEN DATE(NewPlannedDelivaryDate) < sent THEN 'Planned delivery date is before the send date'
+      WHEN DATE(NewActualDelivaryDate) < sent THEN 'Actual delivery date is before the send date'
+      WHEN DATE(NewOriginalRequestedDeliveryDate) < sent THEN 'Original requested date is before the send date'
+      WHEN DATE(NewOriginalPlannedDeliveryDate) < sent THEN 'Original planned date is before the send date'
+      ELSE 'OK' END;
+  END IF;
+END //
+-- Deleted work orders carry the actual delivery date 2099-01-01 (clsWorkOrder.CONST_DateDeleted); the real one is kept.
+CREATE PROCEDURE MarkOrderAsDeleted(IN OrderId INT, IN UpdatedBy INT)
+BEGIN
+  UPDATE TableWorkOrder SET originalActualDeliveryDate = ActualDelivaryDate, ActualDelivaryDate = '2099-01-01',
+    UpdateBy = UpdatedBy, UpdateDate = NOW(3)
+  WHERE WorkOrderId = OrderId;
+END //
+CREATE PROCEDURE ToggleDebateValue(IN OrderId INT, IN UpdatedBy INT)
+BEGIN
+  UPDATE TableWorkOrder SET debate = NOT debate, UpdateBy = UpdatedBy, UpdateDate = NOW(3) WHERE WorkOrderId = OrderId;
+END //
+CREATE PROCEDURE GalveRo_AddWOCancelReason(IN WorkOrderId INT, IN CancelReason INT)
+BEGIN
+  INSERT INTO TableWorkOrderCancelReasons (WorkOrderId, CancelReason) VALUES (WorkOrderId, CancelReason);
+END //
+-- Rows a user marked (TableUserWorkOrderMarkings) are shown in colour.
+CREATE PROCEDURE IsRowMarked(IN OrderId INT, IN UserId INT, OUT IsMarked BOOLEAN)
+BEGIN
+  SET IsMarked = EXISTS (SELECT 1 FROM TableUserWorkOrderMarkings m WHERE m.WorkOrderId = OrderId AND m.UserId = UserId);
+END //
+-- The disqualification reasons an organization is offered: its own and the common ones.
+CREATE PROCEDURE GalveRo_GetCancelReasons(IN OrganizationId INT)
+BEGIN
+  SELECT r.ReasonId, r.ReasonName FROM TableCancelReasons r
+  WHERE r.OrganizationId IS NULL OR r.OrganizationId = OrganizationId ORDER BY r.ReasonId;
+END //
+DELIMITER ;
+
+-- Terms of the inventory pages and their edit form (IGNORE: other areas may add the same terms).
+INSERT IGNORE INTO Dict (DictTerm, en, he, InsertDate) VALUES
+ ('Master.Title', 'LANVOVEX', 'LANVOVEX', NOW(3)),
+ ('Inventory.New', 'New', 'חדש', NOW(3)), ('Inventory.Edit', 'Edit', 'עריכה', NOW(3)),
+ ('Inventory.Split', 'Split', 'פיצול', NOW(3)),
+ ('Inventory.SplitQuantity', 'Quantity to split off', 'כמות לפיצול', NOW(3)),
+ ('Inventory.Cancel', 'Cancel', 'ביטול', NOW(3)),
+ ('Inventory.Close', 'Close', 'סגירה', NOW(3)),
+ ('Inventory.Disqualify', 'Disqualify', 'פסילה', NOW(3)),
+ ('Inventory.DisqualifyReasons', 'Reasons', 'סיבות', NOW(3)),
+ ('Inventory.Disqualified', 'The quantity was disqualified', 'הכמות נפסלה', NOW(3)),
+ ('Inventory.DisqualifyErrorText', 'Enter a quantity and tick at least one reason', 'יש להזין כמות ולסמן לפחות סיבה אחת', NOW(3)),
+ ('Inventory.DeleteSelected', 'Delete selected', 'מחיקת המסומנים', NOW(3)),
+ ('Inventory.ToggleDebate', 'Toggle debate', 'סימון מחלוקת', NOW(3)),
+ ('Inventory.Loading', 'Loading...', 'טוען...', NOW(3)),
+ ('Inventory.Contractor', 'Contractor', 'ספק', NOW(3)),
+ ('Inventory.Customer', 'Customer', 'לקוח', NOW(3)),
+ ('Inventory.OpenQuantity', 'Open quantity', 'כמות פתוחה', NOW(3)),
+ ('Inventory.RequestedBalance', 'Balance by requested date', 'יתרה לפי תאריך מבוקש', NOW(3)),
+ ('Inventory.PlannedBalance', 'Balance by planned date', 'יתרה לפי תאריך מתוכנן', NOW(3)),
+ ('Inventory.Debate', 'Debate', 'מחלוקת', NOW(3)),
+ ('Inventory.SentQuantity', 'Sent quantity', 'כמות שנשלחה', NOW(3)),
+ ('Inventory.UpdateDate', 'Updated', 'עודכן', NOW(3)),
+ ('ClienteditWoForm.clientWoNum', 'Customer work order', 'הזמנת לקוח', NOW(3)),
+ ('ContractoreditWoForm.contractorWoNum', 'Contractor work order', 'הזמנת ספק', NOW(3)),
+ ('ContractoreditWoForm.ContractorId', 'Partner', 'שותף', NOW(3)),
+ ('ContractoreditWoForm.Quantity', 'Quantity', 'כמות', NOW(3)),
+ ('ContractoreditWoForm.CustomerPriority', 'Priority', 'עדיפות', NOW(3)),
+ ('ContractoreditWoForm.SendDate', 'Send date', 'תאריך שליחה', NOW(3)),
+ ('ContractoreditWoForm.RequestedDelivaryDate', 'Requested delivery', 'אספקה מבוקשת', NOW(3)),
+ ('ContractoreditWoForm.PlannedDelivaryDate', 'Planned delivery', 'אספקה מתוכננת', NOW(3)),
+ ('ContractoreditWoForm.ActualDelivaryDate', 'Actual delivery', 'אספקה בפועל', NOW(3)),
+ ('ContractoreditWoForm.DateFieldA', 'Date A', 'תאריך א', NOW(3)),
+ ('ContractoreditWoForm.DateFieldB', 'Date B', 'תאריך ב', NOW(3)),
+ ('ContractoreditWoForm.ContractorLotNumber', 'Lot number', 'מספר מנה', NOW(3)),
+ ('ContractoreditWoForm.OrderNumber', 'Order number', 'מספר הזמנה', NOW(3)),
+ ('ContractoreditWoForm.CustomerOrderNumber', 'Customer order number', 'מספר הזמנת לקוח', NOW(3)),
+ ('ContractoreditWoForm.CustomerCatalougeCode', 'Customer catalogue code', 'מק"ט לקוח', NOW(3)),
+ ('ContractoreditWoForm.ContractorCatalogueCode', 'Contractor catalogue code', 'מק"ט ספק', NOW(3)),
+ ('ContractoreditWoForm.ProductDescription', 'Product description', 'תיאור מוצר', NOW(3)),
+ ('ContractoreditWoForm.TextFieldA', 'Text A', 'טקסט א', NOW(3)),
+ ('ContractoreditWoForm.TextFieldB', 'QC stage', 'שלב בקרת איכות', NOW(3)),
+ ('ContractoreditWoForm.TextFieldC', 'Text C', 'טקסט ג', NOW(3)),
+ ('ContractoreditWoForm.Remarks', 'Remarks', 'הערות', NOW(3));
 
 -- == Work-order forms, attachments, bulk update and disqualified material ==
 -- The work order behind the change code of an alert mail's link (AlertChangeWorkOrder.aspx?ChangeId=); the alert mails write the codes.

@@ -83,5 +83,18 @@ namespace LANVOVEX.Tests
                 Assert.Equal(new[] { "changed", "via procedure" }, db.TableWorkOrders.Where(w => w.CustomerId == orgId).OrderBy(w => w.WorkOrderId).Select(w => w.Remarks).ToArray());
             }
         }
+
+        [Fact]
+        public void AnOrderAddedThroughTheViewKeepsItsQuantityAsTheOriginal()
+        {
+            string number = "VW" + Guid.NewGuid().ToString("N").Substring(0, 16);
+            using (var db = new lqCyberioDataContext())
+            {
+                db.WorkOrdersViews.InsertOnSubmit(new WorkOrdersView { CustomerWorkOrderNumber = number, Quantity = 20, UpdateDate = DateTime.Now });
+                db.SubmitChanges();
+            }
+            using (var db = new lqCyberioDataContext())
+                Assert.Equal(20m, db.TableWorkOrders.Single(w => w.CustomerWorkOrderNumber == number).originalQuantity);
+        }
     }
 }
