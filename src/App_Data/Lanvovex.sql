@@ -116,7 +116,7 @@ BEGIN
   VALUES (SplitId, CustomerId, ContractorId, CustomerWorkOrderNumber, ContractorWorkOrderNumber, ContractorLotNumber, SendDate, RequestedDelivaryDate,
     PlannedDelivaryDate, ActualDelivaryDate, CustomerPriority, Quantity, CustomerCatalougeCode, ProductDescription, TextFieldA, TextFieldB,
     Remarks, OrderNumber, UpdateDate, DateCreated, UpdateBy, TotalSum, ContractorCatalogueCode, DateFieldA,
-    DateFieldB, originalWoForDist, originalQuantity, OriginalPlannedDeliveryDate, OriginalRequestedDeliveryDate, CustomerOrderNumber, TextFieldC, IFNULL(Project, ''),
+    DateFieldB, originalWoForDist, IFNULL(originalQuantity, Quantity), OriginalPlannedDeliveryDate, OriginalRequestedDeliveryDate, CustomerOrderNumber, TextFieldC, IFNULL(Project, ''),
     originalActualDeliveryDate, disqualifyDate, originalWOForDisqualify);
 END //
 CREATE PROCEDURE UpdateWorkOrderView(
@@ -314,6 +314,110 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
  ('Home.SupplierYield', 'Supplier yield', 'תפוקת ספקים', NOW(3));
 
 -- == Work-order inventory grids ==
+
+-- Disqualification reasons (DeleteReasonsDataSource of the inventory pages): OrganizationId NULL = offered to every organization.
+CREATE TABLE TableCancelReasons (ReasonId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, OrganizationId INT, ReasonName VARCHAR(100) NOT NULL);
+-- The reasons ticked when a quantity of a work order is disqualified.
+CREATE TABLE TableWorkOrderCancelReasons (
+  Idx INT NOT NULL AUTO_INCREMENT PRIMARY KEY, WorkOrderId INT NOT NULL, CancelReason INT NOT NULL,
+  DateCreated DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3), KEY IX_WorkOrder (WorkOrderId)
+);
+INSERT INTO TableCancelReasons (OrganizationId, ReasonName) VALUES
+  (NULL, 'Dimensions out of tolerance'), (NULL, 'Surface defect'), (NULL, 'Wrong material'), (NULL, 'Missing documents');
+
+DELIMITER //
+-- The edit form's new dates must come in sequence: nothing is delivered (requested, planned, actual) before it is sent.
+-- A date not handed in is NULL; the send date then is the stored one. Answer 'OK' or the message shown to the user.
+CREATE PROCEDURE CheckDatesOnUpdate(IN WorkOrderId INT, IN NewSendDate DATETIME(3), IN NewRequestedDelivaryDate DATETIME(3),
+    IN NewPlannedDelivaryDate DATETIME(3), IN NewActualDelivaryDate DATETIME(3), IN NewDateFieldA DATETIME(3), IN NewDateFieldB DATETIME(3),
+    IN NewOriginalPlannedDeliveryDate DATETIME(3), IN NewOriginalRequestedDeliveryDate DATETIME(3), OUT Answer VARCHAR(64))
+BEGIN
+  DECLARE sent DATETIME(3);
+  IF NOT EXISTS (SELECT 1 FROM TableWorkOrder w WHERE w.WorkOrderId = WorkOrderId) THEN
+    SET Answer = 'Work order not found';
+  ELSE
+    SELECT DATE(COALESCE(NewSendDate, w.SendDate)) INTO sent FROM TableWorkOrder w WHERE w.WorkOrderId = WorkOrderId;
+    SET Answer = CASE
+      WHEN DATE(NewRequestedDelivaryDate) < sent THEN 'Requested delivery date is before the send date'
+      WHEN DATE(NewPlannedDelivaryDate) < sent THEN 'Planned delivery date is before the send date'
+      WHEN DATE(NewActualDelivaryDate) < sent THEN 'Actual delivery date is before the send date'
+      WHEN DATE(NewOriginalRequestedDeliveryDate) < sent THEN 'Original requested date is before the send date'
+      WHEN DATE(NewOriginalPlannedDeliveryDate) < sent THEN 'Original planned date is before the send date'
+      ELSE 'OK' END;
+  END IF;
+END //
+-- Deleted work orders carry the actual delivery date 2099-01-01 (clsWorkOrder.CONST_DateDeleted); the real one is kept.
+CREATE PROCEDURE MarkOrderAsDeleted(IN OrderId INT, IN UpdatedBy INT)
+BEGIN
+  UPDATE TableWorkOrder SET originalActualDeliveryDate = ActualDelivaryDate, ActualDelivaryDate = '2099-01-01',
+    UpdateBy = UpdatedBy, UpdateDate = NOW(3)
+  WHERE WorkOrderId = OrderId;
+END //
+CREATE PROCEDURE ToggleDebateValue(IN OrderId INT, IN UpdatedBy INT)
+BEGIN
+  UPDATE TableWorkOrder SET debate = NOT debate, UpdateBy = UpdatedBy, UpdateDate = NOW(3) WHERE WorkOrderId = OrderId;
+END //
+CREATE PROCEDURE GalveRo_AddWOCancelReason(IN WorkOrderId INT, IN CancelReason INT)
+BEGIN
+  INSERT INTO TableWorkOrderCancelReasons (WorkOrderId, CancelReason) VALUES (WorkOrderId, CancelReason);
+END //
+-- Rows a user marked (TableUserWorkOrderMarkings) are shown in colour.
+CREATE PROCEDURE IsRowMarked(IN OrderId INT, IN UserId INT, OUT IsMarked BOOLEAN)
+BEGIN
+  SET IsMarked = EXISTS (SELECT 1 FROM TableUserWorkOrderMarkings m WHERE m.WorkOrderId = OrderId AND m.UserId = UserId);
+END //
+-- The disqualification reasons an organization is offered: its own and the common ones.
+CREATE PROCEDURE GalveRo_GetCancelReasons(IN OrganizationId INT)
+BEGIN
+  SELECT r.ReasonId, r.ReasonName FROM TableCancelReasons r
+  WHERE r.OrganizationId IS NULL OR r.OrganizationId = OrganizationId ORDER BY r.ReasonId;
+END //
+DELIMITER ;
+
+-- Terms of the inventory pages and their edit form (IGNORE: other areas may add the same terms).
+INSERT IGNORE INTO Dict (DictTerm, en, he, InsertDate) VALUES
+ ('Master.Title', 'LANVOVEX', 'LANVOVEX', NOW(3)),
+ ('Inventory.New', 'New', 'חדש', NOW(3)), ('Inventory.Edit', 'Edit', 'עריכה', NOW(3)),
+ ('Inventory.Split', 'Split', 'פיצול', NOW(3)),
+ ('Inventory.SplitQuantity', 'Quantity to split off', 'כמות לפיצול', NOW(3)),
+ ('Inventory.Cancel', 'Cancel', 'ביטול', NOW(3)),
+ ('Inventory.Close', 'Close', 'סגירה', NOW(3)),
+ ('Inventory.Disqualify', 'Disqualify', 'פסילה', NOW(3)),
+ ('Inventory.DisqualifyReasons', 'Reasons', 'סיבות', NOW(3)),
+ ('Inventory.Disqualified', 'The quantity was disqualified', 'הכמות נפסלה', NOW(3)),
+ ('Inventory.DisqualifyErrorText', 'Enter a quantity and tick at least one reason', 'יש להזין כמות ולסמן לפחות סיבה אחת', NOW(3)),
+ ('Inventory.DeleteSelected', 'Delete selected', 'מחיקת המסומנים', NOW(3)),
+ ('Inventory.ToggleDebate', 'Toggle debate', 'סימון מחלוקת', NOW(3)),
+ ('Inventory.Loading', 'Loading...', 'טוען...', NOW(3)),
+ ('Inventory.Contractor', 'Contractor', 'ספק', NOW(3)),
+ ('Inventory.Customer', 'Customer', 'לקוח', NOW(3)),
+ ('Inventory.OpenQuantity', 'Open quantity', 'כמות פתוחה', NOW(3)),
+ ('Inventory.RequestedBalance', 'Balance by requested date', 'יתרה לפי תאריך מבוקש', NOW(3)),
+ ('Inventory.PlannedBalance', 'Balance by planned date', 'יתרה לפי תאריך מתוכנן', NOW(3)),
+ ('Inventory.Debate', 'Debate', 'מחלוקת', NOW(3)),
+ ('Inventory.SentQuantity', 'Sent quantity', 'כמות שנשלחה', NOW(3)),
+ ('Inventory.UpdateDate', 'Updated', 'עודכן', NOW(3)),
+ ('ClienteditWoForm.clientWoNum', 'Customer work order', 'הזמנת לקוח', NOW(3)),
+ ('ContractoreditWoForm.contractorWoNum', 'Contractor work order', 'הזמנת ספק', NOW(3)),
+ ('ContractoreditWoForm.ContractorId', 'Partner', 'שותף', NOW(3)),
+ ('ContractoreditWoForm.Quantity', 'Quantity', 'כמות', NOW(3)),
+ ('ContractoreditWoForm.CustomerPriority', 'Priority', 'עדיפות', NOW(3)),
+ ('ContractoreditWoForm.SendDate', 'Send date', 'תאריך שליחה', NOW(3)),
+ ('ContractoreditWoForm.RequestedDelivaryDate', 'Requested delivery', 'אספקה מבוקשת', NOW(3)),
+ ('ContractoreditWoForm.PlannedDelivaryDate', 'Planned delivery', 'אספקה מתוכננת', NOW(3)),
+ ('ContractoreditWoForm.ActualDelivaryDate', 'Actual delivery', 'אספקה בפועל', NOW(3)),
+ ('ContractoreditWoForm.DateFieldA', 'Date A', 'תאריך א', NOW(3)),
+ ('ContractoreditWoForm.DateFieldB', 'Date B', 'תאריך ב', NOW(3)),
+ ('ContractoreditWoForm.ContractorLotNumber', 'Lot number', 'מספר מנה', NOW(3)),
+ ('ContractoreditWoForm.OrderNumber', 'Order number', 'מספר הזמנה', NOW(3)),
+ ('ContractoreditWoForm.CustomerOrderNumber', 'Customer order number', 'מספר הזמנת לקוח', NOW(3)),
+ ('ContractoreditWoForm.CustomerCatalougeCode', 'Customer catalogue code', 'מק"ט לקוח', NOW(3)),
+ ('ContractoreditWoForm.ContractorCatalogueCode', 'Contractor catalogue code', 'מק"ט ספק', NOW(3)),
+ ('ContractoreditWoForm.ProductDescription', 'Product description', 'תיאור מוצר', NOW(3)),
+ ('ContractoreditWoForm.TextFieldA', 'Text A', 'טקסט א', NOW(3)),
+ ('ContractoreditWoForm.TextFieldB', 'QC stage', 'שלב בקרת איכות', NOW(3)),
+ ('ContractoreditWoForm.TextFieldC', 'Text C', 'טקסט ג', NOW(3)),
+ ('ContractoreditWoForm.Remarks', 'Remarks', 'הערות', NOW(3));
 
 -- == Work-order forms, attachments, bulk update and disqualified material ==
 -- The work order behind the change code of an alert mail's link (AlertChangeWorkOrder.aspx?ChangeId=); the alert mails write the codes.
@@ -893,6 +997,79 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
 
 
 -- == Reports: parameters and viewer, advanced reports, data reports ==
+-- Data reports' SqlDataSources (parameters by name). Cancelled work orders carry ActualDelivaryDate 2099-01-01; TextFieldB holds the QC state.
+DELIMITER //
+-- Open work orders in QC of the organization (customer or contractor), by the date DateType picks (1 send, 2 requested, 3 planned).
+CREATE PROCEDURE MaterialInQCReport(IN OrganizationId INT, IN DateType VARCHAR(10))
+BEGIN
+  SELECT w.WorkOrderId, cu.OrganizationName AS CustomerName, co.OrganizationName AS ContractorName, w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber,
+    w.CustomerCatalougeCode, w.ProductDescription, w.Quantity,
+    CASE DateType WHEN '1' THEN w.SendDate WHEN '2' THEN w.RequestedDelivaryDate ELSE w.PlannedDelivaryDate END AS ReportDate
+  FROM TableWorkOrder w JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId
+  WHERE (w.CustomerId = OrganizationId OR w.ContractorId = OrganizationId) AND w.TextFieldB = 'QC' AND w.ActualDelivaryDate IS NULL
+  ORDER BY ReportDate, w.WorkOrderId;
+END //
+-- Delivered work orders per customer and contractor: on time (by the requested date) and yield (quantity not disqualified).
+CREATE PROCEDURE OtdYieldReport(IN OrganizationId INT, IN IsClient VARCHAR(1), IN Product LONGTEXT)
+BEGIN
+  SELECT cu.OrganizationName AS CustomerName, co.OrganizationName AS ContractorName, COUNT(*) AS DeliveredOrders,
+    SUM(CAST(w.ActualDelivaryDate AS DATE) <= CAST(w.RequestedDelivaryDate AS DATE)) AS OnTimeOrders,
+    ROUND(100 * SUM(CAST(w.ActualDelivaryDate AS DATE) <= CAST(w.RequestedDelivaryDate AS DATE)) / COUNT(*), 1) AS OTDPercent,
+    ROUND(100 * SUM(CASE WHEN w.originalWOForDisqualify IS NULL THEN w.Quantity ELSE 0 END) / SUM(w.Quantity), 1) AS YieldPercent
+  FROM TableWorkOrder w JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId
+  WHERE ((IsClient = '1' AND w.CustomerId = OrganizationId) OR (IsClient = '0' AND w.ContractorId = OrganizationId))
+    AND (Product = 'All products' OR w.ProductDescription = Product)
+    AND w.ActualDelivaryDate < '2099-01-01' AND w.RequestedDelivaryDate IS NOT NULL AND w.Quantity > 0
+  GROUP BY cu.OrganizationName, co.OrganizationName ORDER BY CustomerName, ContractorName;
+END //
+-- Missing parts: the organization's open orders past their requested date, per part; then those orders as customer and as contractor.
+CREATE PROCEDURE MissingPartsItems(IN OrganizationId INT)
+BEGIN
+  SELECT w.CustomerCatalougeCode, w.ProductDescription, COUNT(*) AS WorkOrders, SUM(w.Quantity) AS MissingQuantity, MIN(w.RequestedDelivaryDate) AS FirstRequestedDate
+  FROM TableWorkOrder w
+  WHERE w.CustomerId = OrganizationId AND w.ActualDelivaryDate IS NULL AND w.RequestedDelivaryDate < CURDATE() AND w.Quantity > 0
+  GROUP BY w.CustomerCatalougeCode, w.ProductDescription ORDER BY FirstRequestedDate;
+END //
+CREATE PROCEDURE MissingPartsClientOrders(IN OrganizationId INT)
+BEGIN
+  SELECT w.WorkOrderId, co.OrganizationName AS ContractorName, w.CustomerWorkOrderNumber, w.CustomerCatalougeCode, w.ProductDescription, w.Quantity, w.RequestedDelivaryDate
+  FROM TableWorkOrder w JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId
+  WHERE w.CustomerId = OrganizationId AND w.ActualDelivaryDate IS NULL AND w.RequestedDelivaryDate < CURDATE() AND w.Quantity > 0
+  ORDER BY w.RequestedDelivaryDate;
+END //
+CREATE PROCEDURE MissingPartsContractorOrders(IN OrganizationId INT)
+BEGIN
+  SELECT w.WorkOrderId, cu.OrganizationName AS CustomerName, w.ContractorWorkOrderNumber, w.ContractorCatalogueCode, w.ProductDescription, w.Quantity, w.RequestedDelivaryDate
+  FROM TableWorkOrder w JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId
+  WHERE w.ContractorId = OrganizationId AND w.ActualDelivaryDate IS NULL AND w.RequestedDelivaryDate < CURDATE() AND w.Quantity > 0
+  ORDER BY w.RequestedDelivaryDate;
+END //
+-- Raw material at the contractor: work orders (not distributions) whose material was sent and which are not cancelled.
+CREATE PROCEDURE RowMaterialInventoryControl(IN OrganizationId INT)
+BEGIN
+  SELECT w.WorkOrderId, cu.OrganizationName AS CustomerName, co.OrganizationName AS ContractorName, w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber,
+    w.ContractorLotNumber, w.ProductDescription, w.SendDate, IFNULL(w.originalQuantity, w.Quantity) AS SentQuantity
+  FROM TableWorkOrder w JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId
+  WHERE (w.CustomerId = OrganizationId OR w.ContractorId = OrganizationId) AND w.originalWoForDist IS NULL
+    AND w.SendDate <= NOW(3) AND (w.ActualDelivaryDate IS NULL OR w.ActualDelivaryDate < '2099-01-01')
+  ORDER BY w.SendDate, w.WorkOrderId;
+END //
+-- Open lines without material: not delivered and not yet sent, due (2 requested, 3 planned) between the dates.
+CREATE PROCEDURE OpenLinesWithoutMaterial(IN DateType VARCHAR(10), IN StartDate DATETIME(3), IN EndDate DATETIME(3))
+BEGIN
+  SELECT w.WorkOrderId, cu.OrganizationName AS CustomerName, co.OrganizationName AS ContractorName, w.CustomerWorkOrderNumber, w.ContractorWorkOrderNumber,
+    w.ProductDescription, w.Quantity, w.SendDate, w.RequestedDelivaryDate, w.PlannedDelivaryDate
+  FROM TableWorkOrder w JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId
+  WHERE w.ActualDelivaryDate IS NULL AND (w.SendDate IS NULL OR w.SendDate > NOW(3))
+    AND (CASE DateType WHEN '3' THEN w.PlannedDelivaryDate ELSE w.RequestedDelivaryDate END) BETWEEN StartDate AND EndDate
+  ORDER BY CASE DateType WHEN '3' THEN w.PlannedDelivaryDate ELSE w.RequestedDelivaryDate END;
+END //
+DELIMITER ;
+INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
+ ('Report.DeliveryDispatch', 'Delivery dispatch', 'תחזית אספקות', NOW(3)), ('Reports.OpenMaterialReport', 'Open material', 'חומר פתוח', NOW(3)),
+ ('Reports.FutureInventoryReport', 'Future inventory', 'מלאי עתידי', NOW(3)), ('advancedRptPrams.ExceptionsReport', 'Exceptions report', 'דוח חריגים', NOW(3)),
+ ('advancedRptPrams.TPTRawDataReport', 'TPT raw data', 'נתוני TPT גולמיים', NOW(3)),
+ ('validationFailedRequired', 'Required', 'שדה חובה', NOW(3)), ('validationFailedDateBiggerThenEqual', 'The end date is before the start date', 'תאריך הסיום מוקדם מתאריך ההתחלה', NOW(3));
 
 -- == Chart reports, GalveRo reports and the exception views ==
 -- TPT is the customer 25 / contractor 46 pair of the exception views. Raw material: an item whose code
@@ -1044,27 +1221,6 @@ BEGIN
           FROM TableWorkOrder o) s ON s.WorkOrderId = w.originalWOForDisqualify
   WHERE t.Disqualified > 0
   ORDER BY w.disqualifyDate;
-END //
-DELIMITER ;
-
--- Disqualification reasons and the reasons of a disqualified work order: the same definitions as the inventory grids' area
--- (branch issue-8), repeated here for the disqualification reports.
-CREATE TABLE TableCancelReasons (ReasonId INT NOT NULL AUTO_INCREMENT PRIMARY KEY, OrganizationId INT, ReasonName VARCHAR(100) NOT NULL);
-CREATE TABLE TableWorkOrderCancelReasons (
-  Idx INT NOT NULL AUTO_INCREMENT PRIMARY KEY, WorkOrderId INT NOT NULL, CancelReason INT NOT NULL,
-  DateCreated DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3), KEY IX_WorkOrder (WorkOrderId)
-);
-INSERT INTO TableCancelReasons (OrganizationId, ReasonName) VALUES
-  (NULL, 'Dimensions out of tolerance'), (NULL, 'Surface defect'), (NULL, 'Wrong material'), (NULL, 'Missing documents');
-DELIMITER //
-CREATE PROCEDURE GalveRo_AddWOCancelReason(IN WorkOrderId INT, IN CancelReason INT)
-BEGIN
-  INSERT INTO TableWorkOrderCancelReasons (WorkOrderId, CancelReason) VALUES (WorkOrderId, CancelReason);
-END //
-CREATE PROCEDURE GalveRo_GetCancelReasons(IN OrganizationId INT)
-BEGIN
-  SELECT r.ReasonId, r.ReasonName FROM TableCancelReasons r
-  WHERE r.OrganizationId IS NULL OR r.OrganizationId = OrganizationId ORDER BY r.ReasonId;
 END //
 DELIMITER ;
 

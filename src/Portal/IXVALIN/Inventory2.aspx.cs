@@ -9,17 +9,11 @@ using LANVOVEX.Dal;
 using LANVOVEX.Bll;
 using DevExpress.Web.Data;
 using System.Data;
-using DevExpress.Data.Filtering;
 using DevExpress.Web.ASPxEditors;
 using DevExpress.Data.Linq;
 using System.Web.UI.WebControls;
-using DevExpress.Web.ASPxClasses;
 using CrystalDecisions.Web;
-using CrystalDecisions.Shared;
 using DevExpress.Web.ASPxGridView.Export;
-using DevExpress.Web.ASPxGridView.Export.Helper;
-using DevExpress.Web.ASPxPager;
-using DevExpress.Web.ASPxGridView.Rendering;
 using DevExpress.Data;
 
 
@@ -27,7 +21,7 @@ namespace LANVOVEX.IXVALIN
 {
     public partial class Inventory2 : Bll.BasePage
     {
-        string InitTitle;
+        string InitTitle { get { return (string)ViewState["InitTitle"]; } set { ViewState["InitTitle"] = value; } }
 
         /// <summary>
         /// activate debate/not debate button only for chief of protf (46)
@@ -166,10 +160,9 @@ namespace LANVOVEX.IXVALIN
         // Adding parameters to the query [PAKA]
         protected void InventoryDataSourceServerSelecting(object sender, LinqServerModeDataSourceSelectEventArgs e)
         {
-            if (!IsPostBack)
             {
 
-                using (lqCyberioDataContext Context = new lqCyberioDataContext(g.AppConnectionString))
+                lqCyberioDataContext Context = new lqCyberioDataContext(g.AppConnectionString); // not disposed: the grid runs the query after this handler
                 {
                     System.DateTime deleted = new DateTime(2099, 1, 1);
                     
@@ -1054,7 +1047,7 @@ namespace LANVOVEX.IXVALIN
 
             if (TryGetFocusedRowValue("CustomerWorkOrderNumber", out CustomerWONum)
                 && TryGetFocusedRowValue("ContractorWorkOrderNumber", out ContractorWONum)
-                && TryGetFocusedRowValue("CustomerCatalogueCode", out CustomerCatNum)
+                && TryGetFocusedRowValue("CustomerCatalougeCode", out CustomerCatNum)
                 && TryGetFocusedRowValue("ContractorCatalogueCode", out ContractorCatNum)
                 && TryGetFocusedWorkOrderID(out WOId)
                 && TryGetDecimalFocusedRowValue("Quantity", out Qty))
