@@ -3,7 +3,7 @@
 <% if (rowEnabled(100)) { %><li><a href="/IXVALIN/default.aspx"><%= LANVOVEX.Dictionary.Translate("Menu.Home") %></a></li><% } %>
 <% if (rowEnabled(200)) { %><li><a href="/IXVALIN/Default.aspx?IsClient=1"><asp:Literal ID="InventoryMenuCustomer" runat="server" Text="<%$ Dict: Menu.InventoryCustomer %>" /></a></li><% } %>
 <% if (rowEnabled(210)) { %><li class="SC_Sub"><a href="/Reports/reportsParams.aspx"><asp:Literal ID="DataViewsMenuCustomer" runat="server" Text="<%$ Dict: Menu.DataViewsCustomer %>" /></a></li><% } %>
-<% if (rowEnabled(220)) { %><li class="SC_Sub"><a href="/IXVALIN/dataTransfer.aspx"><asp:Literal ID="DataTransferMenuCustomer" runat="server" Text="<%$ Dict: Menu.DataTransferCustomer %>" /></a></li><% } %>
+<% if (rowEnabled(220)) { %><li class="SC_Sub"><a href="/IXVALIN/dataTransfer.aspx?isclient=true"><asp:Literal ID="DataTransferMenuCustomer" runat="server" Text="<%$ Dict: Menu.DataTransferCustomer %>" /></a></li><% } %>
 <% if (rowEnabled(230)) { %><li class="SC_Sub"><a href="/IXVALIN/SubContractors.aspx"><asp:Literal ID="MySuppliersMenu" runat="server" Text="<%$ Dict: Menu.MySuppliers %>" /></a></li><% } %>
 <% if (rowEnabled(240)) { %><li class="SC_Sub"><a href="/Reports/ExceptionsReport.aspx"><%= LANVOVEX.Dictionary.Translate("Menu.ExceptionsReport") %></a></li><% } %>
 <% if (rowEnabled(300)) { %><li><a href="/IXVALIN/Default.aspx"><asp:Literal ID="InventoryMenuSupplier" runat="server" Text="<%$ Dict: Menu.InventorySupplier %>" /></a></li><% } %>
