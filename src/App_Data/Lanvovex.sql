@@ -397,11 +397,11 @@ INSERT IGNORE INTO Dict (DictTerm, en, he, InsertDate) VALUES
  ('ContractoreditWoForm.PlannedDelivaryDate', 'Planned delivery date', 'תאריך אספקה מתוכנן', NOW(3)), ('ContractoreditWoForm.ActualDelivaryDate', 'Actual delivery date', 'תאריך אספקה בפועל', NOW(3)),
  ('ContractoreditWoForm.DateFieldA', 'Date A', 'תאריך א', NOW(3)), ('ContractoreditWoForm.DateFieldB', 'Date B', 'תאריך ב', NOW(3)),
  ('ContractoreditWoForm.OrderNumber', 'Order number', 'מספר הזמנה', NOW(3)), ('ContractoreditWoForm.Project', 'Project', 'פרויקט', NOW(3)),
- ('ContractoreditWoForm.ContractorLotNumber', 'Lot number', 'מספר אצווה', NOW(3)),
+ ('ContractoreditWoForm.ContractorLotNumber', 'Lot number', 'מספר אצווה', NOW(3)), ('ContractoreditWoForm.CustomerOrderNumber', 'Customer order number', 'מספר הזמנת לקוח', NOW(3)),
  ('ContractoreditWoForm.CustomerCatalougeCode', 'Customer catalogue code', 'מק"ט לקוח', NOW(3)), ('ContractoreditWoForm.ContractorCatalogueCode', 'Contractor catalogue code', 'מק"ט ספק', NOW(3)),
  ('ContractoreditWoForm.ProductDescription', 'Product description', 'תיאור מוצר', NOW(3)), ('ContractoreditWoForm.TextFieldA', 'Text A', 'טקסט א', NOW(3)),
  ('ContractoreditWoForm.TextFieldB', 'QC remarks', 'הערות בקרת איכות', NOW(3)), ('ContractoreditWoForm.TextFieldC', 'Text C', 'טקסט ג', NOW(3)),
- ('ContractoreditWoForm.Remarks', 'Remarks', 'הערות', NOW(3));
+ ('ContractoreditWoForm.Remarks', 'Remarks', 'הערות', NOW(3)), ('validationFailedRequired', 'Required', 'שדה חובה', NOW(3));
 
 -- == Data transfer ==
 -- Both organization codes are required of a template; validateCsvFieldsList skips the one naming the uploader's own side.
