@@ -396,28 +396,7 @@ INSERT IGNORE INTO Dict (DictTerm, en, he, InsertDate) VALUES
  ('Inventory.PlannedBalance', 'Balance by planned date', 'יתרה לפי תאריך מתוכנן', NOW(3)),
  ('Inventory.Debate', 'Debate', 'מחלוקת', NOW(3)),
  ('Inventory.SentQuantity', 'Sent quantity', 'כמות שנשלחה', NOW(3)),
- ('Inventory.UpdateDate', 'Updated', 'עודכן', NOW(3)),
- ('ClienteditWoForm.clientWoNum', 'Customer work order', 'הזמנת לקוח', NOW(3)),
- ('ContractoreditWoForm.contractorWoNum', 'Contractor work order', 'הזמנת ספק', NOW(3)),
- ('ContractoreditWoForm.ContractorId', 'Partner', 'שותף', NOW(3)),
- ('ContractoreditWoForm.Quantity', 'Quantity', 'כמות', NOW(3)),
- ('ContractoreditWoForm.CustomerPriority', 'Priority', 'עדיפות', NOW(3)),
- ('ContractoreditWoForm.SendDate', 'Send date', 'תאריך שליחה', NOW(3)),
- ('ContractoreditWoForm.RequestedDelivaryDate', 'Requested delivery', 'אספקה מבוקשת', NOW(3)),
- ('ContractoreditWoForm.PlannedDelivaryDate', 'Planned delivery', 'אספקה מתוכננת', NOW(3)),
- ('ContractoreditWoForm.ActualDelivaryDate', 'Actual delivery', 'אספקה בפועל', NOW(3)),
- ('ContractoreditWoForm.DateFieldA', 'Date A', 'תאריך א', NOW(3)),
- ('ContractoreditWoForm.DateFieldB', 'Date B', 'תאריך ב', NOW(3)),
- ('ContractoreditWoForm.ContractorLotNumber', 'Lot number', 'מספר מנה', NOW(3)),
- ('ContractoreditWoForm.OrderNumber', 'Order number', 'מספר הזמנה', NOW(3)),
- ('ContractoreditWoForm.CustomerOrderNumber', 'Customer order number', 'מספר הזמנת לקוח', NOW(3)),
- ('ContractoreditWoForm.CustomerCatalougeCode', 'Customer catalogue code', 'מק"ט לקוח', NOW(3)),
- ('ContractoreditWoForm.ContractorCatalogueCode', 'Contractor catalogue code', 'מק"ט ספק', NOW(3)),
- ('ContractoreditWoForm.ProductDescription', 'Product description', 'תיאור מוצר', NOW(3)),
- ('ContractoreditWoForm.TextFieldA', 'Text A', 'טקסט א', NOW(3)),
- ('ContractoreditWoForm.TextFieldB', 'QC stage', 'שלב בקרת איכות', NOW(3)),
- ('ContractoreditWoForm.TextFieldC', 'Text C', 'טקסט ג', NOW(3)),
- ('ContractoreditWoForm.Remarks', 'Remarks', 'הערות', NOW(3));
+ ('Inventory.UpdateDate', 'Updated', 'עודכן', NOW(3));
 
 -- == Work-order forms, attachments, bulk update and disqualified material ==
 -- The work order behind the change code of an alert mail's link (AlertChangeWorkOrder.aspx?ChangeId=); the alert mails write the codes.
@@ -1293,5 +1272,4 @@ BEGIN
 END //
 DELIMITER ;
 
-INSERT IGNORE INTO Dict (DictTerm, en, he, InsertDate) VALUES ('reportsParams.AllReasons', 'All reasons', 'כל הסיבות', NOW(3)),
- ('validationFailedRequired', 'Required', 'שדה חובה', NOW(3));
+INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES ('reportsParams.AllReasons', 'All reasons', 'כל הסיבות', NOW(3));
