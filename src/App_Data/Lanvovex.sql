@@ -1048,6 +1048,9 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
  ('Report.DeliveryDispatch', 'Delivery dispatch', 'תחזית אספקות', NOW(3)), ('Reports.OpenMaterialReport', 'Open material', 'חומר פתוח', NOW(3)),
  ('Reports.FutureInventoryReport', 'Future inventory', 'מלאי עתידי', NOW(3)), ('advancedRptPrams.ExceptionsReport', 'Exceptions report', 'דוח חריגים', NOW(3)),
  ('advancedRptPrams.TPTRawDataReport', 'TPT raw data', 'נתוני TPT גולמיים', NOW(3)),
+ ('validationFailedNumeric', 'Numbers only', 'מספרים בלבד', NOW(3)), ('ValidationFailedDates', 'Not a valid date', 'תאריך לא תקין', NOW(3)),
+ ('validationFailedPastOnly', 'The date must not be in the future', 'התאריך אינו יכול להיות עתידי', NOW(3)),
+ ('validationFailedFutureOnly', 'The date must not be in the past', 'התאריך אינו יכול להיות בעבר', NOW(3)),
  ('validationFailedRequired', 'Required', 'שדה חובה', NOW(3)), ('validationFailedDateBiggerThenEqual', 'The end date is before the start date', 'תאריך הסיום מוקדם מתאריך ההתחלה', NOW(3));
 
 -- == Chart reports, GalveRo reports and the exception views ==
