@@ -121,6 +121,7 @@ namespace LANVOVEX.Tests
             Assert.Equal(contractorId, wo.ContractorId);
             Assert.Equal(12m, wo.Quantity);
             Assert.Equal(new DateTime(2027, 3, 20), wo.PlannedDelivaryDate);
+            Assert.Equal(12m, clsWorkOrder.GetOpenQuantity(wo.WorkOrderId));
         }
 
         static int OrderIdByNumber(string number)

@@ -111,6 +111,7 @@ namespace LANVOVEX.Bll
         public static int add(TableWorkOrder toAdd)
         {
             clsWorkOrder CLS= new clsWorkOrder(toAdd);
+            CLS.Data.originalQuantity = toAdd.originalQuantity;
             CLS.Save();
             return CLS.Data.WorkOrderId;
         }
