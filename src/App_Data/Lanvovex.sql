@@ -1009,17 +1009,17 @@ BEGIN
   WHERE (w.CustomerId = OrganizationId OR w.ContractorId = OrganizationId) AND w.TextFieldB = 'QC' AND w.ActualDelivaryDate IS NULL
   ORDER BY ReportDate, w.WorkOrderId;
 END //
--- Delivered work orders per customer and contractor: on time (by the requested date) and yield (quantity not disqualified).
+-- Delivered work orders per customer and contractor: on time (by the requested date) and yield (delivered quantity of delivered plus disqualified).
 CREATE PROCEDURE OtdYieldReport(IN OrganizationId INT, IN IsClient VARCHAR(1), IN Product LONGTEXT)
 BEGIN
-  SELECT cu.OrganizationName AS CustomerName, co.OrganizationName AS ContractorName, COUNT(*) AS DeliveredOrders,
+  SELECT cu.OrganizationName AS CustomerName, co.OrganizationName AS ContractorName, SUM(w.originalWOForDisqualify IS NULL) AS DeliveredOrders,
     SUM(CAST(w.ActualDelivaryDate AS DATE) <= CAST(w.RequestedDelivaryDate AS DATE)) AS OnTimeOrders,
-    ROUND(100 * SUM(CAST(w.ActualDelivaryDate AS DATE) <= CAST(w.RequestedDelivaryDate AS DATE)) / COUNT(*), 1) AS OTDPercent,
+    ROUND(100 * SUM(CAST(w.ActualDelivaryDate AS DATE) <= CAST(w.RequestedDelivaryDate AS DATE)) / SUM(w.originalWOForDisqualify IS NULL), 1) AS OTDPercent,
     ROUND(100 * SUM(CASE WHEN w.originalWOForDisqualify IS NULL THEN w.Quantity ELSE 0 END) / SUM(w.Quantity), 1) AS YieldPercent
   FROM TableWorkOrder w JOIN TableOrganizations cu ON cu.OrganizationId = w.CustomerId JOIN TableOrganizations co ON co.OrganizationId = w.ContractorId
   WHERE ((IsClient = '1' AND w.CustomerId = OrganizationId) OR (IsClient = '0' AND w.ContractorId = OrganizationId))
     AND (Product = 'All products' OR w.ProductDescription = Product)
-    AND w.ActualDelivaryDate < '2099-01-01' AND w.RequestedDelivaryDate IS NOT NULL AND w.Quantity > 0
+    AND (w.ActualDelivaryDate < '2099-01-01' OR w.originalWOForDisqualify IS NOT NULL) AND w.RequestedDelivaryDate IS NOT NULL AND w.Quantity > 0
   GROUP BY cu.OrganizationName, co.OrganizationName ORDER BY CustomerName, ContractorName;
 END //
 -- Missing parts: the organization's open orders past their requested date, per part; then those orders as customer and as contractor.

@@ -221,5 +221,23 @@ namespace LANVOVEX.Tests
             var shown = new Viewer().Show("Contructor", new ReportInfo { ReportType = (int)ReportInfo.ReportTypes.CanceledOrders, OrganizationId = contractor });
             Assert.Equal(new[] { "cancelled" }, Numbers(Assert.IsType<dsReportsLANVOVEX.TableCanceledWoDataTable>(shown)));
         }
+
+        [Fact]
+        public void OtdYieldReportCountsTheDisqualifiedQuantityAgainstTheYield()
+        {
+            Order("on-time", 30, -5, delivered: Today.AddDays(-6));
+            int part = Order("disqualified", 10, -5, delivered: Cancelled);
+            using (var db = new lqCyberioDataContext())
+                db.ExecuteCommand("UPDATE TableWorkOrder SET originalWOForDisqualify = {0} WHERE WorkOrderId = {0}", part);
+            var source = new System.Web.UI.WebControls.SqlDataSource { ProviderName = "LANVOVEX.SqlClient", SelectCommand = "OtdYieldReport",
+                SelectCommandType = System.Web.UI.WebControls.SqlDataSourceCommandType.StoredProcedure,
+                ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["LANVOVEXConnectionString"].ConnectionString };
+            source.SelectParameters.Add("OrganizationId", customer.ToString());
+            source.SelectParameters.Add("IsClient", "1");
+            source.SelectParameters.Add("Product", "All products");
+            var row = ((DataView)source.Select(System.Web.UI.DataSourceSelectArguments.Empty)).Cast<DataRowView>().Single();
+
+            Assert.Equal("1/100.0/75.0", row["DeliveredOrders"] + "/" + row["OTDPercent"] + "/" + row["YieldPercent"]);
+        }
     }
 }
