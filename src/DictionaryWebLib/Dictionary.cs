@@ -24,7 +24,7 @@ namespace LANVOVEX
         public const string Quantity = "ContractoreditWoForm.Quantity";
         public const string SupplierId = "ContractoreditWoForm.ContractorId";
 
-        static private LANVOVEX.Dict.lqDictDataContext _db;
+        [ThreadStatic] static private LANVOVEX.Dict.lqDictDataContext _db;
 
         static LANVOVEX.Dict.lqDictDataContext mDB
         {
