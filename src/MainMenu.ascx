@@ -10,7 +10,7 @@
 <% if (rowEnabled(310)) { %><li class="SC_Sub"><a href="/Reports/reportsParams.aspx?userRole=Contructor"><asp:Literal ID="DataViewsMenuSupplier" runat="server" Text="<%$ Dict: Menu.DataViewsSupplier %>" /></a></li><% } %>
 <% if (rowEnabled(320)) { %><li class="SC_Sub"><a href="/IXVALIN/WoDownload.aspx"><asp:Literal ID="DataTransferMenuSupplier" runat="server" Text="<%$ Dict: Menu.DataTransferSupplier %>" /></a></li><% } %>
 <% if (rowEnabled(330)) { %><li class="SC_Sub"><a href="/IXVALIN/Client.aspx"><asp:Literal ID="MyClientsMenu" runat="server" Text="<%$ Dict: Menu.MyClients %>" /></a></li><% } %>
-<% if (rowEnabled(340)) { %><li class="SC_Sub"><a href="/Subcontractor/ApprovedMaterialsInProcess.aspx"><%= LANVOVEX.Dictionary.Translate("Menu.ApprovedMaterials") %></a></li><% } %>
+<% if (rowEnabled(340)) { %><li class="SC_Sub"><a href="/IXVALIN/ApprovedMaterialsInProcess.aspx"><%= LANVOVEX.Dictionary.Translate("Menu.ApprovedMaterials") %></a></li><% } %>
 <% if (rowEnabled(400)) { %><li><a href="/IXVALIN/Messages.aspx"><%= LANVOVEX.Dictionary.Translate("Menu.Messages") %></a></li><% } %>
 <% if (rowEnabled(500)) { %><li><a href="/IXVALIN/UserInfo.aspx"><%= LANVOVEX.Dictionary.Translate("Menu.UserInfo") %></a></li><% } %>
 <% if (rowEnabled(600)) { %><li><a href="/IXVALIN/Alerts.aspx"><asp:Literal ID="AlertsMenu" runat="server" Text="<%$ Dict: Menu.Alerts %>" /></a></li><% } else { %><li class="SC_Disabled"><asp:Literal ID="AlertsMenuDisabled" runat="server" Text="<%$ Dict: Menu.Alerts %>" /></li><% } %>
