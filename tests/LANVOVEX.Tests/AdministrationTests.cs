@@ -16,12 +16,6 @@ namespace LANVOVEX.Tests
     {
         static readonly ImageClickEventArgs Click = new ImageClickEventArgs(0, 0);
 
-        // The request and response a page gets when it is processed (Mono's Page.SetContext).
-        static T Processed<T>(T page) where T : Page
-        {
-            typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
-            return page;
-        }
 
         static HttpContext SignedIn(int orgId, int roleId = 30, string url = "http://127.0.0.1:8080/IXVALIN/Default.aspx", string query = "")
         {
@@ -65,7 +59,7 @@ namespace LANVOVEX.Tests
         public void AdminMasterSendsANonAdministratorToTheSiteRoot()
         {
             var context = SignedIn(1, 20, "http://127.0.0.1:8080/ADMIN/Users.aspx");
-            new Master { Page = Processed(new Page()) }.Load();
+            new Master { Page = WebContext.Processed(new Page()) }.Load();
             Assert.Equal("/Default.aspx", context.Response.RedirectLocation);
         }
 
@@ -81,7 +75,7 @@ namespace LANVOVEX.Tests
         {
             var context = SignedIn(1, 60);
             SessParam.Culture = "en";
-            Processed(new AdminDefault()).Save("Back up before clearing.");
+            WebContext.Processed(new AdminDefault()).Save("Back up before clearing.");
             using (var db = new LANVOVEX.Dict.lqDictDataContext())
                 Assert.Equal("Back up before clearing.", db.Dicts.Single(d => d.DictTerm == "adminDefault.txtAdminText").en);
         }
@@ -99,7 +93,7 @@ namespace LANVOVEX.Tests
                 db.SubmitChanges();
             }
 
-            Assert.Equal("Clear dordaren operation succeeded", Processed(new AdminDefault()).Clear());
+            Assert.Equal("Clear dordaren operation succeeded", WebContext.Processed(new AdminDefault()).Clear());
             using (var db = new lqCyberioDataContext())
             {
                 Assert.Equal(0, db.TableWorkOrders.Count(w => w.TableOrganization.OrganizationName == "Dordaren"));
@@ -121,8 +115,8 @@ namespace LANVOVEX.Tests
             user.Data.UserName = "gone" + Guid.NewGuid().ToString("N").Substring(0, 8);
             user.Save();
 
-            Processed(new UsersPage()).Delete(user.Data.UserId);
-            Processed(new UsersPage()).Delete(1);
+            WebContext.Processed(new UsersPage()).Delete(user.Data.UserId);
+            WebContext.Processed(new UsersPage()).Delete(1);
 
             Assert.False(new clsUser(user.Data.UserId).IsExist);
             Assert.True(new clsUser(1).IsExist);
@@ -149,8 +143,8 @@ namespace LANVOVEX.Tests
             string name = "card" + Guid.NewGuid().ToString("N").Substring(0, 8);
             SignedIn(1, 60, "http://127.0.0.1:8080/ADMIN/UserCard.aspx", "UserId=new");
 
-            Assert.True(Processed(new Card(name, org)).Save());
-            Assert.False(Processed(new Card(name, org)).Save());
+            Assert.True(WebContext.Processed(new Card(name, org)).Save());
+            Assert.False(WebContext.Processed(new Card(name, org)).Save());
 
             var saved = new clsUser(name).Data;
             Assert.Equal(org, saved.OrganiztionId);
@@ -197,7 +191,7 @@ namespace LANVOVEX.Tests
         {
             var context = SignedIn(1, 60, "http://127.0.0.1:8080/ADMIN/editOrg.aspx", "Edit=-1");
             string name = "Gears " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Processed(new OrgPage(name)).Ok();
+            WebContext.Processed(new OrgPage(name)).Ok();
 
             var org = clsOrganization.GetOrgByNameAndClassification(4, name).Single();
             Assert.True(org.IsClient.Value);
@@ -227,7 +221,7 @@ namespace LANVOVEX.Tests
             user.Save();
             context.Session["UserId"] = user.Data.UserId;
 
-            Processed(new Profile("111", "")).Save();
+            WebContext.Processed(new Profile("111", "")).Save();
 
             var saved = new clsUser(user.Data.UserId).Data;
             Assert.Equal("own111", saved.UserName);
@@ -269,8 +263,8 @@ namespace LANVOVEX.Tests
             string mail = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mail");
             int mails = Directory.Exists(mail) ? Directory.GetFiles(mail).Length : 0;
 
-            Assert.False(Processed(new SupplierCard(supplier)).Save());
-            Assert.True(Processed(new SupplierCard(supplier)).Save());
+            Assert.False(WebContext.Processed(new SupplierCard(supplier)).Save());
+            Assert.True(WebContext.Processed(new SupplierCard(supplier)).Save());
 
             var relation = new clsOrganizationRelation(customer, supplier).Data;
             Assert.Equal("S-1", relation.ContarctorCode);
@@ -300,7 +294,7 @@ namespace LANVOVEX.Tests
             Relate(client, contractor, 0);
             SignedIn(contractor, 30, "http://127.0.0.1:8080/IXVALIN/ClientsCard.aspx", "ClientId=" + client);
 
-            Processed(new ClientCard()).Save();
+            WebContext.Processed(new ClientCard()).Save();
 
             var relation = new clsOrganizationRelation(client, contractor).Data;
             Assert.Equal("C-9", relation.CustomerCode);

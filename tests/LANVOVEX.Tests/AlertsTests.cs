@@ -251,7 +251,7 @@ namespace LANVOVEX.Tests
 
         T Open<T>(T page, int userId, int orgId, string query = "") where T : Page
         {
-            typeof(Page).GetMethod("SetContext", Members).Invoke(page, new object[] { SignIn(userId, orgId, typeof(T).Name, query) });
+            WebContext.Processed(page, SignIn(userId, orgId, typeof(T).Name, query));
             Fill(page);
             return page;
         }

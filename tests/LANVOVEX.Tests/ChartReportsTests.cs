@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.DataVisualization.Charting;
@@ -20,12 +19,6 @@ namespace LANVOVEX.Tests
         static readonly string Conn = ConfigurationManager.ConnectionStrings["LANVOVEXConnectionString"].ConnectionString;
         static readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 6);
 
-        // The request and response a page gets when it is processed (Mono's Page.SetContext).
-        static T Processed<T>(T page) where T : Page
-        {
-            typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
-            return page;
-        }
 
         // A customer and a contractor related to each other, signed in as the customer's user (or as organization signIn).
         static (int customer, int contractor) Partners(int? signIn = null)
@@ -133,7 +126,7 @@ namespace LANVOVEX.Tests
             foreach (int days in new[] { 3, 7, 14, 30 }) // 3, 5, 10 and 22 work days
                 Order(customer, contractor, "F" + days, sent: sent, actual: sent.AddDays(days));
             Order(customer, contractor, "Feb", sent: new DateTime(2001, 2, 1), actual: new DateTime(2001, 2, 4));
-            var page = Processed(new Flow(contractor));
+            var page = WebContext.Processed(new Flow(contractor));
             page.Generate();
 
             Assert.Equal(new double[] { 1, 1, 1, 0, 1 }, Ys(page.C.Series[0]));
@@ -166,7 +159,7 @@ namespace LANVOVEX.Tests
             var ids = new[] { "S1", "S2", "S3" }.Select(n => Order(25, 46, n, sent: new DateTime(2001, 1, 5), item: item).WorkOrderId).ToArray();
             Sql("INSERT INTO TableTPTRawData (WorkOrderId, [Date], OldLifeCycleStage, NewLifeCycleStage) VALUES " +
                 $"({ids[0]}, '2001-01-10', 3, 4), ({ids[1]}, '2001-01-10', 3, 4), ({ids[2]}, '2001-01-10', 3, 4), ({ids[0]}, '2001-01-12', 4, 5), ({ids[1]}, '2001-01-22', 4, 5)");
-            var page = Processed(new Special(item));
+            var page = WebContext.Processed(new Special(item));
             page.Generate();
 
             Assert.Equal(2, page.C.Series.Count); // one period: its ended and current stays
@@ -174,7 +167,7 @@ namespace LANVOVEX.Tests
             Assert.Equal(new double[] { 0, 0, 0, 0, 1 }, Ys(page.C.Series[1])); // in the stage since 2001
             Assert.Equal(5, page.C.ChartAreas["ChartArea1"].AxisX.CustomLabels.Count);
 
-            page = Processed(new Special(item, "5", "2")); // the whole way, a second period chosen but left without dates
+            page = WebContext.Processed(new Special(item, "5", "2")); // the whole way, a second period chosen but left without dates
             page.Generate();
             Assert.Equal(new double[] { 1, 0, 1, 0, 0 }, Ys(page.C.Series.Single())); // 2 and 12 days from its first stage
         }
@@ -207,7 +200,7 @@ namespace LANVOVEX.Tests
             var (customer, contractor) = Partners();
             var a = Order(customer, contractor, "D1", 100, sent: new DateTime(2001, 2, 5));
             Order(customer, contractor, "D2", 50, sent: new DateTime(2001, 2, 10));
-            var page = Processed(new Disqualify());
+            var page = WebContext.Processed(new Disqualify());
             page.Reasons();
             int split = clsWorkOrder.SplitWorkOrderWithDisqalify(a.WorkOrderId, 20);
             foreach (string reason in new[] { "Dimensions out of tolerance", "Wrong material" })
@@ -253,11 +246,11 @@ namespace LANVOVEX.Tests
             Sql($"UPDATE TableWorkOrder SET UpdateDate = '2001-04-15' WHERE WorkOrderId = {moved.WorkOrderId}");
             Order(customer, contractor, "Delivered", sent: new DateTime(2001, 3, 1), actual: new DateTime(2001, 3, 20));
             Order(customer, contractor, "Later", sent: new DateTime(2001, 4, 5));
-            var page = Processed(new Dead(contractor));
+            var page = WebContext.Processed(new Dead(contractor));
             page.Generate();
             Assert.Equal(new[] { "Idle" }, Column(page.G, 1));
 
-            page = Processed(new Dead(contractor, "Moved"));
+            page = WebContext.Processed(new Dead(contractor, "Moved"));
             page.Generate();
             Assert.Empty(page.G.Rows);
         }
@@ -284,7 +277,7 @@ namespace LANVOVEX.Tests
             Order(customer, contractor, "NoOrder", sent: new DateTime(2001, 5, 10));
             Order(customer, contractor, "Ordered", sent: new DateTime(2001, 5, 10), orderNumber: "PO-1");
             Order(customer, contractor, "Closed", sent: new DateTime(2001, 5, 10), actual: new DateTime(2001, 5, 20));
-            var page = Processed(new Missing());
+            var page = WebContext.Processed(new Missing());
             page.Load();
             Assert.Equal(new[] { "NoOrder" }, Column(page.G, 2));
 
@@ -336,7 +329,7 @@ namespace LANVOVEX.Tests
             Sql($"INSERT INTO TableAlertDefinitions (UserId, AlertName) VALUES ({user}, 'Late {Tag}')");
             Sql($"INSERT INTO TableAlertMarkings (AlertId, UserId, WorkOrderId, SetNum, MarkDate) SELECT AlertId, {user}, {orders[0]}, 1, '2001-07-02' FROM TableAlertDefinitions WHERE UserId = {user}");
             Sql($"INSERT INTO TableAlertMarkings (AlertId, UserId, WorkOrderId, SetNum, MarkDate) SELECT AlertId, {user}, {orders[1]}, 1, '2001-07-03' FROM TableAlertDefinitions WHERE UserId = {user}");
-            var page = Processed(new Alerts());
+            var page = WebContext.Processed(new Alerts());
             page.Load();
             Assert.Equal(new[] { "M2", "M1" }, Column(page.G, 1));
             Assert.Equal("Close selected alerts", page.CloseText);
@@ -367,7 +360,7 @@ namespace LANVOVEX.Tests
             Order(customer, contractor, "Bolt1", sent: new DateTime(2001, 8, 1), actual: new DateTime(2001, 8, 5), code: "BOLT" + Tag);
             Order(customer, contractor, "Bolt2", sent: new DateTime(2001, 8, 10), code: "BOLT" + Tag);
             Order(customer, contractor, "Nut1", sent: new DateTime(2001, 8, 3), actual: new DateTime(2001, 8, 6), code: "NUT" + Tag);
-            var page = Processed(new Last());
+            var page = WebContext.Processed(new Last());
             page.Generate("1");
             Assert.Equal(new[] { "Bolt2" }, Column(page.G, 4));
             page.Generate("0");
@@ -402,7 +395,7 @@ namespace LANVOVEX.Tests
             Order(25, 46, "Approval", sent: old, planned: old, code: "X-NO-1");
             Order(25, 46, "Order", sent: old, planned: old, fieldB: old);
             Order(25, 46, "Debate", sent: old, debate: true);
-            var page = Processed(new Exceptions());
+            var page = WebContext.Processed(new Exceptions());
             page.Load();
 
             Assert.Contains("Before0", Column(page.G[0], 0));
@@ -441,7 +434,7 @@ namespace LANVOVEX.Tests
             Order(25, 46, "Delivered", actual: old);
             Order(25, 46, "DeliveredApproved", actual: old, fieldA: old);
             Order(25, 46, "Approved", fieldA: old, code: "CC-NO");
-            var page = Processed(new Approved());
+            var page = WebContext.Processed(new Approved());
             page.Refresh("0");
             Assert.Contains("Delivered", Column(page.G[0], 0));
             Assert.DoesNotContain("DeliveredApproved", Column(page.G[0], 0));
@@ -472,11 +465,11 @@ namespace LANVOVEX.Tests
                 db.TableWorkOrders.Single(x => x.WorkOrderId == w.WorkOrderId).PlannedDelivaryDate = new DateTime(2001, 2, 1);
                 db.SubmitChanges();
             }
-            var page = Processed(new Raw(w.WorkOrderId, "0"));
+            var page = WebContext.Processed(new Raw(w.WorkOrderId, "0"));
             page.Refresh();
             Assert.Equal(new[] { "0>2", "2>3" }, page.G.Rows.Cast<GridViewRow>().Select(r => r.Cells[5].Text + ">" + r.Cells[6].Text));
 
-            page = Processed(new Raw(w.WorkOrderId, "3"));
+            page = WebContext.Processed(new Raw(w.WorkOrderId, "3"));
             page.Refresh();
             Assert.Single(page.G.Rows);
         }

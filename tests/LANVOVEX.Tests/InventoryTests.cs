@@ -30,7 +30,7 @@ namespace LANVOVEX.Tests
             InventoryPage()
             {
                 var context = HttpContext.Current;
-                typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, new object[] { context });
+                WebContext.Processed(this);
                 using (var db = new lqCyberioDataContext())
                 {
                     var customer = new TableOrganization { OrganizationName = "Inventory customer", IsClient = true, IsContractor = false };
@@ -359,7 +359,7 @@ namespace LANVOVEX.Tests
         {
             public Inventory1Page()
             {
-                typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, new object[] { HttpContext.Current });
+                WebContext.Processed(this);
                 InventoryGrid = new ASPxGridView();
             }
             public void Select(LinqServerModeDataSourceSelectEventArgs e) { InventoryDataSourceServerSelecting(this, e); }

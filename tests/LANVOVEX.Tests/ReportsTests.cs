@@ -206,8 +206,7 @@ namespace LANVOVEX.Tests
             public object Show(string userRole, ReportInfo info)
             {
                 WebContext.Start(query: "repinfo=key&userRole=" + userRole).Session["key"] = info;
-                typeof(System.Web.UI.Page).GetMethod("SetContext", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(this, new object[] { System.Web.HttpContext.Current });
+                WebContext.Processed(this);
                 CrystalReportViewer1 = new CrystalDecisions.Web.CrystalReportViewer();
                 Page_Init(this, EventArgs.Empty);
                 return CrystalReportViewer1.ReportSource;

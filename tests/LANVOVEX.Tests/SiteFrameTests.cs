@@ -12,9 +12,7 @@ namespace LANVOVEX.Tests
         {
             public void SignIn(string userName, string password)
             {
-                // The request and response a page gets when it is processed (Mono's Page.SetContext).
-                typeof(System.Web.UI.Page).GetMethod("SetContext", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(this, new object[] { System.Web.HttpContext.Current });
+                WebContext.Processed(this);
                 txtUsername = new TextBox { Text = userName };
                 txtPassword = new TextBox { Text = password };
                 btnLogin_Click(this, EventArgs.Empty);

@@ -23,5 +23,13 @@ namespace LANVOVEX.Tests
             HttpContext.Current = context;
             return context;
         }
+
+        // The request and response a page gets when it is processed (Mono's Page.SetContext), the current request's by default.
+        public static T Processed<T>(T page, HttpContext context = null) where T : System.Web.UI.Page
+        {
+            typeof(System.Web.UI.Page).GetMethod("SetContext", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(page, new object[] { context ?? HttpContext.Current });
+            return page;
+        }
     }
 }

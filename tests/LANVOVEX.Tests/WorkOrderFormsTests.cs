@@ -56,12 +56,6 @@ namespace LANVOVEX.Tests
                 return db.TableWorkOrders.Single(w => w.WorkOrderId == id);
         }
 
-        static T Run<T>(T page) where T : Page
-        {
-            typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
-            return page;
-        }
-
         static void Set(object page, string field, object value)
         {
             page.GetType().BaseType.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(page, value);
@@ -106,7 +100,7 @@ namespace LANVOVEX.Tests
         public void ACustomerAddsAWorkOrderForTheChosenContractor()
         {
             SignedIn();
-            var page = Run(new ClientAdd());
+            var page = WebContext.Processed(new ClientAdd());
             var ddl = new DropDownList { ID = "CustomerIdDdl" };
             ddl.Items.Add(new ListItem("c", contractorId.ToString()));
             Set(page, "workOrderFrm", Form(ddl));
@@ -134,7 +128,7 @@ namespace LANVOVEX.Tests
         public void AContractorsOrderWithABadQuantityShowsTheErrorAndLogsIt()
         {
             SignedIn();
-            var page = Run(new ContractorAdd());
+            var page = WebContext.Processed(new ContractorAdd());
             var ddl = new DropDownList { ID = "ContractorIdDdl" };
             ddl.Items.Add(new ListItem("c", customerId.ToString()));
             Set(page, "workOrderFrm", Form(ddl));
@@ -159,7 +153,7 @@ namespace LANVOVEX.Tests
         {
             SignedIn();
             int id = NewOrder(10, "EDIT-1");
-            var page = Run(new ClientEdit());
+            var page = WebContext.Processed(new ClientEdit());
             Set(page, "FormView1", Form(new TextBox { ID = "quantSentTxt", Text = "4" }));
             var e = New<FormViewUpdateEventArgs>(null, new OrderedDictionary(), new OrderedDictionary(), new OrderedDictionary());
             e.NewValues["WorkOrderId"] = id.ToString(); e.NewValues["Quantity"] = "10";
@@ -197,7 +191,7 @@ namespace LANVOVEX.Tests
         {
             SignedIn();
             int id = NewOrder(3, "BULK-1");
-            var page = Run(new Bulk());
+            var page = WebContext.Processed(new Bulk());
             Set(page, "DateTypeDDL", new DropDownList { Items = { new ListItem("p", "PlannedDelivaryDate") } });
             Set(page, "txtFromDate", new LANVOVEX.UserControls.CYBERIOReadOnlyTxtBox { Text = "10/03/2027" });
             Set(page, "txtToDate", new LANVOVEX.UserControls.CYBERIOReadOnlyTxtBox { Text = "10/03/2027" });
@@ -226,7 +220,7 @@ namespace LANVOVEX.Tests
         {
             int id = NewOrder(1, "ATT-1");
             SignedIn("woId=" + id);
-            var page = Run(new Attachments());
+            var page = WebContext.Processed(new Attachments());
             Call(page, "validateUser");
             Assert.True(page._userValid);
             Assert.Equal(id, page.woId);
@@ -242,11 +236,11 @@ namespace LANVOVEX.Tests
         {
             int own = NewOrder(1, "ATT-2");
             var context = SignedIn("woId=" + own);
-            Call(Run(new Attachments()), "validateUser");
+            Call(WebContext.Processed(new Attachments()), "validateUser");
             int foreign = NewOrder(1, "ATT-3", contractorId);
             WebContext.Start("http://127.0.0.1:8080/IXVALIN/AttachmentManager.aspx", "woId=" + foreign);
             foreach (string key in context.Session.Keys) HttpContext.Current.Session[key] = context.Session[key];
-            var page = Run(new Attachments());
+            var page = WebContext.Processed(new Attachments());
             Call(page, "validateUser");
             Assert.False(page._userValid);
             Assert.Equal(-1, page.woId);
@@ -261,7 +255,7 @@ namespace LANVOVEX.Tests
             int id = NewOrder(8, "DQ-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             int split = clsWorkOrder.SplitWorkOrderWithDisqalify(id, 2);
             Assert.NotNull(Order(split).disqualifyDate);
-            var page = Run(new Disqualified());
+            var page = WebContext.Processed(new Disqualified());
             Set(page, "DisqualifiedMaterialGridView", new GridView());
             Call(page, "CancelDisqualify", page, new GridViewCommandEventArgs(page, new CommandEventArgs("undo", split)));
 
@@ -292,7 +286,7 @@ namespace LANVOVEX.Tests
             string code = Guid.NewGuid().ToString("N");
             using (var db = new lqCyberioDataContext())
                 db.ExecuteCommand("INSERT INTO AlertChangeCodes (ChangeId, WorkOrderId, DateCreated) VALUES ({0}, {1}, GETDATE())", code, id);
-            var page = Run(new AlertChange(code));
+            var page = WebContext.Processed(new AlertChange(code));
             page.Date.Text = "01/04/2027"; page.Comment.Text = "later";
             Call(page, "SubmitChanges", page, EventArgs.Empty);
             Assert.Equal(new DateTime(2027, 4, 1), Order(id).PlannedDelivaryDate);
@@ -300,7 +294,7 @@ namespace LANVOVEX.Tests
             Assert.EndsWith("/IXVALIN/default.aspx", context.Response.RedirectLocation);
 
             SignedIn();
-            var wrong = Run(new AlertChange("no-such-code"));
+            var wrong = WebContext.Processed(new AlertChange("no-such-code"));
             wrong.Date.Text = "01/04/2027";
             Call(wrong, "SubmitChanges", wrong, EventArgs.Empty);
             Assert.Equal("Unknown change code", wrong.Error.Text);
