@@ -15,7 +15,7 @@ namespace LANVOVEX.Bll
         public static List<TableWorkOrder> LateOrdersReport(string CustomerId, string ContractorId, string DateType, bool Open, bool Closed)
         {
             int customerId = int.Parse(CustomerId), contractorId = int.Parse(ContractorId);
-            DateTime today = DateTime.Today, cancelDate = new DateTime(2099, 1, 1);
+            DateTime today = DateTime.Today, cancelDate = clsWorkOrder.CONST_DateDeleted;
             Func<TableWorkOrder, DateTime?> due = wo => DateType == "3" ? wo.PlannedDelivaryDate : wo.RequestedDelivaryDate;
             using (lqCyberioDataContext db = new lqCyberioDataContext())
             {
@@ -30,14 +30,14 @@ namespace LANVOVEX.Bll
         /// DivisionDate 2 divides by the planned delivery date, else by the requested one.</summary>
         public static List<DispatchReportData> DeliveryDispatchReport(int OrganizationId, bool IsClient, int DivisionDate, double Interval, string ProductName)
         {
-            return Dispatch(OrganizationId, IsClient, Interval, ProductName, (wo, from, till) => Due(wo, DivisionDate) < till && (from == null || Due(wo, DivisionDate) >= from));
+            return Dispatch(OrganizationId, IsClient, Interval, ProductName, (wo, from, till) => DueIn(wo, DivisionDate, from, till));
         }
 
         /// <summary>As DeliveryDispatchReport, for the open work orders whose material was already sent (SendDate today or before).</summary>
         public static List<DispatchReportData> OpenMaterialReport(int OrganizationId, bool IsClient, int DivisionDate, double Interval, string ProductName)
         {
             DateTime tomorrow = DateTime.Today.AddDays(1);
-            return Dispatch(OrganizationId, IsClient, Interval, ProductName, (wo, from, till) => wo.SendDate < tomorrow && Due(wo, DivisionDate) < till && (from == null || Due(wo, DivisionDate) >= from));
+            return Dispatch(OrganizationId, IsClient, Interval, ProductName, (wo, from, till) => wo.SendDate < tomorrow && DueIn(wo, DivisionDate, from, till));
         }
 
         /// <summary>Quantities expected at the contractor at the end of each interval: sent before it ends, due after it.</summary>
@@ -49,6 +49,12 @@ namespace LANVOVEX.Bll
         static DateTime? Due(TableWorkOrder wo, int DivisionDate)
         {
             return DivisionDate == 2 ? wo.PlannedDelivaryDate : wo.RequestedDelivaryDate;
+        }
+
+        // Due before till and on or after from (the first interval, from null, takes the overdue too).
+        static bool DueIn(TableWorkOrder wo, int DivisionDate, DateTime? from, DateTime till)
+        {
+            return Due(wo, DivisionDate) < till && (from == null || Due(wo, DivisionDate) >= from);
         }
 
         // One row per related organization with open work orders: Disp0..Disp20 sum the quantities that fall in the 21 intervals.

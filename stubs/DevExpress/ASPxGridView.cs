@@ -264,12 +264,13 @@ namespace DevExpress.Web.ASPxGridView
         }
 
         // ---- data
-        Control FindAround(string id)
+        // The control id in the naming container of from, or in one around it.
+        internal static Control FindAround(Control from, string id)
         {
-            for (Control c = NamingContainer; c != null; c = c.NamingContainer) { Control f = c.FindControl(id); if (f != null) return f; }
+            for (Control c = from.NamingContainer; c != null; c = c.NamingContainer) { Control f = c.FindControl(id); if (f != null) return f; }
             return null;
         }
-        DataSourceView View { get { return DataSourceID == "" ? null : ((IDataSource)FindAround(DataSourceID)).GetView(""); } }
+        DataSourceView View { get { return DataSourceID == "" ? null : ((IDataSource)FindAround(this, DataSourceID)).GetView(""); } }
 
         internal IList Rows
         {
@@ -346,6 +347,11 @@ namespace DevExpress.Web.ASPxGridView
             return values.Length == 1 ? values[0] : values;
         }
 
+        IEnumerable<GridViewDataColumn> BoundColumns
+        {
+            get { return Columns.OfType<GridViewDataColumn>().Where(c => c.UnboundType == UnboundColumnType.Bound && !string.IsNullOrEmpty(c.FieldName)); }
+        }
+
         object KeyOf(int visibleIndex) { return string.IsNullOrEmpty(KeyFieldName) ? null : GetRowValues(visibleIndex, KeyFieldName); }
         public int GetRowLevel(int visibleIndex) { return 0; }
         public ReadOnlyCollection<GridViewDataColumn> GetGroupedColumns() { return new List<GridViewDataColumn>().AsReadOnly(); }
@@ -398,7 +404,7 @@ namespace DevExpress.Web.ASPxGridView
                 int i = EditingRowVisibleIndex;
                 var e = new ASPxDataUpdatingEventArgs();
                 if (!string.IsNullOrEmpty(KeyFieldName)) e.Keys[KeyFieldName] = KeyOf(i);
-                foreach (GridViewDataColumn c in Columns.OfType<GridViewDataColumn>().Where(c => c.UnboundType == UnboundColumnType.Bound && !string.IsNullOrEmpty(c.FieldName)))
+                foreach (GridViewDataColumn c in BoundColumns)
                     e.OldValues[c.FieldName] = GetRowValues(i, c.FieldName);
                 foreach (DictionaryEntry d in values) e.NewValues[d.Key] = d.Value;
                 RowUpdating?.Invoke(this, e);
@@ -414,7 +420,7 @@ namespace DevExpress.Web.ASPxGridView
         {
             var e = new ASPxDataDeletingEventArgs();
             if (!string.IsNullOrEmpty(KeyFieldName)) e.Keys[KeyFieldName] = KeyOf(visibleIndex);
-            foreach (GridViewDataColumn c in Columns.OfType<GridViewDataColumn>().Where(c => c.UnboundType == UnboundColumnType.Bound && !string.IsNullOrEmpty(c.FieldName)))
+            foreach (GridViewDataColumn c in BoundColumns)
                 e.Values[c.FieldName] = GetRowValues(visibleIndex, c.FieldName);
             RowDeleting?.Invoke(this, e);
             if (e.Cancel) return;

@@ -19,9 +19,7 @@ namespace DevExpress.Web.ASPxGridView.Export
 
         List<string[]> Table()
         {
-            Control grid = null;
-            for (Control c = NamingContainer; c != null && grid == null; c = c.NamingContainer) grid = c.FindControl(GridViewID);
-            var g = (ASPxGridView)grid;
+            var g = (ASPxGridView)ASPxGridView.FindAround(this, GridViewID);
             var columns = g.VisibleColumns.OfType<GridViewDataColumn>().ToList();
             var table = new List<string[]> { columns.Select(c => c.Caption ?? c.FieldName ?? "").ToArray() };
             for (int i = 0; i < g.Rows.Count; i++) table.Add(columns.Select(c => ASPxGridView.Text(g.CellValue(c, i, g.Rows[i]), c)).ToArray());
