@@ -9,7 +9,7 @@
         <h2><asp:Literal ID="UUPsSubtitle" runat="server" Text="The page you asked for was not found." /></h2>
         <p><asp:Literal ID="NoLongerExists" runat="server" Text="It may no longer exist, or its address has changed." />
            <asp:Literal ID="LostLiteral" runat="server" Text="Lost?" />
-           <a href="/IXVALIN/Default.aspx"><asp:Literal ID="HomeText" runat="server" Text="Back to the home page" /></a></p>
+           <a href="/IXVALIN/default.aspx"><asp:Literal ID="HomeText" runat="server" Text="Back to the home page" /></a></p>
         <p><asp:Literal ID="ContactLiteral" runat="server" Text="If the problem persists, contact the system administrator." /></p>
     </div>
 </form>

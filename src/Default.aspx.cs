@@ -17,7 +17,7 @@ namespace LANVOVEX
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            Response.RedirectTo("~/IXVALIN/Default.aspx");
+            Response.RedirectTo("~/IXVALIN/default.aspx");
         }
     }
 }

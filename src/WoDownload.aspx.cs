@@ -376,7 +376,7 @@ namespace LANVOVEX.IXVALIN
 
                 if (string.IsNullOrEmpty(ReturnTo) || ReturnTo.IndexOf("/Login.aspx", StringComparison.CurrentCultureIgnoreCase) >= 0)
                 {
-                    Response.RedirectTo("~/IXVALIN/Default.aspx");
+                    Response.RedirectTo("~/IXVALIN/default.aspx");
                 }
                 else
                 {

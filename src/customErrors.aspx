@@ -7,7 +7,7 @@
     <div class="SC_Content">
         <h2><asp:Label ID="ErrorTxtLbl" runat="server" Text="An error occurred / אירעה שגיאה" /></h2>
         <p><asp:Literal ID="litExceptionMessge" runat="server" /></p>
-        <p><asp:LinkButton ID="backLink" runat="server" Text="חזרה" /> | <asp:LinkButton ID="backLinkEng" runat="server" Text="Back" /> | <a href="/IXVALIN/Default.aspx">Home</a></p>
+        <p><asp:LinkButton ID="backLink" runat="server" Text="חזרה" /> | <asp:LinkButton ID="backLinkEng" runat="server" Text="Back" /> | <a href="/IXVALIN/default.aspx">Home</a></p>
     </div>
 </form>
 </body>

@@ -31,7 +31,7 @@ namespace LANVOVEX.Tests
             Assert.Equal(60, context.Session["RoleId"]);
             Assert.Equal("LANVOVEX Admin", context.Session["CompanyName"]);
             Assert.True(SessParam.UserId > 0);
-            Assert.Equal("/IXVALIN/Default.aspx", context.Response.RedirectLocation);
+            Assert.Equal("/IXVALIN/default.aspx", context.Response.RedirectLocation);
             using (var db = new lqCyberioDataContext())
                 Assert.Equal(loginsBefore + 1, db.TableUserLogins.Count());
         }
