@@ -62,6 +62,7 @@ namespace LANVOVEX.ADMIN
         /// </summary>
         protected void btnSave_Click(object sender, ImageClickEventArgs e)
         {
+            if (!IsValid) return;
             int receivedUserId;
 
             if (g.ParseQueryString(Request.QueryString, "UserId", out receivedUserId))

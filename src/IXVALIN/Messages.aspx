@@ -9,7 +9,9 @@
             <asp:CheckBoxField DataField="DisplayMsg" HeaderText="Shown" />
             <asp:BoundField DataField="ExpirationDate" HeaderText="Expires" DataFormatString="{0:dd/MM/yyyy}" />
             <asp:BoundField DataField="Organizations" HeaderText="Shown to" />
-            <asp:HyperLinkField Text="Edit" DataNavigateUrlFields="MsgId" DataNavigateUrlFormatString="~/IXVALIN/EditMessage.aspx?MsgId={0}" />
+            <asp:TemplateField>
+                <ItemTemplate><asp:HyperLink ID="editLink" runat="server" Text="Edit" NavigateUrl='<%# Eval("MsgId", "~/IXVALIN/EditMessage.aspx?MsgId={0}") %>' /></ItemTemplate>
+            </asp:TemplateField>
             <asp:TemplateField>
                 <ItemTemplate><asp:ImageButton ID="btnDelete" runat="server" AlternateText="Delete" CommandArgument='<%# Eval("MsgId") %>' OnClick="btnDelete_OnClick" OnClientClick="return confirm('Delete this message?');" /></ItemTemplate>
             </asp:TemplateField>

@@ -125,15 +125,22 @@ namespace LANVOVEX.Tests
 
         class Card : LANVOVEX.ADMIN.UserCard
         {
-            public Card(string userName, int orgId)
+            public Card(string userName, int orgId, string password = "pw", string email = "")
             {
-                lblUpdatingUserMsgSucc = new Label(); lblUpdatingUserMsgErr = new Label();
-                txtUserName = new TextBox { Text = userName }; txtFullName = new TextBox(); txtAddress = new TextBox(); txtEmail = new TextBox();
-                txtPassword = new TextBox { Text = "pw" }; txtPhone = new TextBox(); rowsInTableTxt = new TextBox { Text = "25" };
+                lblUpdatingUserMsgSucc = new Label { Visible = false }; lblUpdatingUserMsgErr = new Label { Visible = false };
+                txtUserName = new TextBox { ID = "txtUserName", Text = userName }; txtFullName = new TextBox(); txtAddress = new TextBox(); txtEmail = new TextBox { ID = "txtEmail", Text = email };
+                txtPassword = new TextBox { ID = "txtPassword", Text = password }; txtPhone = new TextBox(); rowsInTableTxt = new TextBox { Text = "25" };
                 DropDownOrganization = List(orgId.ToString()); DropDownRole = List("30"); langDdl = List("he"); EncodingDdl = List("2"); dateFormatDdl = List("yyyy-MM-dd");
+                // The markup's validators, registered as the page registers them.
+                RequiredFieldValidator1 = new RequiredFieldValidator { ControlToValidate = "txtUserName" };
+                RequiredFieldValidator2 = new RequiredFieldValidator { ControlToValidate = "txtPassword" };
+                RegularExpressionValidator1 = new RegularExpressionValidator { ControlToValidate = "txtEmail", ValidationExpression = @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" };
+                foreach (Control c in new Control[] { txtUserName, txtPassword, txtEmail, RequiredFieldValidator1, RequiredFieldValidator2, RegularExpressionValidator1 }) Controls.Add(c);
+                foreach (IValidator v in new IValidator[] { RequiredFieldValidator1, RequiredFieldValidator2, RegularExpressionValidator1 }) Validators.Add(v);
             }
             static DropDownList List(string value) { var l = new DropDownList(); l.Items.Add(value); l.SelectedValue = value; return l; }
-            public bool Save() { btnSave_Click(this, Click); return lblUpdatingUserMsgSucc.Visible; }
+            // The save button causes validation: the page validates, then raises its click.
+            public bool Save() { Validate(); btnSave_Click(this, Click); return lblUpdatingUserMsgSucc.Visible; }
         }
 
         [Fact]
@@ -143,7 +150,10 @@ namespace LANVOVEX.Tests
             string name = "card" + Guid.NewGuid().ToString("N").Substring(0, 8);
             SignedIn(1, 60, "http://127.0.0.1:8080/ADMIN/UserCard.aspx", "UserId=new");
 
-            Assert.True(WebContext.Processed(new Card(name, org)).Save());
+            Assert.False(WebContext.Processed(new Card(name, org, password: "")).Save());
+            Assert.False(WebContext.Processed(new Card(name, org, email: "not-an-email")).Save());
+            Assert.False(new clsUser(name).IsExist);
+            Assert.True(WebContext.Processed(new Card(name, org, email: "card@example.com")).Save());
             Assert.False(WebContext.Processed(new Card(name, org)).Save());
 
             var saved = new clsUser(name).Data;
@@ -151,6 +161,31 @@ namespace LANVOVEX.Tests
             Assert.Equal(30, saved.RollId);
             Assert.Equal("yyyy-MM-dd", saved.DefaultDateFormat);
             Assert.Equal(25, saved.DefaultLinesinGrid);
+        }
+
+        class OrganizationsPage : LANVOVEX.Admin.WebForm1
+        {
+            public OrganizationsPage()
+            {
+                GridView1 = new GridView { AllowPaging = true, PageSize = 2, DataKeyNames = new[] { "OrganizationId" } };
+                ddlOrgClassification = new DropDownList(); ddlOrgClassification.Items.Add(new ListItem("All", "0"));
+                txtOrgName = new TextBox(); lblNoOrgFound = new Label();
+            }
+            public void Search(string name) { txtOrgName.Text = name; imgbtnSearch_OnClick(this, Click); }
+            public int[] Page(int index) { GridView1_PageIndexChanging(GridView1, new GridViewPageEventArgs(index)); return GridView1.DataKeys.Cast<DataKey>().Select(k => (int)k.Value).ToArray(); }
+        }
+
+        [Fact]
+        public void TheOrganizationsSearchKeepsItsNameOnEveryPage()
+        {
+            SignedIn(1, 60, "http://127.0.0.1:8080/ADMIN/WebingAdmin.aspx");
+            string name = "Paged" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            int[] found = { NewOrg(name), NewOrg(name), NewOrg(name) };
+            var page = WebContext.Processed(new OrganizationsPage());
+
+            page.Search(name);
+
+            Assert.Equal(found.Skip(2), page.Page(1));
         }
 
         [Fact]

@@ -128,7 +128,7 @@ namespace LANVOVEX.Admin
         protected void GridView1_PageIndexChanging(Object sender, GridViewPageEventArgs e)
         {
             GridView1.PageIndex = e.NewPageIndex;
-            GridView1.DataSource = LANVOVEX.Bll.clsOrganization.GetOrgByNameAndClassification(0, "");
+            GridView1.DataSource = LANVOVEX.Bll.clsOrganization.GetOrgByNameAndClassification(int.Parse(ddlOrgClassification.SelectedValue.ToString()), txtOrgName.Text.ToString());
             GridView1.DataBind();
         }
 
