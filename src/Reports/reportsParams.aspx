@@ -27,6 +27,9 @@
                     <asp:ListItem Value="1001" Text="On-time delivery" />
                     <asp:ListItem Value="1002" Text="Self rating" />
                     <asp:ListItem Value="1003" Text="Average work order duration" />
+                    <asp:ListItem Value="1004" Text="Quantities per month" />
+                    <asp:ListItem Value="1005" Text="Inventory balance by dates" />
+                    <asp:ListItem Value="1006" Text="Delivered quantities" />
                 </asp:DropDownList></td></tr>
             <tr><td><asp:Label ID="lblOrg" runat="server" Text="Organization:" /></td>
                 <td><asp:DropDownList ID="ddlOrgs" runat="server" DataTextField="OrganizationName" DataValueField="OrganizationId" OnLoad="ddlOrgs_Load" OnPreRender="ddlOrgs_PreRender" /></td></tr>

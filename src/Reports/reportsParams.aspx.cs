@@ -38,7 +38,7 @@ namespace LANVOVEX.Reports
                     ddlLateOrderColumnDate.Visible = true;
                 }
 
-                else if (int.Parse(ddlReports.SelectedValue.ToString()) == (int)ReportInfo.ReportTypes.InventorySummary)
+                else if (int.Parse(ddlReports.SelectedValue.ToString()) == (int)ReportInfo.ReportTypes.InventorySummary || int.Parse(ddlReports.SelectedValue.ToString()) > 1003)
                 {
                     lblOrg.Visible = true;
                     ddlOrgs.Visible = true;
@@ -133,6 +133,7 @@ namespace LANVOVEX.Reports
                     repInfo.DateColumn = ddlLateOrderColumnDate.SelectedItem.Text;
                     break;
                 case (int)ReportInfo.ReportTypes.InventorySummary:
+                case 1004: case 1005: case 1006:
                     repInfo.DateColumn = columnListDdl.SelectedItem.Text;
                     repInfo.DateFrom = Utils.ParseDate(txtFromDate.Text);
                     repInfo.DateTill = Utils.ParseDate(txtToDate.Text);

@@ -5,6 +5,7 @@ using LANVOVEX.Bll;
 using LANVOVEX.Dal;
 using LANVOVEX.Reports;
 using LANVOVEX.Reports.AdvancedReports;
+using System.Web.UI.WebControls;
 using Xunit;
 
 namespace LANVOVEX.Tests
@@ -208,8 +209,9 @@ namespace LANVOVEX.Tests
                 WebContext.Start(query: "repinfo=key&userRole=" + userRole).Session["key"] = info;
                 WebContext.Processed(this);
                 CrystalReportViewer1 = new CrystalDecisions.Web.CrystalReportViewer();
+                errLbl = new Label();
                 Page_Init(this, EventArgs.Empty);
-                return CrystalReportViewer1.ReportSource;
+                return CrystalReportViewer1.ReportSource ?? errLbl.Text;
             }
         }
 
@@ -219,6 +221,92 @@ namespace LANVOVEX.Tests
             Order("cancelled", 8, -10, delivered: Cancelled);
             var shown = new Viewer().Show("Contructor", new ReportInfo { ReportType = (int)ReportInfo.ReportTypes.CanceledOrders, OrganizationId = contractor });
             Assert.Equal(new[] { "cancelled" }, Numbers(Assert.IsType<dsReportsLANVOVEX.TableCanceledWoDataTable>(shown)));
+        }
+
+        // The hub's open orders inventory as a signed-in user opens it (?userRole=..), then "Show report" for a partner or all (0): each partner's table of open orders.
+        class OpenOrders : LANVOVEX.Reports.DataReports.OpenOrdersInventoryReport
+        {
+            class Tables : System.Web.UI.ITemplate
+            {
+                public void InstantiateIn(System.Web.UI.Control container) { container.Controls.Add(new GridView { ID = "ReportGridview" }); }
+            }
+            public string[] Show(int organizationId, string userRole, int partner)
+            {
+                var context = WebContext.Start(query: "userRole=" + userRole);
+                context.Session["OrganizationId"] = organizationId;
+                context.Session["RoleId"] = 30;
+                WebContext.Processed(this);
+                DirectionPanel = new Panel(); ddlOrgs = new DropDownList { DataValueField = "OrganizationId" };
+                FullReportRepeater = new Repeater { ItemTemplate = new Tables() };
+                FullReportRepeater.ItemDataBound += OnFullRepeaterItemDataBound;
+                Page_Load(this, EventArgs.Empty);
+                ddlOrgs.SelectedValue = partner.ToString();
+                GenerateReport(this, EventArgs.Empty);
+                return FullReportRepeater.Items.Cast<RepeaterItem>().Select(i => ((DataTable)((GridView)i.FindControl("ReportGridview")).DataSource))
+                    .SelectMany(t => Numbers(t).Select(n => t.Rows[0]["OrganizationName"] + ":" + n)).ToArray();
+            }
+        }
+
+        [Fact]
+        public void OpenOrdersInventoryListsEachPartnersOpenOrdersOnly()
+        {
+            Order("open", 5, 3);
+            Order("delivered", 5, -3, delivered: Today);
+            Order("cancelled", 5, 3, delivered: Cancelled);
+            int other;
+            using (var db = new lqCyberioDataContext())
+            {
+                var co = new TableOrganization { OrganizationName = "Co2 " + tag, IsClient = false, IsContractor = true };
+                db.TableOrganizations.InsertOnSubmit(co);
+                db.SubmitChanges();
+                other = co.OrganizationId;
+                db.TableOrganizationRelations.InsertOnSubmit(new TableOrganizationRelation { CustomerId = customer, ContractorId = other });
+                db.TableWorkOrders.InsertOnSubmit(new TableWorkOrder { CustomerId = customer, ContractorId = other, CustomerWorkOrderNumber = "other", Quantity = 7, Project = "" });
+                db.SubmitChanges();
+            }
+
+            Assert.Equal(new[] { "Co " + tag + ":open", "Co2 " + tag + ":other" }, new OpenOrders().Show(customer, "Client", 0));
+            Assert.Equal(new[] { "Co2 " + tag + ":other" }, new OpenOrders().Show(customer, "Client", other));
+            Assert.Equal(new[] { "Cu " + tag + ":open" }, new OpenOrders().Show(contractor, "Contructor", 0));
+        }
+
+        // The report list as a customer posts it: a viewer type, all partners, a date column and the from/till dates; the ReportInfo it hands to the popup.
+        class Params : reportsParams
+        {
+            public ReportInfo Submit(string type, string column, string from, string till)
+            {
+                WebContext.Processed(this);
+                ddlReports = new DropDownList(); ddlReports.Items.Add(type);
+                ddlOrgs = new DropDownList(); ddlOrgs.Items.Add("0");
+                columnListDdl = new DropDownList(); columnListDdl.Items.Add(column);
+                txtFromDate = new LANVOVEX.UserControls.CYBERIOReadOnlyTxtBox { Text = from };
+                txtToDate = new LANVOVEX.UserControls.CYBERIOReadOnlyTxtBox { Text = till };
+                btnSubmit_OnClick(this, EventArgs.Empty);
+                return Session.Keys.Cast<string>().Select(k => Session[k]).OfType<ReportInfo>().Single();
+            }
+        }
+
+        [Fact]
+        public void ViewerTypes1004To1006ShowTheOrdersOfTheChosenDates()
+        {
+            Order("delivered", 10, -20, sent: 40, delivered: Today.AddDays(-5));
+            Order("open", 20, 5, sent: 3);
+            string from = Today.AddDays(-50).ToString("dd/MM/yyyy"), till = Today.ToString("dd/MM/yyyy");
+            Func<string, string, DataTable> show = (type, column) =>
+            {
+                var context = WebContext.Start(query: "userRole=Client");
+                context.Session["OrganizationId"] = customer;
+                context.Session["UserId"] = 1; // the signed-in user's date format reads the dates
+                return Assert.IsAssignableFrom<DataTable>(new Viewer().Show("Client", new Params().Submit(type, column, from, till)));
+            };
+
+            var perMonth = show("1004", "SendDate");
+            Func<int, int, int> months = (first, last) => Today.AddDays(last).Month - Today.AddDays(first).Month + 12 * (Today.AddDays(last).Year - Today.AddDays(first).Year) + 1;
+            Assert.Equal(10m * months(-40, -5) + 20m * months(-3, 0), perMonth.Rows.Cast<DataRow>().Sum(r => (decimal)r["SumOfQuantity"])); // each month from its send to its delivery
+            Assert.Equal(new[] { "delivered", "open" }, Numbers(show("1005", "RequestedDelivaryDate"), "WorkOrderNumber").OrderBy(n => n));
+            var delivered = show("1006", "RequestedDelivaryDate");
+            Assert.Equal(51, delivered.Rows.Count);
+            Assert.Equal(10m, delivered.Rows[50]["QuantityBase"]);
         }
 
         [Fact]
