@@ -282,6 +282,8 @@ INSERT INTO Dict (DictTerm, en, he, InsertDate) VALUES
  ('Grid.SaveDist', 'Save distribution', 'שמור משלוח', NOW(3)),
  ('Grid.Cancel', 'Cancel', 'בטל', NOW(3)),
  ('Grid.Split', 'Split', 'פצל', NOW(3)),
+ ('Grid.Edit', 'Edit', 'עריכה', NOW(3)),
+ ('Grid.Attachments', 'Attachments', 'קבצים מצורפים', NOW(3)),
  ('Grid.SplitAmount', 'Amount', 'כמות', NOW(3)),
  ('Grid.Customer', 'Customer', 'לקוח', NOW(3)),
  ('Grid.Contractor', 'Contractor', 'ספק', NOW(3)),

@@ -99,6 +99,12 @@
         <asp:TemplateField HeaderText="<%$ Dict: Grid.Balance %>">
             <ItemTemplate><%# GetInventoryBalance((int)Eval("WorkOrderId")).ToString("0.##") %></ItemTemplate>
         </asp:TemplateField>
+        <asp:TemplateField>
+            <ItemTemplate><asp:HyperLink ID="editWoLink" runat="server" Text="<%$ Dict: Grid.Edit %>" NavigateUrl='<%# (isClient ? "~/IXVALIN/Clients/ClienteditWoForm.aspx?Edit=" : "~/IXVALIN/Clients/ContractoreditWoForm.aspx?Edit=") + Eval("WorkOrderId") %>' /></ItemTemplate>
+        </asp:TemplateField>
+        <asp:TemplateField>
+            <ItemTemplate><asp:ImageButton ID="attachBtn" runat="server" AlternateText="<%$ Dict: Grid.Attachments %>" CommandArgument='<%# Eval("WorkOrderId") %>' OnClick="AttachClicked" /></ItemTemplate>
+        </asp:TemplateField>
     </Columns>
 </asp:GridView>
 <lq:LinqDataSource ID="LinqDataSource1" runat="server" ContextTypeName="LANVOVEX.Dal.lqCyberioDataContext" TableName="TableWorkOrders" OnDeleting="LinqDataSource1_Deleting" />

@@ -285,6 +285,22 @@ namespace LANVOVEX.Tests
         }
 
         [Fact]
+        public void ARowsAttachmentButtonOpensTheAttachmentsOfItsOrder()
+        {
+            var p = Partners();
+            var wo = Order(p.customer, p.contractor, 10);
+            var list = WebContext.Processed(new List());
+            System.Web.HttpContext.Current.Handler = list;
+
+            list.AttachClicked(new ImageButton { CommandArgument = wo.WorkOrderId.ToString() }, new ImageClickEventArgs(0, 0)); // the row's button, as the markup binds it
+
+            var scripts = new System.IO.StringWriter();
+            typeof(ClientScriptManager).GetMethod("WriteStartupScriptBlocks", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(list.ClientScript, new object[] { new HtmlTextWriter(scripts) });
+            Assert.Contains("window.open('AttachmentManager.aspx?woId=" + wo.WorkOrderId + "'", scripts.ToString());
+        }
+
+        [Fact]
         public void TheAddLinkOpensTheFormOfTheSignedInSide()
         {
             Partners();
