@@ -38,10 +38,11 @@ namespace LANVOVEX.Bll
                             wo.ActualDelivaryDate >= From &&
                             wo.ActualDelivaryDate <= Till &&
                             wo.CustomerId.ToString() == CustomerId &&
-                            wo.ContractorId.ToString() == ContractorId).OrderBy(wo => wo.DateFieldB).ToList();
+                            wo.ContractorId.ToString() == ContractorId).OrderBy(wo => wo.ActualDelivaryDate).ToList();
                 }
                 catch
                 {
+                    throw;
                 }
             }
             return workorders;

@@ -144,7 +144,7 @@ namespace LANVOVEX.Reports
                     break;
             }
             string reportKey = ReportInfo.AddReportInfo(repInfo);
-            string script = "<script language ='javascript'>window.open('reportsViewer.aspx?userRole=" + Request.QueryString["userRole"].ToString() + "&repinfo=" + reportKey + "','a" + System.Guid.NewGuid().ToString("N") + "','width=950, height=650,scrollbars=yes,resizable=yes,left=20,top=20')</script>";
+            string script = "<script language ='javascript'>window.open('reportsViewer.aspx?userRole=" + HttpUtility.UrlEncode(Request.QueryString["userRole"] ?? "Contructor") + "&repinfo=" + reportKey + "','a" + System.Guid.NewGuid().ToString("N") + "','width=950, height=650,scrollbars=yes,resizable=yes,left=20,top=20')</script>";
             ClientScript.RegisterStartupScript(this.GetType(), "myScript", script);
         }
 

@@ -36,7 +36,7 @@ namespace LANVOVEX.IXVALIN
                 Now=Now.AddDays(-1);
                 TodayNo=5;
             }
-            if(TodayNo==7)
+            if(TodayNo==0)
             {
                 Now=Now.AddDays(-2);
                 TodayNo=5;
@@ -67,7 +67,7 @@ namespace LANVOVEX.IXVALIN
                 Now.AddDays(2);
                 days-=2;
             }
-            if(todayNo==7)
+            if(todayNo==0)
             {
                 todayNo=1;
                 Now.AddDays(1);

@@ -130,7 +130,7 @@ namespace LANVOVEX.Reports
 
                         query += string.Format(" AND Quantity > 0 ");
 
-                        var orderBy = "OrganizationName, " + _repInfo.DateColumn;
+                        var orderBy = "OrganizationName" + (string.IsNullOrEmpty(_repInfo.DateColumn) ? "" : ", " + _repInfo.DateColumn);
 
                         adptContractorsForClient.FillByWhere(dtContractorsForClient, query, orderBy, false);
                         CrystalReportViewer1.ReportSource = dtContractorsForClient;
@@ -227,7 +227,7 @@ namespace LANVOVEX.Reports
 
                         query += string.Format(" AND Quantity > 0 ");
 
-                        var orderBy = "OrganizationName, " + _repInfo.DateColumn;
+                        var orderBy = "OrganizationName" + (string.IsNullOrEmpty(_repInfo.DateColumn) ? "" : ", " + _repInfo.DateColumn);
 
                         adptContractorsForClient.FillByWhere(dtContractorsForClient, query, orderBy, true);
                         CrystalReportViewer1.ReportSource = dtContractorsForClient;
@@ -366,27 +366,27 @@ namespace LANVOVEX.Reports
 
                             if (!string.IsNullOrEmpty(_repInfo.DateColumn))
                             {
-                                query += string.Format(" And (TableWorkOrder.{0} ", _repInfo.DateColumn);
+                                string column = string.Format(" And (TableWorkOrder.{0} ", _repInfo.DateColumn);
 
                                 if (_repInfo.DateFrom != null && _repInfo.DateTill != null)
                                 {
 
-                                    query += string.Format(" Between {0} And {1}) ",
+                                    query += column + string.Format(" Between {0} And {1}) ",
                                         Utils.FormatDateToSql(_repInfo.DateFrom), Utils.FormatDateToSql(_repInfo.DateTill));
                                 }
-                                else if (!string.IsNullOrEmpty(_repInfo.ExpressionText) && !string.IsNullOrEmpty(_repInfo.ExpressionValue))
+                                else if (Array.IndexOf(new[] { "=", "<>", "<", ">", "<=", ">=" }, _repInfo.ExpressionText) >= 0 && !string.IsNullOrEmpty(_repInfo.ExpressionValue))
                                 {
-                                    query += string.Format(" {0} {1}) ",
-                                         _repInfo.ExpressionText, _repInfo.ExpressionValue);
+                                    query += column + string.Format(" {0} @ExpressionValue) ",
+                                         _repInfo.ExpressionText);
                                 }
                                 else if (!string.IsNullOrEmpty(_repInfo.ExpressionLike))
                                 {
-                                    query += string.Format(" LIKE '{0}') ",
+                                    query += column + string.Format(" LIKE '{0}') ",
                                          _repInfo.ExpressionLike.Replace("'", "''"));
                                 }
                             }
                             query += " ";
-                            adptAvgWoDuration.FillByWhere(dtAvgWoDuration, query, "", org.Data.IsClient.Value);
+                            adptAvgWoDuration.FillByWhere(dtAvgWoDuration, query, "", org.Data.IsClient.Value, "ExpressionValue", _repInfo.ExpressionValue);
                             CrystalReportViewer1.ReportSource = dtAvgWoDuration;
 
                             break;

@@ -49,13 +49,14 @@ namespace LANVOVEX.Reports.dsAdvancedRptTableAdapters
     // Average days from sending to the actual delivery, per contractor (isClient) or per customer.
     public class TableAvgWoDurationTableAdapter
     {
-        public int FillByWhere(AdvancedReports.dsAdvancedRpt.TableAvgWoDurationDataTable dataTable, string where, string orderBy, bool isClient)
+        // nameValues: the parameters the WHERE text names (name, value, ...).
+        public int FillByWhere(AdvancedReports.dsAdvancedRpt.TableAvgWoDurationDataTable dataTable, string where, string orderBy, bool isClient, params object[] nameValues)
         {
             string orgColumn = isClient ? "ContractorId" : "CustomerId";
             return dsReportsLANVOVEX.Fill(dataTable, "SELECT TableOrganizations.OrganizationId, TableOrganizations.OrganizationName, COUNT(*) AS WorkOrders, " +
                 "ROUND(AVG(TO_DAYS(ActualDelivaryDate) - TO_DAYS(SendDate)), 1) AS AvgDurationDays FROM TableWorkOrder JOIN TableOrganizations ON TableOrganizations.OrganizationId = TableWorkOrder." + orgColumn +
                 dsReportsLANVOVEX.Where(where) + " GROUP BY TableOrganizations.OrganizationId, TableOrganizations.OrganizationName" +
-                dsReportsLANVOVEX.OrderBy(string.IsNullOrEmpty(orderBy) ? "OrganizationName" : orderBy));
+                dsReportsLANVOVEX.OrderBy(string.IsNullOrEmpty(orderBy) ? "OrganizationName" : orderBy), nameValues);
         }
     }
 }

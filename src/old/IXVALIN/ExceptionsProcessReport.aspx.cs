@@ -37,7 +37,7 @@ namespace LANVOVEX.IXVALIN
                 dayAsAnInt = 5;
             }
 
-            if (dayAsAnInt == 7)
+            if (dayAsAnInt == 0)
             {
                 DateToCheck = DateToCheck.AddDays(-2);
                 dayAsAnInt = 5;
@@ -70,7 +70,7 @@ namespace LANVOVEX.IXVALIN
                 days = days - 2;
             }
 
-            if (dayAsAnInt == 7)
+            if (dayAsAnInt == 0)
             {
                 dayAsAnInt = 1;// Monday
                 DateToCheck.AddDays(1);

@@ -26,12 +26,12 @@ namespace LANVOVEX.Reports.DataReports
         {
             if (!this.IsPostBack)
             {
-                DemoPanel.Visible = (Session["UserId"].ToString() == "39");
+                DemoPanel.Visible = (Convert.ToString(Session["UserId"]) == "39");
             }
 
             if (clsUser.CurrentUserRoleId < 0)
             {
-                Response.RedirectTo("/IXVALIN/Login.aspx?ReturnTo=" + Request.Url.ToString());
+                Response.RedirectTo("/IXVALIN/Login.aspx?ReturnTo=" + HttpUtility.UrlEncode(Request.Url.ToString()));
             }
 
             if (SessParam.Culture == "he")

@@ -42,7 +42,7 @@ namespace LANVOVEX.Reports.ChartReports
             public decimal Percentage()
             {
                 if (Total > 0)
-                    return decimal.Truncate(Disqualified / Total);
+                    return decimal.Truncate(Disqualified * 100 / Total);
                 else
                     return 0;
             }
@@ -80,7 +80,7 @@ namespace LANVOVEX.Reports.ChartReports
 
             if (LANVOVEX.Bll.clsUser.CurrentUserRoleId < 0)
             {
-                Response.RedirectTo("/IXVALIN/Login.aspx?ReturnTo=" + Request.Url.ToString());
+                Response.RedirectTo("/IXVALIN/Login.aspx?ReturnTo=" + HttpUtility.UrlEncode(Request.Url.ToString()));
             }
 
             if (SessParam.Culture == "he")
@@ -181,6 +181,7 @@ namespace LANVOVEX.Reports.ChartReports
             catch (Exception ex)
             {
                 Log.WriteError(ex.Message);
+                return;
             }
 
             LoadPieChart();
