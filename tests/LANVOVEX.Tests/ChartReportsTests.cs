@@ -192,6 +192,7 @@ namespace LANVOVEX.Tests
             }
             public void Reasons() { ReasonsListLoad(this, EventArgs.Empty); }
             public void Generate() { GenerateReport(this, EventArgs.Empty); }
+            public void Dates(string from) { txtFromDate.Text = from; }
         }
 
         [Fact]
@@ -220,6 +221,17 @@ namespace LANVOVEX.Tests
             Assert.Equal(20m, row["Percentage"]);
 
             page.QCStage("2"); // disqualified after the delivery: none
+            page.Generate();
+            Assert.Empty(page.Pie.Series[0].Points);
+        }
+
+        [Fact]
+        public void DisqualifyReasonsReportWithADateItCannotReadShowsNoCharts()
+        {
+            Partners();
+            var page = WebContext.Processed(new Disqualify());
+            page.Reasons();
+            page.Dates("31/02/2001");
             page.Generate();
             Assert.Empty(page.Pie.Series[0].Points);
         }

@@ -223,6 +223,45 @@ namespace LANVOVEX.Tests
             Assert.Equal(new[] { "cancelled" }, Numbers(Assert.IsType<dsReportsLANVOVEX.TableCanceledWoDataTable>(shown)));
         }
 
+        [Fact]
+        public void ViewerQuantitiesReportWithoutADateColumnListsEachSidesOrders()
+        {
+            Order("open", 5, 3);
+            Assert.Contains("open", Numbers(Assert.IsAssignableFrom<DataTable>(new Viewer().Show("Contructor", new ReportInfo { ReportType = 4, OrganizationId = contractor }))));
+            Assert.Contains("open", Numbers(Assert.IsAssignableFrom<DataTable>(new Viewer().Show("Client", new ReportInfo { ReportType = 4, OrganizationId = customer }))));
+        }
+
+        [Fact]
+        public void ViewerAverageDurationFiltersByTheDateColumnOnlyWithSomethingToCompare()
+        {
+            Order("sent-10-days-ago", 1, -2, sent: 10, delivered: Today.AddDays(-4));
+            Order("sent-3-days-ago", 1, -1, sent: 3, delivered: Today.AddDays(-1));
+            Func<ReportInfo, object> workOrders = info =>
+            {
+                info.ReportType = 1003; info.OrganizationId = customer; info.DateColumn = "SendDate";
+                return Assert.IsAssignableFrom<DataTable>(new Viewer().Show("Client", info)).Rows.Cast<DataRow>().Single()["WorkOrders"];
+            };
+
+            Assert.Equal(2L, workOrders(new ReportInfo())); // a date column without dates or an expression: all
+            Assert.Equal(1L, workOrders(new ReportInfo { ExpressionText = "<", ExpressionValue = Today.AddDays(-5).ToString("yyyy-MM-dd") }));
+        }
+
+        class CanceledPage : LANVOVEX.Reports.DataReports.CanceledOrdersReport
+        {
+            public void Open() { DemoPanel = new Panel(); DirectionPanel = new Panel(); Page_Load(this, EventArgs.Empty); }
+        }
+
+        [Fact]
+        public void CanceledOrdersReportSendsAVisitorWithoutASessionToSignIn()
+        {
+            var context = WebContext.Start("http://127.0.0.1:8080/Reports/DataReports/CanceledOrdersReport.aspx");
+            var page = WebContext.Processed(new CanceledPage());
+            // As in a request the site processes, the redirect ends it.
+            typeof(System.Web.HttpContext).GetMethod("BeginTimeoutPossible", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(context, null);
+            try { page.Open(); } catch (System.Threading.ThreadAbortException) { System.Threading.Thread.ResetAbort(); }
+            Assert.Contains("/IXVALIN/Login.aspx?ReturnTo=", context.Response.RedirectLocation);
+        }
+
         // The hub's open orders inventory as a signed-in user opens it (?userRole=..), then "Show report" for a partner or all (0): each partner's table of open orders.
         class OpenOrders : LANVOVEX.Reports.DataReports.OpenOrdersInventoryReport
         {
@@ -284,6 +323,16 @@ namespace LANVOVEX.Tests
                 btnSubmit_OnClick(this, EventArgs.Empty);
                 return Session.Keys.Cast<string>().Select(k => Session[k]).OfType<ReportInfo>().Single();
             }
+            public bool Opened { get { return ClientScript.IsStartupScriptRegistered(GetType(), "myScript"); } }
+        }
+
+        [Fact]
+        public void ReportListOpensTheViewerWhenOpenedWithoutAUserRole()
+        {
+            WebContext.Start().Session["OrganizationId"] = contractor;
+            var list = new Params();
+            Assert.Equal(contractor, list.Submit("6", "SendDate", "", "").OrganizationId);
+            Assert.True(list.Opened);
         }
 
         [Fact]
