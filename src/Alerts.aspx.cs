@@ -16,7 +16,7 @@ namespace LANVOVEX.IXVALIN
 
             if (Request.QueryString["Message"] != null)
             {
-                MessageLabel.Text = Request.QueryString["Message"];
+                MessageLabel.Text = Server.HtmlEncode(Request.QueryString["Message"]);
             }
         }
 

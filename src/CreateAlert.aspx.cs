@@ -235,7 +235,7 @@ return blChecked;
             }
             catch
             {
-              
+                    throw;
               }
             finally
             {

@@ -8,7 +8,7 @@ namespace LANVOVEX
     {
         #region Constants
 
-         private static int _userRoleId = -1;
+         [ThreadStatic] private static int _userRoleId;
         #endregion
 
         #region Methods
@@ -49,27 +49,27 @@ namespace LANVOVEX
                         return false;
                 // Organization Manager
                 case 10:
-                    if (rowNum == 100 || (rowNum == 200 && org != null && org.Data.IsClient.Value) || (rowNum == 300 && org != null && org.Data.IsContractor.Value) || rowNum == 400 || rowNum == 800 || rowNum == 500 || rowNum == 600 || rowNum == 700  
+                    if (rowNum == 100 || (rowNum == 200 && org != null && org.Data.IsClient.GetValueOrDefault()) || (rowNum == 300 && org != null && org.Data.IsContractor.GetValueOrDefault()) || rowNum == 400 || rowNum == 800 || rowNum == 500 || rowNum == 600 || rowNum == 700  
                     || rowNum == 210 || rowNum == 310 || rowNum == 220 || rowNum == 320 || rowNum == 230 || rowNum == 330 || rowNum == 240 )
                         return true;
                     else
                         return false;
                 // Organization Member
                 case 20:
-                    if (rowNum == 100 || (rowNum == 200 && org != null && org.Data.IsClient.Value) || (rowNum == 300 && org != null && org.Data.IsContractor.Value) || rowNum == 400 || rowNum == 800 || rowNum == 500 || rowNum == 700 || rowNum == 230 || rowNum == 330)
+                    if (rowNum == 100 || (rowNum == 200 && org != null && org.Data.IsClient.GetValueOrDefault()) || (rowNum == 300 && org != null && org.Data.IsContractor.GetValueOrDefault()) || rowNum == 400 || rowNum == 800 || rowNum == 500 || rowNum == 700 || rowNum == 230 || rowNum == 330)
                         return true;
                     else
                         return false;
                 // Organization Supplier = 30
                 case 30:
-                    if (rowNum == 100 || (rowNum == 200 && org != null && org.Data.IsClient.Value) || (rowNum == 300 && org != null && org.Data.IsContractor.Value) || rowNum == 400 || rowNum == 800 || rowNum == 500 || rowNum == 600 || rowNum == 700 
+                    if (rowNum == 100 || (rowNum == 200 && org != null && org.Data.IsClient.GetValueOrDefault()) || (rowNum == 300 && org != null && org.Data.IsContractor.GetValueOrDefault()) || rowNum == 400 || rowNum == 800 || rowNum == 500 || rowNum == 600 || rowNum == 700 
                     || rowNum == 230 || rowNum == 330 || rowNum == 240 || rowNum == 340 )
                         return true;
                     else
                         return false;
                 // Organization Clients = 40
                 case 40:
-                    if (rowNum == 100 || (rowNum == 200 && org != null && org.Data.IsClient.Value) || (rowNum == 300 && org != null && org.Data.IsContractor.Value) || rowNum == 400 || rowNum == 500 || rowNum == 600 || rowNum == 700 
+                    if (rowNum == 100 || (rowNum == 200 && org != null && org.Data.IsClient.GetValueOrDefault()) || (rowNum == 300 && org != null && org.Data.IsContractor.GetValueOrDefault()) || rowNum == 400 || rowNum == 500 || rowNum == 600 || rowNum == 700 
                     || rowNum == 230 || rowNum == 330 || rowNum == 240 || rowNum == 340
                     || rowNum == 800 || rowNum == 210 || rowNum == 310 || rowNum == 220 || rowNum == 320 )
                         return true;

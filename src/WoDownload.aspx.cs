@@ -357,7 +357,7 @@ namespace LANVOVEX.IXVALIN
                 
                 Utils.currUserId = user.Data.UserId;
                 Session["FullName"] = user.Data.FullName;
-                clsOrganization org = new clsOrganization(user.Data.OrganiztionId.Value);
+                clsOrganization org = new clsOrganization(user.Data.OrganiztionId.HasValue ? user.Data.OrganiztionId.Value : 0);
                 if(org.IsExist) Session["CompanyName"] = org.Data.OrganizationName;
 
                 SessParam.Culture = user.Data.Culture;
@@ -374,7 +374,9 @@ namespace LANVOVEX.IXVALIN
 
                 Demo.Login(Session["UserId"].ToString());
 
-                if (string.IsNullOrEmpty(ReturnTo) || ReturnTo.IndexOf("/Login.aspx", StringComparison.CurrentCultureIgnoreCase) >= 0)
+                Uri returnUri;
+                if (string.IsNullOrEmpty(ReturnTo) || ReturnTo.IndexOf("/Login.aspx", StringComparison.CurrentCultureIgnoreCase) >= 0
+                    || !Uri.TryCreate(Request.Url, ReturnTo, out returnUri) || returnUri.GetLeftPart(UriPartial.Authority) != Request.Url.GetLeftPart(UriPartial.Authority))
                 {
                     Response.RedirectTo("~/IXVALIN/default.aspx");
                 }

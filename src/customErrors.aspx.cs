@@ -23,7 +23,7 @@ namespace LANVOVEX
       if (!IsLocalUrl(returnTo))
         returnTo = null;
       this.backLink.PostBackUrl = this.backLinkEng.PostBackUrl = returnTo;
-      this.litExceptionMessge.Text = Session["error"].ToString();
+      this.litExceptionMessge.Text = Convert.ToString(Session["error"]);
     }
 
     private bool IsLocalUrl(string url)

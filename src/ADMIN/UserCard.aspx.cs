@@ -74,6 +74,7 @@ namespace LANVOVEX.ADMIN
                 //create a new user and populate the fields if it is a new user
                 user = new clsUser();
             }
+            else return;
 
             user.Data.DefaultDateFormat = dateFormatDdl.SelectedItem.Text;
             user.Data.EncodingId = (EncodingDdl.SelectedValue == "") ? (int?)null : Convert.ToInt32(EncodingDdl.SelectedValue);

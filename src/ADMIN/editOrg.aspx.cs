@@ -68,8 +68,8 @@ namespace LANVOVEX.Admin
                             txtWebSite.Text = org.Data.WebSite;
 
 
-                            CheckBoxClient.Checked = org.Data.IsClient.Value;
-                            CheckBoxContractor.Checked = org.Data.IsContractor.Value;
+                            CheckBoxClient.Checked = org.Data.IsClient.GetValueOrDefault();
+                            CheckBoxContractor.Checked = org.Data.IsContractor.GetValueOrDefault();
 
                             classificationDdl.SelectedValue = cyberio.TableOrganizationClassifications.Where(S => S.OrganizationId == orgId).Select(S => S.ClassificationId).FirstOrDefault().ToString();
                         }

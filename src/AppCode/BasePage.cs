@@ -22,7 +22,7 @@ namespace LANVOVEX.Bll
         public void AttachClicked(object sender, ImageClickEventArgs e)
         {
             string str = ((ImageButton)sender).CommandArgument;
-            string script = string.Format("<script language ='javascript'>window.open('AttachmentManager.aspx?woId={0}','width=200, height=77')</script>", str);
+            string script = string.Format("<script language ='javascript'>window.open('AttachmentManager.aspx?woId={0}','','width=200, height=77')</script>", str);
             if (HttpContext.Current.Handler is Page)
                 ((Page)HttpContext.Current.Handler).ClientScript.RegisterStartupScript(((Page)HttpContext.Current.Handler).GetType(), "myScript", script);
         }

@@ -99,6 +99,7 @@ namespace LANVOVEX.IXVALIN
                     }
                     catch
                     {
+                        if (!new clsOrganizationRelation(orgRelation.Data.CustomerId.Value, orgRelation.Data.ContractorId.Value).IsExist) throw;
                         lblSuccessfullSaving.Visible = false;
                         lblRelationExistsErr.Visible = true;
                         return;

@@ -239,7 +239,7 @@ namespace LANVOVEX.IXVALIN
         {
             string searchText = SupplierSearchTextBox.Text;
             if(searchText.Length>0)
-                Response.Redirect("~/IXVALIN/contractorSearch2.aspx?Name="+searchText);
+                Response.Redirect("~/IXVALIN/contractorSearch2.aspx?Name="+HttpUtility.UrlEncode(searchText));
             else
                 Response.Redirect("~/IXVALIN/contractorSearch2.aspx");
         }

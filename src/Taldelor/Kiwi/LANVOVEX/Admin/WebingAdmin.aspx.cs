@@ -84,6 +84,10 @@ namespace LANVOVEX.Admin
             {
                 lblNoOrgFound.Visible = true;
             }
+            else
+            {
+                lblNoOrgFound.Visible = false;
+            }
             
         }
         #endregion

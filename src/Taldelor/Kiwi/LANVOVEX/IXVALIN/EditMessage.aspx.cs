@@ -29,6 +29,8 @@ namespace LANVOVEX.IXVALIN
                     if (msgId != -1)
                     {
                         wrapmsg = new clsMessage(msgId);
+                        if (wrapmsg.Data.OrganizationId != orgnizationId)
+                            throw new HttpException(404, "The message was not found");
                         txtMsgTitle.Text = wrapmsg.Data.MsgTitle;
                         txtMsgText.Text = wrapmsg.Data.MsgText;
                         ckDisplay.Checked = (bool)wrapmsg.Data.DisplayMsg;
@@ -74,6 +76,8 @@ namespace LANVOVEX.IXVALIN
                 wrapmsg = new clsMessage(msgid);
             else
                 wrapmsg = new clsMessage();
+            if (wrapmsg.IsExist && wrapmsg.Data.OrganizationId != int.Parse(Session["OrganizationId"].ToString()))
+                throw new HttpException(404, "The message was not found");
 
             wrapmsg.Data.MsgTitle = txtMsgTitle.Text;
             wrapmsg.Data.MsgText = txtMsgText.Text;
