@@ -219,6 +219,9 @@ namespace LANVOVEX.Tests
                 return box;
             }
             public void Ok() { btnOk_Click(this, Click); }
+            public void Load() { Page_Load(this, EventArgs.Empty); }
+            public string Name { get { return txtName.Text; } }
+            public bool[] Flags { get { return new[] { CheckBoxClient.Checked, CheckBoxContractor.Checked }; } }
         }
 
         [Fact]
@@ -233,6 +236,27 @@ namespace LANVOVEX.Tests
             Assert.False(org.IsContractor.Value);
             Assert.Equal(2, org.PaymentTypeId);
             Assert.Equal("http://127.0.0.1:8080/ADMIN/WebingAdmin.aspx", context.Response.RedirectLocation);
+        }
+
+        [Fact]
+        public void EditOrgShowsAnOrganizationWhoseFlagsWereNeverSet()
+        {
+            int orgId;
+            using (var db = new lqCyberioDataContext())
+            {
+                var org = new TableOrganization { OrganizationName = "Unset " + Guid.NewGuid().ToString("N").Substring(0, 8), PaymentTypeId = 2 };
+                db.TableOrganizations.InsertOnSubmit(org);
+                db.SubmitChanges();
+                orgId = org.OrganizationId;
+                db.TableOrganizationClassifications.InsertOnSubmit(new TableOrganizationClassification { OrganizationId = orgId, ClassificationId = 4 });
+                db.SubmitChanges();
+            }
+            WebContext.Served("ADMIN/editOrg.aspx", "Edit=" + orgId);
+            var page = WebContext.Processed(new OrgPage(""));
+            page.Load();
+
+            Assert.StartsWith("Unset ", page.Name);
+            Assert.Equal(new[] { false, false }, page.Flags);
         }
 
         class Profile : LANVOVEX.IXVALIN.UserInfo

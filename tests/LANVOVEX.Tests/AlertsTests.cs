@@ -164,6 +164,10 @@ namespace LANVOVEX.Tests
             Call(page, "Page_Load", page, EventArgs.Empty);
             Assert.Equal("The alert was created", Field<Label>(page, "MessageLabel").Text);
             Assert.Equal("Delete this alert?", Call(page, "ConfirmDictMessage"));
+
+            var text = Open(new Alerts(), customerUser, customer, "Message=" + HttpUtility.UrlEncode("The alert R&D < 5 days was created"));
+            Call(text, "Page_Load", text, EventArgs.Empty);
+            Assert.Equal("The alert R&amp;D &lt; 5 days was created", Field<Label>(text, "MessageLabel").Text);
         }
 
         [Fact]
@@ -188,6 +192,23 @@ namespace LANVOVEX.Tests
             clsMessage.DeleteMessageRelations(msgId);
             Assert.True(clsMessage.DeleteMsg(msgId));
             Assert.Empty(Query<int>("SELECT MsgId FROM TableMessages WHERE MsgId = {0}", msgId));
+        }
+
+        [Fact]
+        public void AnotherOrganizationsMessageIsNeitherShownNorChanged()
+        {
+            Execute("INSERT INTO TableMessages (OrganizationId, UserId, MsgTitle, MsgText, DisplayMsg, ExpirationDate) VALUES ({0}, {1}, {2}, 'Open', 1, '2099-01-01')", customer, customerUser, tag);
+            int msgId = Query<int>("SELECT MsgId FROM TableMessages WHERE MsgTitle = {0}", tag).Single();
+
+            var view = Open(new EditMessage(), contractorUser, contractor, "MsgId=" + msgId);
+            WebContext.Processed(view, WebContext.Served("IXVALIN/EditMessage.aspx", "MsgId=" + msgId)).Session["OrganizationId"] = contractor;
+            Assert.IsType<HttpException>(Assert.Throws<TargetInvocationException>(() => Call(view, "Page_Load", view, EventArgs.Empty)).InnerException);
+            Assert.Equal("", Field<TextBox>(view, "txtMsgTitle").Text);
+
+            var edit = Open(new EditMessage(), contractorUser, contractor, "MsgId=" + msgId);
+            Field<TextBox>(edit, "txtMsgTitle").Text = "Taken";
+            Assert.IsType<HttpException>(Assert.Throws<TargetInvocationException>(() => Save(edit, clsOrganizationRelation.GetOrgContractorAndClients(customer))).InnerException);
+            Assert.Equal(new[] { customer.ToString() + tag }, Query<string>("SELECT CONCAT(OrganizationId, MsgTitle) FROM TableMessages WHERE MsgId = {0}", msgId));
         }
 
         static int Alert(int userId, int relationId)

@@ -17,7 +17,17 @@ namespace LANVOVEX.Tests
 
         public static HttpContext Start(string url = "http://127.0.0.1:8080/IXVALIN/Login.aspx", string query = "")
         {
-            var context = new HttpContext(new HttpRequest("", url, query), new HttpResponse(new StringWriter()));
+            return Current(new HttpContext(new HttpRequest("", url, query), new HttpResponse(new StringWriter())));
+        }
+
+        // A request as the server hands it to the page, with its server variables (the referer, say).
+        public static HttpContext Served(string page, string query = "")
+        {
+            return Current(new HttpContext(new System.Web.Hosting.SimpleWorkerRequest(page, query, new StringWriter())));
+        }
+
+        static HttpContext Current(HttpContext context)
+        {
             SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("test", new SessionStateItemCollection(),
                 new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
             HttpContext.Current = context;
