@@ -84,10 +84,6 @@ namespace LANVOVEX.Admin
             {
                 lblNoOrgFound.Visible = true;
             }
-            else
-            {
-                lblNoOrgFound.Visible = false;
-            }
             
         }
         #endregion
