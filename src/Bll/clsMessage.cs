@@ -72,6 +72,8 @@ namespace LANVOVEX.Bll
             else
             {
                 TableMessage msg = db.TableMessages.Where(OrgMessage => OrgMessage.MsgId == MsgId).FirstOrDefault();
+                if (msg == null)
+                    return false;
                 db.TableMessages.DeleteOnSubmit(msg);
                 try
                 {

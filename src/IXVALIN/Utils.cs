@@ -244,7 +244,8 @@ namespace LANVOVEX
 
             try
             {
-                DateTime.TryParseExact(x, FORMATS, null, DateTimeStyles.None, out dt);
+                if (!DateTime.TryParseExact(x, FORMATS, null, DateTimeStyles.None, out dt))
+                    throw new Exception("unable to Parse Date");
             }
             catch
             {
@@ -360,7 +361,7 @@ namespace LANVOVEX
 
 
         public static string[] FORMATS = { "d/M/yyyy", "d/M/yy", "dd/MM/yyyy",
-                                                      "dd/MM/yyyy hh:mm:ss","dd/MM/yy", "dd-MM-yyyy","dd-MM-yy"};
+                                                      "dd/MM/yyyy HH:mm:ss","dd/MM/yy", "dd-MM-yyyy","dd-MM-yy"};
 
         public static DateTime? ParseDate(string s)
         {

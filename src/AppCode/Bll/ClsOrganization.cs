@@ -471,6 +471,8 @@ namespace LANVOVEX.Bll
                 if (WorkOrders.Count > 0)
                     return false;
                 TableOrganization organizationInfo = db.TableOrganizations.Where(orgDetails => orgDetails.OrganizationId == OrgId).FirstOrDefault<TableOrganization>();
+                if (organizationInfo == null)
+                    return false;
                 db.TableOrganizations.DeleteOnSubmit(organizationInfo);
                 db.SubmitChanges();
                 return true;

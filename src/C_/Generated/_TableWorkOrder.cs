@@ -1032,7 +1032,6 @@ namespace LANVOVEX.Dal
 		{
 			string str = FieldToStr(cnWorkOrderId, WorkOrderId, ", ");
 			str += FieldToStr(cnSplitId, SplitId, ", ");
-			str += FieldToStr(cnSplitId, SplitId, ", ");
 			str += FieldToStr(cnCustomerId, CustomerId, ", ");
 			str += FieldToStr(cnContractorId, ContractorId, ", ");
 			str += FieldToStr(cnCustomerWorkOrderNumber, CustomerWorkOrderNumber, ", ");

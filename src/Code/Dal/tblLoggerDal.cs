@@ -5,7 +5,7 @@ namespace LANVOVEX.Bll
 {
     public class tblLogger
     {
-        private static lqCyberioDataContext dc = new lqCyberioDataContext();
+        private static readonly object dcLock = new object();
 
         /// <summary>
         /// Adding a tblLogger info or error message
@@ -21,16 +21,20 @@ namespace LANVOVEX.Bll
                 else
                     Log.WriteInfo(msg);
 
-                logTbl nLog = new logTbl();
-                int lastIdx = (from p in dc.logTbls
-                               orderby p.Idx descending
-                               select p.Idx).FirstOrDefault<int>();
-                nLog.Idx = lastIdx + 2;
-                nLog.Message = msg;
-                nLog.isError = isError;
-                nLog.timeReceived = DateTime.Now;
-                dc.logTbls.InsertOnSubmit(nLog);
-                dc.SubmitChanges();
+                lock (dcLock)
+                using (lqCyberioDataContext dc = new lqCyberioDataContext())
+                {
+                    logTbl nLog = new logTbl();
+                    int lastIdx = (from p in dc.logTbls
+                                   orderby p.Idx descending
+                                   select p.Idx).FirstOrDefault<int>();
+                    nLog.Idx = lastIdx + 2;
+                    nLog.Message = msg;
+                    nLog.isError = isError;
+                    nLog.timeReceived = DateTime.Now;
+                    dc.logTbls.InsertOnSubmit(nLog);
+                    dc.SubmitChanges();
+                }
             }
             catch
             { }

@@ -38,12 +38,12 @@ namespace LANVOVEX.Bll
                 if (isclient)
                 {
 
-                    toAdd.ContractorId = (from p in DB.TableOrganizationRelations where p.ContarctorCode == toAdd.contractorCode select p.ContractorId).FirstOrDefault();
+                    toAdd.ContractorId = (from p in DB.TableOrganizationRelations where p.ContarctorCode == toAdd.contractorCode && p.CustomerId == toAdd.CustomerId select p.ContractorId).FirstOrDefault();
 
                 }
                 else
                 {
-                    toAdd.CustomerId = (from p in DB.TableOrganizationRelations where p.CustomerCode == toAdd.clientCode select p.CustomerId).FirstOrDefault();
+                    toAdd.CustomerId = (from p in DB.TableOrganizationRelations where p.CustomerCode == toAdd.clientCode && p.ContractorId == toAdd.ContractorId select p.CustomerId).FirstOrDefault();
                 }
             }
             catch (Exception ex)
@@ -379,6 +379,7 @@ namespace LANVOVEX.Bll
                     userQnty = (decimal)workOrders[0].Quantity;
                 TableWorkOrder updateWo;
                 updateWo = workOrders[0]; //set to update the order found
+                decimal? previousQuantity = workOrders[0].Quantity;
                 if (userQnty >= workOrders[0].Quantity)
                 {
                     // copy the selected fields
@@ -414,8 +415,8 @@ namespace LANVOVEX.Bll
                     updateWo.disqualifyDate = toAdd.disqualifyDate;
                     updateWo.originalWOForDisqualify = toAdd.originalWOForDisqualify;
                     // update the original quantity as a sum of all chiled nodes + this one
-                    if (userQnty > workOrders[0].Quantity)
-                        updateWo.originalQuantity = updateWo.originalQuantity + (userQnty - updateWo.Quantity);
+                    if (userQnty > previousQuantity)
+                        updateWo.originalQuantity = updateWo.originalQuantity + (userQnty - previousQuantity);
                     if (errSt != "")
                         throw new Exception(errSt);
                 }

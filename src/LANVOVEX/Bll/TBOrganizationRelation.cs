@@ -31,6 +31,7 @@ namespace LANVOVEX.Bll
 
             _DataRow = _db.TableOrganizationRelations.Where(o => o.CustomerId == ClientId && o.ContractorId == ContractorId).FirstOrDefault();
             this.IsExist = _DataRow == null ? false : true;
+            if (!this.IsExist) _DataRow = new TableOrganizationRelation { CustomerId = ClientId, ContractorId = ContractorId };
         }
 
         /// <summary>

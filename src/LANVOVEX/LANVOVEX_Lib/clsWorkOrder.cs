@@ -32,7 +32,7 @@ namespace LANVOVEX.Bll
                                              select orgr.DefaultTimeDurationDays).FirstOrDefault();
                     if (leadTimeDays != null) // there's info in table 
                     {
-                        double t = ConvertRegDaysToWorkDays((int)(leadTimeDays.Value * Quantity.Value/9));
+                        double t = ConvertRegDaysToWorkDays((int)(leadTimeDays.Value * Quantity.Value/9), SendDate);
 
                         if (SendDate != null)
                             result = ((DateTime)SendDate).AddDays(t);
@@ -49,10 +49,10 @@ namespace LANVOVEX.Bll
         /// convert regular days into work days, count week-ends
         /// no public holydays are taken into account
         /// </summary>
-        public static int ConvertRegDaysToWorkDays(int NormDays)
+        public static int ConvertRegDaysToWorkDays(int NormDays, DateTime? StartDate = null)
         {
             int totalDaysAdd = 0;
-            int currentDayOfWeek = (int)DateTime.Now.DayOfWeek;
+            int currentDayOfWeek = (int)(StartDate ?? DateTime.Now).DayOfWeek;
 
             while (NormDays > 7)
             {
@@ -65,11 +65,11 @@ namespace LANVOVEX.Bll
             if (NormDays + currentDayOfWeek > 5)
                 totalDaysAdd += 2;
 
-            // if current date == holyday, then add 1 more day
+            // if start date == holyday, then add 1 more day
             if (currentDayOfWeek ==6)
                 totalDaysAdd += 2;
             else
-                if (currentDayOfWeek ==7)
+                if (currentDayOfWeek == (int)DayOfWeek.Sunday)
                     totalDaysAdd += 1;
 
             return totalDaysAdd;

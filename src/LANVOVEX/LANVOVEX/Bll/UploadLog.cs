@@ -8,7 +8,7 @@ namespace LANVOVEX.Bll
     {
         public static string getLastUpload(int OrganizationId)
         {
-            string result = "20.3.2012 18:00";
+            string result = "";
             lqCyberioDataContext dataContext = new lqCyberioDataContext();
             try
             {

@@ -28,14 +28,15 @@ namespace LANVOVEX.Bll
             IsExist = false;
         }
 
-         public clsMessageRelation(int MsgId)
+         public clsMessageRelation(int MsgId, int OrgId)
          {
              IsExist = false;
              _db = null;
              _DataRow = null; 
              _db = new lqCyberioDataContext(g.AppConnectionString);
-             _DataRow = (from o in _db.TableMessagesRelations where o.MsgId == MsgId select o).First();
-             IsExist = true;
+             _DataRow = (from o in _db.TableMessagesRelations where o.MsgId == MsgId && o.OrganizationId == OrgId select o).FirstOrDefault();
+             IsExist = _DataRow != null;
+             if (!IsExist) _DataRow = new TableMessagesRelation { MsgId = MsgId, OrganizationId = OrgId };
          }
 
         public void Save()

@@ -47,9 +47,10 @@ namespace LANVOVEX.Bll
                 //Get the record that must be deleted
                 var OrganizationClassification = dc.TableOrganizationClassifications.Where(o => o.OrganizationId == OrgId).FirstOrDefault();
 
-                IsExist = (_DataRow != null);
+                IsExist = (OrganizationClassification != null);
                 //Delete record from the database
-                dc.TableOrganizationClassifications.DeleteOnSubmit(OrganizationClassification);
+                if (IsExist)
+                    dc.TableOrganizationClassifications.DeleteOnSubmit(OrganizationClassification);
 
                 //Submit Changes on database
                 //changes are not made until you call this function

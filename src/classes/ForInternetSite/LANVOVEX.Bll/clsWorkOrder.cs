@@ -80,7 +80,7 @@ namespace LANVOVEX.Bll
             lqCyberioDataContext dc = new lqCyberioDataContext();
             dc.Refresh(RefreshMode.OverwriteCurrentValues);
             if (where == "") return null;
-            String[] whereParts = System.Text.RegularExpressions.Regex.Split(where.ToLower(), @"(?<!between\s+'[^']*'\s*)and");
+            String[] whereParts = System.Text.RegularExpressions.Regex.Split(where.ToLower(), @"(?<!between\s+'[^']*'\s*)\band\b");
             string w = "1=1";
 
             foreach (string wherePart in whereParts)

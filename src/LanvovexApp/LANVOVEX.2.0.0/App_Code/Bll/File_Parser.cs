@@ -18,6 +18,7 @@ namespace LANVOVEX
 {
     public class File_Parser
     {
+        [ThreadStatic]
         private static Dictionary<string, object> newWo;
 
         private enum enumCSVLineState
