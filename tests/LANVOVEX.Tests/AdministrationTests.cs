@@ -311,6 +311,38 @@ namespace LANVOVEX.Tests
             Assert.Contains("maker@example.com, buyer@example.com, admin@lanvovex.example", sent);
         }
 
+        [Fact]
+        public void SubContractorCardSavesTheTermsOfAContractorWithoutARelationAsANewRelation()
+        {
+            int customer = NewOrg("Buyer"), supplier = NewOrg("Maker");
+            SignedIn(customer, 30, "http://127.0.0.1:8080/IXVALIN/SubContractorCard.aspx", "ContractorId=" + supplier);
+
+            WebContext.Processed(new SupplierCard(supplier)).Save();
+
+            Assert.True(clsOrganizationRelation.CheckOrgRelation(customer, supplier));
+            Assert.Equal("S-1", new clsOrganizationRelation(customer, supplier).Data.ContarctorCode);
+        }
+
+        [Fact]
+        public void DeletingTheClassificationOfAnOrganizationWithoutOneChangesNothing()
+        {
+            SignedIn(1, 60);
+            int orgId;
+            using (var db = new lqCyberioDataContext())
+            {
+                var org = new TableOrganization { OrganizationName = "Unclassified " + Guid.NewGuid().ToString("N").Substring(0, 8), Tag = "" };
+                db.TableOrganizations.InsertOnSubmit(org);
+                db.SubmitChanges();
+                orgId = org.OrganizationId;
+            }
+            var classification = new clsOrganizationClassification(orgId);
+
+            classification.deleteOrganizationClassification(orgId);
+
+            Assert.False(classification.IsExist);
+            Assert.False(new clsOrganizationClassification(orgId).IsExist);
+        }
+
         class ClientCard : LANVOVEX.IXVALIN.ClientsCard
         {
             public ClientCard()

@@ -190,6 +190,25 @@ namespace LANVOVEX.Tests
             Assert.Empty(Query<int>("SELECT MsgId FROM TableMessages WHERE MsgId = {0}", msgId));
         }
 
+        [Fact]
+        public void AMessagesRelationIsReadAndSavedForTheGivenOrganization()
+        {
+            SignIn(customerUser, customer);
+            Execute("INSERT INTO TableMessages (OrganizationId, MsgTitle, DisplayMsg) VALUES ({0}, {1}, 1)", customer, tag);
+            int msgId = Query<int>("SELECT MsgId FROM TableMessages WHERE MsgTitle = {0}", tag).Single();
+            Execute("INSERT INTO TableMessagesRelations (MsgId, OrganizationId, DisplayMsg) VALUES ({0}, {1}, 1), ({0}, {2}, 1)", msgId, contractor, other);
+
+            var hidden = new clsMessageRelation(msgId, other);
+            hidden.Data.DisplayMsg = false;
+            hidden.Save();
+            var added = new clsMessageRelation(msgId, customer);
+            added.Data.DisplayMsg = true;
+            added.Save();
+
+            Assert.Equal(new[] { customer, contractor }.OrderBy(o => o),
+                Query<int>("SELECT OrganizationId FROM TableMessagesRelations WHERE MsgId = {0} AND DisplayMsg = 1 ORDER BY OrganizationId", msgId));
+        }
+
         static int Alert(int userId, int relationId)
         {
             Execute("INSERT INTO TableAlertDefinitions (UserId, AlertName, ActionEmail, ActionMarkRow, EventChangedRow, EventPlannedDelivaryDate) VALUES ({0}, 'Planned', 1, 1, 1, 1)", userId);

@@ -96,5 +96,16 @@ namespace LANVOVEX.Tests
             using (var db = new lqCyberioDataContext())
                 Assert.Equal(20m, db.TableWorkOrders.Single(w => w.CustomerWorkOrderNumber == number).originalQuantity);
         }
+
+        [Fact]
+        public void LogEntriesWrittenAtOnceAreAllKept()
+        {
+            string tag = "Log " + Guid.NewGuid().ToString("N");
+            System.Threading.Tasks.Parallel.For(0, 40, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 8 },
+                i => LANVOVEX.Bll.tblLogger.AddLogEntry(tag + " " + i, false));
+
+            using (var db = new lqCyberioDataContext())
+                Assert.Equal(40, db.logTbls.Count(l => l.Message.StartsWith(tag)));
+        }
     }
 }

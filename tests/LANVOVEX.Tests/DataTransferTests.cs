@@ -73,6 +73,90 @@ namespace LANVOVEX.Tests
         }
 
         [Fact]
+        public void TheClientsOwnContractorCodeIsFoundWhereAnotherClientUsesItAndARaisedQuantityRaisesTheOriginal()
+        {
+            int client, contractor;
+            string code = StartAsClient(out client, out contractor);
+            using (var db = new lqCyberioDataContext()) // an older relation of two other organizations under the same contractor code
+            {
+                var others = new[] { "Other client ", "Other contractor " }.Select(n => new TableOrganization { OrganizationName = n + code }).ToArray();
+                db.TableOrganizations.InsertAllOnSubmit(others);
+                db.SubmitChanges();
+                var older = db.TableOrganizationRelations.Single(r => r.CustomerId == client);
+                older.CustomerId = others[0].OrganizationId;
+                older.ContractorId = others[1].OrganizationId;
+                db.SubmitChanges();
+                db.TableOrganizationRelations.InsertOnSubmit(new TableOrganizationRelation { CustomerId = client, ContractorId = contractor, ContarctorCode = "CO" + code, DefaultTimeDurationDays = 9 });
+                db.SubmitChanges();
+            }
+            int templateId = clsCsvTemplate.AddTemplate("Raise " + code, Fields());
+            string csv = "ContractorCode,Number,Description,Quantity,SendDate,DateFieldA\r\n" + "CO" + code + ",WO-1,Nuts,100,01/12/2026,\r\n";
+
+            Assert.Equal(new[] { woStatus.inserted }, Import(csv, templateId));
+            Assert.Equal(new[] { woStatus.updated }, Import(csv.Replace(",100,", ",120,"), templateId));
+
+            using (var db = new lqCyberioDataContext())
+            {
+                var order = db.TableWorkOrders.Single(w => w.CustomerId == client);
+                Assert.Equal(contractor, order.ContractorId);
+                Assert.Equal(120m, order.Quantity);
+                Assert.Equal(120m, order.originalQuantity);
+            }
+        }
+
+        [Fact]
+        public void TheRequestedDateCountsTheWeekendFromTheSendDate()
+        {
+            int client, contractor;
+            string code = StartAsClient(out client, out contractor);
+            int templateId = clsCsvTemplate.AddTemplate("Lead " + code, Fields());
+            // relation of 9 days per 9 units: 3 units are 3 days; 6 December 2026 is a Sunday, 7 December a Monday
+            string csv = "ContractorCode,Number,Description,Quantity,SendDate,DateFieldA\r\n"
+                + "CO" + code + ",SUN,Nuts,3,06/12/2026,\r\n" + "CO" + code + ",MON,Nuts,3,07/12/2026,\r\n";
+
+            Import(csv, templateId);
+
+            using (var db = new lqCyberioDataContext())
+            {
+                var requested = db.TableWorkOrders.Where(w => w.CustomerId == client).ToDictionary(w => w.CustomerWorkOrderNumber, w => w.RequestedDelivaryDate);
+                Assert.Equal(new DateTime(2026, 12, 10), requested["SUN"]);
+                Assert.Equal(new DateTime(2026, 12, 10), requested["MON"]);
+            }
+        }
+
+        [Fact]
+        public void FilesParsedAtOnceOnSeveralThreadsKeepTheirOwnRows()
+        {
+            Func<int, string> xml = n => "<workorders>" + string.Concat(Enumerable.Range(0, 2000).Select(i => "<wo><CustomerWorkOrderNumber>" + n + "-" + i + "</CustomerWorkOrderNumber><Quantity>" + i + "</Quantity></wo>")) + "</workorders>";
+            var rows = Enumerable.Range(0, 4).AsParallel().WithDegreeOfParallelism(4)
+                .Select(n => new { n, rows = File_Parser.ParseXml(new System.IO.StreamReader(new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml(n))))) }).ToList();
+
+            foreach (var file in rows)
+                Assert.Equal(Enumerable.Range(0, 2000).Select(i => file.n + "-" + i + "/" + i),
+                    file.rows.Select(r => r["CustomerWorkOrderNumber"] + "/" + r["Quantity"]));
+        }
+
+        [Fact]
+        public void DatesWithAnAfternoonHourParseAndTextThatIsNoDateThrows()
+        {
+            int client, contractor;
+            StartAsClient(out client, out contractor);
+
+            Assert.Equal(new DateTime(2026, 12, 7, 14, 30, 0), Utils.ParseDate("07/12/2026 14:30:00"));
+            Assert.Equal(new DateTime(2026, 12, 7, 14, 30, 0), Utils.dateParseString("07/12/2026 14:30:00"));
+            Assert.Equal("unable to Parse Date", Assert.Throws<Exception>(() => Utils.dateParseString("next week")).Message);
+        }
+
+        [Fact]
+        public void AnOrganizationWithoutUploadsHasNoLastUpload()
+        {
+            int client, contractor;
+            StartAsClient(out client, out contractor);
+
+            Assert.Equal("", UploadLog.getLastUpload(client));
+        }
+
+        [Fact]
         public void ARowWithoutARelatedContractorCodeFails()
         {
             int client, contractor;
@@ -125,6 +209,12 @@ namespace LANVOVEX.Tests
                 + " AND SendDate >= " + Utils.FormatDateToSql(new DateTime(2026, 12, 2)) + " AND SendDate <= " + Utils.FormatDateToSql(new DateTime(2026, 12, 9)) + " ";
 
             Assert.Equal(new[] { "inside" }, clsWorkOrder.getDataFromWhere(where, "").Select(w => w.CustomerWorkOrderNumber));
+            using (var db = new lqCyberioDataContext())
+            {
+                db.TableWorkOrders.Single(w => w.CustomerId == client && w.CustomerWorkOrderNumber == "inside").ProductDescription = "Sandpaper";
+                db.SubmitChanges();
+            }
+            Assert.Equal(new[] { "inside" }, clsWorkOrder.getDataFromWhere(where + " AND ProductDescription = 'Sandpaper' ", "").Select(w => w.CustomerWorkOrderNumber));
         }
 
         [Fact]
