@@ -109,6 +109,8 @@ namespace LANVOVEX.Bll
                 {
                     TableOrganizationRelation relation = db.TableOrganizationRelations.Where(orgRl
                         => orgRl.ContractorId == Contractor && orgRl.CustomerId == OrganizationId).FirstOrDefault();
+                    if (relation == null)
+                        return false;
                     db.TableOrganizationRelations.DeleteOnSubmit(relation);
                     db.SubmitChanges();
 
