@@ -22,6 +22,7 @@ namespace LANVOVEX.IXVALIN
     {
 
         private string InitTitle { get { return (string)ViewState["InitTitle"]; } set { ViewState["InitTitle"] = value; } }
+        private Action createDist; // the partial delivery, made once the dates are checked
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
@@ -432,6 +433,8 @@ namespace LANVOVEX.IXVALIN
             {
                 e.Cancel = true;
             }
+            else if (createDist != null)
+                createDist();
         }
 
         /// <summary>
@@ -534,6 +537,7 @@ namespace LANVOVEX.IXVALIN
                 }
                 catch (Exception ex)
                 {
+                    retVal = false;
                     SetEditFormErrorMessage(ex.Message);
                 }
                 finally
@@ -739,7 +743,7 @@ namespace LANVOVEX.IXVALIN
                 DateTime? actualDeliveryDate = editForm.GetDate("ActualDelivaryDate");
                 DateTime? plannedDeliveryDate = editForm.GetDate("PlannedDelivaryDate");
 
-                clsWorkOrder.CreateDist(workOrderId, newQuantity, actualDeliveryDate, plannedDeliveryDate);
+                createDist = () => clsWorkOrder.CreateDist(workOrderId, newQuantity, actualDeliveryDate, plannedDeliveryDate);
                 e.SetNewValueDecimal("Quantity", oldQuantity - newQuantity);
             }
             else if (newQuantity > oldQuantity)
@@ -897,6 +901,7 @@ namespace LANVOVEX.IXVALIN
                 catch (Exception ex)
                 {
                     Log.WriteError(ex.Message);
+                    throw;
                 }
                 finally
                 {
@@ -1070,6 +1075,7 @@ namespace LANVOVEX.IXVALIN
                         if (qtyToDQ == gridQty)
                         {
                             RemoveWorkOrder(woId.ToString());
+                            SetDisqualifyReasons(woId);
                             HideDisqualifyPanel();
                         }
                         else
@@ -1149,7 +1155,7 @@ namespace LANVOVEX.IXVALIN
                 DisqualifyWOId.Value = WorkOrderId.ToString();
                 QuantityHF.Value = Quantity.ToString();
                 DisqualifyMessageLabel.Text = "";
-                QtyLabel.Text = "Work order details: " + (string)CustomerWorkOrderNumber + " " + (string)ContractorWorkOrderNumber + " " + (string)CustomerCatalogueCode + " " + (string)ContractorCatalogueCode + "<br /> Current quantity: " + Quantity.ToString() + ". Disqualify quantity: ";
+                QtyLabel.Text = "Work order details: " + HttpUtility.HtmlEncode((string)CustomerWorkOrderNumber) + " " + HttpUtility.HtmlEncode((string)ContractorWorkOrderNumber) + " " + HttpUtility.HtmlEncode((string)CustomerCatalogueCode) + " " + HttpUtility.HtmlEncode((string)ContractorCatalogueCode) + "<br /> Current quantity: " + Quantity.ToString() + ". Disqualify quantity: ";
                 DisqualifyPanel.Visible = true;
                 PostDisqualifyMessage.Visible = false;
             }

@@ -22,6 +22,7 @@ namespace LANVOVEX.IXVALIN
     public partial class Inventory2 : Bll.BasePage
     {
         string InitTitle { get { return (string)ViewState["InitTitle"]; } set { ViewState["InitTitle"] = value; } }
+        Action createDist; // the partial delivery, made once the dates are checked
 
         /// <summary>
         /// activate debate/not debate button only for chief of protf (46)
@@ -398,6 +399,8 @@ namespace LANVOVEX.IXVALIN
                 e.NewValues["OriginalRequestedDeliveryDate"])
                 )
                 e.Cancel = true;
+            else if (createDist != null)
+                createDist();
             
         }
 
@@ -472,6 +475,7 @@ namespace LANVOVEX.IXVALIN
                 }
                 catch (Exception ex)
                 {
+                    ans = false;
                     SetEditFormErrorMessage(ex.Message);
                 }
                 finally
@@ -662,7 +666,7 @@ namespace LANVOVEX.IXVALIN
                     throw new Exception("Invalid focuse row");
                 DateTime? plannedDate = editForm.GetDate("ActualDelivaryDate");
                 DateTime? requestedDate = editForm.GetDate("PlannedDelivaryDate");
-                clsWorkOrder.CreateDist(workOrderId, newQuantity, plannedDate, requestedDate);
+                createDist = () => clsWorkOrder.CreateDist(workOrderId, newQuantity, plannedDate, requestedDate);
                 e.SetNewValueDecimal("Quantity", currnetQuantity - newQuantity);
             }
             else if (newQuantity > currnetQuantity)
@@ -813,6 +817,7 @@ namespace LANVOVEX.IXVALIN
                 catch (Exception E)
                 {
                     Log.WriteError(E.Message);
+                    throw;
                 }
                 finally
                 {
@@ -977,6 +982,7 @@ namespace LANVOVEX.IXVALIN
                         if (dQty == currQty)
                         {
                             RemoveWorkOrder(dWOId.ToString());
+                            SetDisqualifyReasons(dWOId);
                             HideDisqualifyPanel();
                         }else
                         {
@@ -1055,7 +1061,7 @@ namespace LANVOVEX.IXVALIN
                 DisqualifyWOId.Value = WOId.ToString();
                 QuantityHF.Value = Qty.ToString();
                 DisqualifyMessageLabel.Text = "";
-                QtyLabel.Text = "Work order details: " + (string)CustomerWONum + " " + (string)ContractorWONum + " " + (string)CustomerCatNum + " " + (string)ContractorCatNum + "<br /> Current quantity: " + Qty.ToString() + ". Disqualify quantity: ";
+                QtyLabel.Text = "Work order details: " + System.Web.HttpUtility.HtmlEncode((string)CustomerWONum) + " " + System.Web.HttpUtility.HtmlEncode((string)ContractorWONum) + " " + System.Web.HttpUtility.HtmlEncode((string)CustomerCatNum) + " " + System.Web.HttpUtility.HtmlEncode((string)ContractorCatNum) + "<br /> Current quantity: " + Qty.ToString() + ". Disqualify quantity: ";
                 DisqualifyPanel.Visible = true;
                 PostDisqualifyMessage.Visible = false;
             }else

@@ -444,7 +444,7 @@ namespace LANVOVEX.IXVALIN
                 {
                     Specialwhere = string.Format(" CustomerId = {0}", SessParam.OrganizationId);
                     if (ContractorID != "")
-                        Specialwhere += "And ContractorId = " + ContractorID;
+                        Specialwhere += " And ContractorId = " + ContractorID;
                 }
 
                 foreach (Control ctrl in advancedSortPanel.Controls)
@@ -541,11 +541,11 @@ namespace LANVOVEX.IXVALIN
             GridViewRow row = (GridViewRow)(((Control)sender).NamingContainer);
             MultiView myMultiView = (MultiView)row.Cells[1].Controls[1];
             View myView = myMultiView.Views[1];
-            decimal amount = decimal.Parse(splitHidden.Value);
 
             clsWorkOrder wo = new clsWorkOrder(SplitOrderNum);
             try
             {
+                decimal amount = decimal.Parse(splitHidden.Value);
                 wo.Split(Convert.ToDecimal(amount));
                 SplitOrderNum = -1;
                 GridView1.DataBind();
@@ -570,13 +570,15 @@ namespace LANVOVEX.IXVALIN
                     break;
                 }
             }
+            if (row == null)
+                return;
             MultiView myMultiView = (MultiView)row.Cells[1].Controls[1];
             View myView = myMultiView.Views[1];
-            decimal amount = decimal.Parse(((TextBox)myView.Controls[3]).Text);
 
             clsWorkOrder wo = new clsWorkOrder(SplitOrderNum);
             try
             {
+                decimal amount = decimal.Parse(((TextBox)myView.Controls[3]).Text);
                 wo.Split(Convert.ToDecimal(amount));
                 SplitOrderNum = -1;
                 GridView1.DataBind();
@@ -608,6 +610,7 @@ namespace LANVOVEX.IXVALIN
                 sortExpression = e.SortExpression;
                 isSorted = true;
                 GridView1.Sort(sortExpression, sortDirection);
+                isSorted = false;
             }
         }
         protected void cancelSort_Click(object sender, EventArgs e)

@@ -19,6 +19,7 @@ namespace LANVOVEX.IXVALIN
     public partial class Inventory : LANVOVEX.Bll.BasePage
     {       
         private string InitTitle { get { return (string)ViewState["InitTitle"]; } set { ViewState["InitTitle"] = value; } }
+        private Action createDist; // the partial delivery, made once the dates are checked
 
         #region Private methods
         string CurDate()
@@ -357,6 +358,8 @@ namespace LANVOVEX.IXVALIN
                             , e.NewValues["OriginalRequestedDeliveryDate"]
                 ))
                 e.Cancel = true;
+            else if (createDist != null)
+                createDist();
 
         }
 
@@ -430,6 +433,7 @@ namespace LANVOVEX.IXVALIN
                 }
                 catch (Exception ex)
                 {
+                    ret = false;
                     SetEditFormErrorMessage(ex.Message);
                 }
                 finally
@@ -636,7 +640,7 @@ namespace LANVOVEX.IXVALIN
 
                 DateTime? actualDeliveryDate = editForm.GetDate("ActualDelivaryDate");
                 DateTime? planedDeliveryDate = editForm.GetDate("PlannedDelivaryDate");
-                LANVOVEX.Bll.clsWorkOrder.CreateDist(workOrderId, newQuantity, actualDeliveryDate, planedDeliveryDate);
+                createDist = () => LANVOVEX.Bll.clsWorkOrder.CreateDist(workOrderId, newQuantity, actualDeliveryDate, planedDeliveryDate);
 
                 e.SetNewValueDecimal("Quantity", currentQuantity - newQuantity);
             }
@@ -785,6 +789,7 @@ namespace LANVOVEX.IXVALIN
                 catch (Exception ex)
                 {
                     Log.WriteError(ex.Message);
+                    throw;
                 }
                 finally
                 {
@@ -970,6 +975,7 @@ namespace LANVOVEX.IXVALIN
                         if (Qty == CurQty)
                         {
                             RemoveWorkOrder(WOId.ToString());
+                            SetDisqualifyReasons(WOId);
                             HideDisqualifyPanel();
                         }
                         else
@@ -1045,10 +1051,10 @@ namespace LANVOVEX.IXVALIN
                 DisqualifyWOId.Value = _WOId.ToString();
                 QuantityHF.Value = _Qty.ToString();
                 DisqualifyMessageLabel.Text = "";
-                QtyLabel.Text = "Work order details: " + (string)_CustomerWorkOrderNumber + " " +
-                                                              (string)_ContractorWorkOrderNumber + " " +
-                                                              (string)_CustomerCatalogueCode + " " +
-                                                              (string)_ContractorCatalogueCode +
+                QtyLabel.Text = "Work order details: " + HttpUtility.HtmlEncode((string)_CustomerWorkOrderNumber) + " " +
+                                                              HttpUtility.HtmlEncode((string)_ContractorWorkOrderNumber) + " " +
+                                                              HttpUtility.HtmlEncode((string)_CustomerCatalogueCode) + " " +
+                                                              HttpUtility.HtmlEncode((string)_ContractorCatalogueCode) +
                                 "<br /> Current quantity: " +
                                 _Qty.ToString() +
                                 ". Disqualify quantity: ";
