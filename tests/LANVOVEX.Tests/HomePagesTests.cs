@@ -13,9 +13,9 @@ namespace LANVOVEX.Tests
     public class HomePagesTests
     {
         // A customer and a contractor related to each other; the session signed in as a user of the customer.
-        static (int customer, int contractor, int user) Partners(decimal durationDays = 90)
+        static (int customer, int contractor, int user) Partners(decimal durationDays = 90, string query = "")
         {
-            var context = WebContext.Start();
+            var context = WebContext.Start(query: query);
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB"); // web.config's globalization
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
             using (var db = new lqCyberioDataContext())
@@ -75,8 +75,10 @@ namespace LANVOVEX.Tests
                 ddlCalcField.Items.Add("RequestedDate");
                 ddlCalcField.Items.Add("PlannedDate");
                 HyperLinkAddNew = new HyperLink();
+                ErrLbl = new Label(); splitHidden = new HiddenField(); ddlColumnList = new DropDownList(); advancedSortPanel = new PlaceHolder(); editDistBtn = new Button();
+                GridView1.Sorting += GridView1_Sorting;
             }
-            public int[] Shown(string sort)
+            void Attach()
             {
                 LinqDataSource1 = new LANVOVEX.WebControls.LinqDataSource { ID = "LinqDataSource1" }; // the markup's table (its type is found by name only when hosted)
                 LinqDataSource1.Selecting += (o, e) => e.Result = new lqCyberioDataContext().TableWorkOrders;
@@ -85,10 +87,44 @@ namespace LANVOVEX.Tests
                 GridView1.RowDataBound += GridView1_RowDataBound;
                 using (var db = new lqCyberioDataContext())
                     relations = db.TableOrganizationRelations.ToList();
-                sortExpression = sort;
+            }
+            public int[] Shown(string sort = null)
+            {
+                Attach();
+                if (sort != null)
+                    sortExpression = sort;
                 CustomerId = SessParam.OrganizationId.ToString(); // as ?IsClient sets it
                 SetDatasourceToDefault();
                 return GridView1.DataKeys.Cast<DataKey>().Select(k => (int)k.Value).ToArray();
+            }
+            // The page as the request loads it.
+            public int[] Loaded()
+            {
+                Attach();
+                Page_Load(this, EventArgs.Empty);
+                return GridView1.DataKeys.Cast<DataKey>().Select(k => (int)k.Value).ToArray();
+            }
+            // A header click, as the grid raises it.
+            public void Sort(string field, SortDirection direction) { GridView1_Sorting(GridView1, new GridViewSortEventArgs(field, direction)); }
+            // The split view's button of the order's row, clicked with the amount copied into the hidden field.
+            public string Split(int workOrderId, string amount)
+            {
+                SplitOrderNum = workOrderId;
+                splitHidden.Value = amount;
+                ErrLbl.Text = "";
+                var views = new MultiView();
+                views.Views.Add(new View());
+                views.Views.Add(new View());
+                var submit = new Button();
+                views.Views[1].Controls.Add(submit);
+                var cell = new TableCell();
+                cell.Controls.Add(new Literal());
+                cell.Controls.Add(views);
+                var row = new GridViewRow(0, 0, DataControlRowType.DataRow, DataControlRowState.Normal);
+                row.Cells.Add(new TableCell());
+                row.Cells.Add(cell);
+                splitSubmit_Click(submit, EventArgs.Empty);
+                return ErrLbl.Text;
             }
             public bool[] Late()
             {
@@ -224,6 +260,41 @@ namespace LANVOVEX.Tests
             var list = new List();
             Assert.Equal(new[] { b.WorkOrderId, a.WorkOrderId, delivered.WorkOrderId }, list.Shown("RequestedDelivaryDate"));
             Assert.Equal(new[] { true, false, false }, list.Late());
+        }
+
+        [Fact]
+        public void ALaterSortReplacesTheEarlierOne()
+        {
+            var p = Partners();
+            var small = Order(p.customer, p.contractor, 2, requested: DateTime.Today.AddDays(10));
+            var big = Order(p.customer, p.contractor, 9, requested: DateTime.Today.AddDays(20));
+
+            var list = new List();
+            list.Sort("Quantity", SortDirection.Descending);
+            list.Sort("RequestedDelivaryDate", SortDirection.Ascending);
+            Assert.Equal(new[] { small.WorkOrderId, big.WorkOrderId }, list.Shown());
+        }
+
+        [Fact]
+        public void TheSplitParameterWithNoSplitOpenStillShowsTheList()
+        {
+            var p = Partners(query: "IsClient=1&doPostBack=1&split=1"); // doPostBack: no referrer to keep (a test request has no server variables)
+            var wo = Order(p.customer, p.contractor, 10);
+
+            Assert.Equal(new[] { wo.WorkOrderId }, WebContext.Processed(new List()).Loaded());
+        }
+
+        [Fact]
+        public void ASplitAmountThatIsNoNumberShowsTheMessageAndANumberSplits()
+        {
+            var p = Partners();
+            var wo = Order(p.customer, p.contractor, 10);
+            var list = new List();
+
+            Assert.NotEqual("", list.Split(wo.WorkOrderId, ""));
+            Assert.Equal(10, Load(wo.WorkOrderId).Quantity);
+            Assert.Equal("", list.Split(wo.WorkOrderId, "4"));
+            Assert.Equal(6, Load(wo.WorkOrderId).Quantity);
         }
 
         [Fact]

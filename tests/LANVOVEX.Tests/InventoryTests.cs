@@ -122,6 +122,7 @@ namespace LANVOVEX.Tests
             public string Error { get { return ErrorMessageLabel.Text; } }
             public Label Message { get { return TMPMessageLabel; } }
             public Label DisqualifyMessage { get { return DisqualifyMessageLabel; } }
+            public Label Details { get { return QtyLabel; } }
             public ASPxGridView Grid { get { return InventoryGrid; } }
             public System.Web.UI.WebControls.LinqDataSource Source { get { return InventoryDataSource; } }
         }
@@ -216,7 +217,7 @@ namespace LANVOVEX.Tests
         }
 
         [Fact]
-        public void SendingLessThanTheQuantityMakesADistributionAndLowersTheOrder()
+        public void SendingLessThanTheQuantityMakesADistributionAndLowersTheOrderOnceTheDatesPass()
         {
             var page = InventoryPage.Open();
             int id = page.Order(50);
@@ -224,6 +225,15 @@ namespace LANVOVEX.Tests
             InventoryEditForm form = page.EditForm();
             ((ASPxTextBox)form.mEditFormDictionary["SentQuantityTextBox"].mControl).Text = "20";
             ((ASPxDateEdit)form.mEditFormDictionary["ActualDelivaryDateDateEdit"].mControl).Date = DateTime.Today;
+            var requested = (ASPxDateEdit)form.mEditFormDictionary["RequestedDelivaryDateDateEdit"].mControl;
+            requested.Date = DateTime.Today.AddDays(-1); // before the send date
+            var refused = new ASPxDataUpdatingEventArgs();
+            refused.Keys["WorkOrderId"] = id;
+            page.Update(refused);
+            Assert.True(refused.Cancel);
+            Assert.Empty(new lqCyberioDataContext().TableWorkOrders.Where(w => w.originalWoForDist == id));
+
+            requested.Date = DateTime.Today.AddDays(5);
             var e = new ASPxDataUpdatingEventArgs();
             e.Keys["WorkOrderId"] = id;
             page.Update(e);
@@ -261,12 +271,15 @@ namespace LANVOVEX.Tests
         }
 
         [Fact]
-        public void DisqualifyingPartOfAnOrderSplitsItOffAsDeletedWithTheTickedReasons()
+        public void DisqualifyingPartOfAnOrderSplitsItOffAsDeletedAndTheWholeOfItDeletesItWithTheTickedReasons()
         {
             var page = InventoryPage.Open();
             int id = page.Order(30);
+            using (var rename = new lqCyberioDataContext())
+                rename.ExecuteCommand("UPDATE TableWorkOrder SET CustomerWorkOrderNumber = {0} WHERE WorkOrderId = {1}", "R&D <30>", id);
             page.Focus(id);
             page.Disqualify("4");
+            Assert.StartsWith("Work order details: R&amp;D &lt;30&gt; K30 ", page.Details.Text);
             Assert.Equal(Dictionary.Translate("Inventory.DisqualifyErrorText"), page.DisqualifyMessage.Text);
             Assert.Null(new lqCyberioDataContext().TableWorkOrders.SingleOrDefault(w => w.originalWOForDisqualify == id));
 
@@ -277,6 +290,11 @@ namespace LANVOVEX.Tests
             Assert.Equal(new DateTime(2099, 1, 1), off.ActualDelivaryDate);
             Assert.Equal(26m, Stored(id).Quantity);
             Assert.Equal(new[] { 1, 3 }, db.ExecuteQuery<int>("SELECT CancelReason FROM TableWorkOrderCancelReasons WHERE WorkOrderId = {0} ORDER BY CancelReason", off.WorkOrderId).ToArray());
+
+            page.Focus(id);
+            page.Disqualify("26", 2);
+            Assert.Equal(new DateTime(2099, 1, 1), Stored(id).ActualDelivaryDate);
+            Assert.Equal(new[] { 2 }, db.ExecuteQuery<int>("SELECT CancelReason FROM TableWorkOrderCancelReasons WHERE WorkOrderId = {0}", id).ToArray());
         }
 
         [Fact]
