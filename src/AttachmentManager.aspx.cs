@@ -73,7 +73,7 @@ namespace LANVOVEX.IXVALIN
 
             System.IO.Directory.CreateDirectory(currPath);
 
-            uploadTool.SaveAs(Path.Combine(currPath, upPostedFile.FileName));
+            uploadTool.SaveAs(Path.Combine(currPath, Path.GetFileName(upPostedFile.FileName)));
 
             filesGridView.DataBind();
         }
@@ -126,6 +126,7 @@ namespace LANVOVEX.IXVALIN
             FileStream fs = file.OpenRead();
             byte[] data = new byte[fs.Length];
              fs.Read(data,0, int.Parse(fs.Length.ToString()));
+            fs.Close();
 
             Response.Clear();
             Response.ContentType = "application/octet-stream";

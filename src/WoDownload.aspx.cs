@@ -208,7 +208,7 @@ namespace LANVOVEX.IXVALIN
             if (string.IsNullOrEmpty(g))
                 return @"""""";
             else
-                return "\"" + g + "\"";
+                return "\"" + g.Replace("\"", "\"\"") + "\"";
         }
 
         private MemoryStream getCsvstream(List<LANVOVEX.Dal.TableWorkOrder> dealsToAdd)

@@ -85,7 +85,7 @@ namespace LANVOVEX.IXVALIN.Clients
 
         protected void goBackBtn_Click(object sender, EventArgs e)
         {
-            Response.RedirectTo(ViewState["Referer"].ToString());
+            Response.RedirectTo(ViewState["Referer"] == null ? "~/IXVALIN/default.aspx" : ViewState["Referer"].ToString());
         }
 
        

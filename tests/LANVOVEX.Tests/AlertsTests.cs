@@ -158,6 +158,19 @@ namespace LANVOVEX.Tests
         }
 
         [Fact]
+        public void AnAlertSetRowWithAnUnreadableDateIsLeftAndTheErrorShown()
+        {
+            var page = Open(new AlertSet(), contractorUser, contractor, "SetNum=1");
+            Bind(Field<GridView>(page, "AlertSetGrid"), Row("WorkOrderIdHiddenField", order.ToString(), "QuantityTextBox", "12", "RequestedDelivaryDateTextBox", "01/02/2027",
+                "PlannedDelivaryDateTextBox", "31/02/2027", "CustomerWorkOrderNumberTextBox", "changed", "SupplierWorkOrderNumberTextBox", "K-" + tag));
+            Call(page, "UpdateAll", page, EventArgs.Empty);
+
+            Assert.EndsWith("there were errors during update", Field<Label>(page, "MessageLabel").Text);
+            using (var db = new lqCyberioDataContext())
+                Assert.Equal(10m, db.TableWorkOrders.Single(o => o.WorkOrderId == order).Quantity);
+        }
+
+        [Fact]
         public void TheAlertsPageShowsTheMessageAndAsksBeforeDeleting()
         {
             var page = Open(new Alerts(), customerUser, customer, "Message=The alert was created");

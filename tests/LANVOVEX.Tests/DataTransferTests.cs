@@ -133,5 +133,13 @@ namespace LANVOVEX.Tests
             Assert.Equal(new[] { "CP1", "Bolts, M8", "Washers \"flat\"", "", "30" },
                 File_Parser.SplitCSV("CP1,\"Bolts, M8\",\"Washers \"\"flat\"\"\",,30", ",", "\""));
         }
+
+        [Fact]
+        public void ADownloadedTextWithAQuoteReadsBackAsOneField()
+        {
+            WebContext.Start();
+            var page = new LANVOVEX.IXVALIN.WoDownload();
+            Assert.Equal(new[] { "12\" pipe, steel", "5" }, File_Parser.SplitCSV(page.formatStringToCsv("12\" pipe, steel") + ",5", ",", "\""));
+        }
     }
 }

@@ -178,6 +178,15 @@ namespace LANVOVEX.Tests
             Assert.Equal("after update", Order(DistOf(id)).Remarks);
         }
 
+        [Fact]
+        public void BackFromAnEditFormOpenedWithoutAReferringPageGoesHome()
+        {
+            var context = SignedIn();
+            var page = WebContext.Processed(new ClientEdit());
+            Call(page, "goBackBtn_Click", page, EventArgs.Empty);
+            Assert.EndsWith("/IXVALIN/default.aspx", context.Response.RedirectLocation);
+        }
+
         static int DistOf(int id)
         {
             using (var db = new lqCyberioDataContext())

@@ -68,7 +68,7 @@ namespace LANVOVEX.IXVALIN.Clients
 
         protected void goBackBtn_Click(object sender, EventArgs e)
         {
-            Response.RedirectTo(ViewState["Referer"].ToString());
+            Response.RedirectTo(ViewState["Referer"] == null ? "~/IXVALIN/default.aspx" : ViewState["Referer"].ToString());
         }
 
         protected void LinqDataSource1_Updated(object sender, LinqDataSourceStatusEventArgs e)

@@ -43,12 +43,16 @@ namespace LANVOVEX.IXVALIN
             foreach (GridViewRow r in AlertSetGrid.Rows)
             {
                 WordOrderId = ((HiddenField)r.FindControl("WorkOrderIdHiddenField")).Value;
+                LANVOVEX.Bll.clsWorkOrder wo = new LANVOVEX.Bll.clsWorkOrder(int.Parse(WordOrderId));
+                if (!wo.IsExist || (SessParam.IsClient ? wo.Data.CustomerId : wo.Data.ContractorId) != SessParam.OrganizationId) { IsUpdteSuccesfuly = false; continue; }
                 Quantity = ((TextBox)r.FindControl("QuantityTextBox")).Text.Trim();
                 RelevantDate = SessParam.IsClient ? ((TextBox)r.FindControl("RequestedDelivaryDateTextBox")).Text : ((TextBox)r.FindControl("PlannedDelivaryDateTextBox")).Text;
                 if (RelevantDate.Length>3)
                 {
                     // 20/01/2010
-                    RelevantDate = Utils.SqlDate(DateTime.Parse(RelevantDate));
+                    DateTime parsedDate;
+                    if (!DateTime.TryParse(RelevantDate, out parsedDate)) { IsUpdteSuccesfuly = false; continue; }
+                    RelevantDate = Utils.SqlDate(parsedDate);
                 }
                 Orderid = SessParam.IsClient ? ((TextBox)r.FindControl("CustomerWorkOrderNumberTextBox")).Text.Trim() : ((TextBox)r.FindControl("SupplierWorkOrderNumberTextBox")).Text.Trim();
                 // run sp  

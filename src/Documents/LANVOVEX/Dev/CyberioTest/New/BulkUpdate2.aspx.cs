@@ -84,14 +84,17 @@ namespace LANVOVEX.IXVALIN
             if (PlannedDeliveryDateCB.Checked == true &&
                 PlannedDaysText.Text.Trim().Length > 0 &&
                 int.TryParse(PlannedDaysText.Text.Trim(), out i)) doPlannedDate = true;
+            else if (PlannedDeliveryDateCB.Checked == true) ErrorLabel.Text += "Set Date: the planned delivery date's days are not a whole number<br /> ";
 
             if (RequestedDeliveryDateCB.Checked == true &&
                 RequestedDaysText.Text.Trim().Length > 0 &&
                 int.TryParse(RequestedDaysText.Text.Trim(), out i)) doRequestedDate = true;
+            else if (RequestedDeliveryDateCB.Checked == true) ErrorLabel.Text += "Set Date: the requested delivery date's days are not a whole number<br /> ";
 
             if (PriorityCB.Checked == true &&
                 PriorityText.Text.Trim().Length > 0 &&
                 int.TryParse(PriorityText.Text.Trim(), out i)) doPriority = true;
+            else if (PriorityCB.Checked == true) ErrorLabel.Text += "SetPriority: the priority is not a whole number<br /> ";
 
             if (RemarksCB.Checked == true) doRemarks = true;
 
@@ -100,6 +103,8 @@ namespace LANVOVEX.IXVALIN
                 if ((gvr.FindControl("SelectedCheckBox") as CheckBox).Checked == true)
                 {
                     string woid = (gvr.FindControl("WorkOrderIdHF") as HiddenField).Value;
+                    LANVOVEX.Bll.clsWorkOrder wo = new LANVOVEX.Bll.clsWorkOrder(int.Parse(woid));
+                    if (!wo.IsExist || (SessParam.IsClient ? wo.Data.CustomerId : wo.Data.ContractorId) != SessParam.OrganizationId) continue;
 
                     if (doPlannedDate)
                     {
