@@ -28,9 +28,10 @@ namespace LANVOVEX.IXVALIN.Clients
         private void LinqDataSource1_Selecting(object sender, LinqDataSourceSelectEventArgs e)
         {
 
-            if (Request.QueryString["Edit"] == null) return;
+            if (Request.QueryString["Edit"] == null) { e.Result = new LANVOVEX.Dal.TableWorkOrder[0]; return; }
             int id = int.Parse(Request.QueryString["Edit"]);
             var work_Order = new clsWorkOrder(id, true);
+            if (work_Order.IsExist && work_Order.Data.CustomerId != Utils._orgId && work_Order.Data.ContractorId != Utils._orgId) { e.Result = new LANVOVEX.Dal.TableWorkOrder[0]; return; }
           
             e.Result = work_Order.Data;
         }

@@ -24,9 +24,10 @@ namespace LANVOVEX.IXVALIN.Clients
 
         private void LinqDataSource1_Selecting(object sender, LinqDataSourceSelectEventArgs e)
         {
-            if (Request.QueryString["Edit"] == null) return;
+            if (Request.QueryString["Edit"] == null) { e.Result = new TableWorkOrder[0]; return; }
             int workOrderId = int.Parse(Request.QueryString["Edit"]);
             clsWorkOrder wO = new clsWorkOrder(workOrderId, true);
+            if (wO.IsExist && wO.Data.CustomerId != Utils._orgId && wO.Data.ContractorId != Utils._orgId) { e.Result = new TableWorkOrder[0]; return; }
             e.Result = wO.Data;
         }
 
