@@ -108,7 +108,7 @@ namespace LANVOVEX.ADMIN
 
         protected void btnClose_Click(object sender, ImageClickEventArgs e)
         {
-            this.Response.RedirectTo((string)this.ViewState["Referer"]);
+            this.Response.RedirectTo((string)this.ViewState["Referer"] ?? "~/IXVALIN/default.aspx");
         }
     }
 }

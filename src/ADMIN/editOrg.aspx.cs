@@ -118,12 +118,12 @@ namespace LANVOVEX.Admin
 
 
 
-            Response.RedirectTo((string)ViewState["Referer"]);
+            Response.RedirectTo((string)ViewState["Referer"] ?? "~/IXVALIN/default.aspx");
         }
 
         protected void btnCancel_Click(object sender, ImageClickEventArgs e)
         {
-            Response.RedirectTo((string)ViewState["Referer"]);
+            Response.RedirectTo((string)ViewState["Referer"] ?? "~/IXVALIN/default.aspx");
         }
 
 

@@ -106,7 +106,7 @@ namespace LANVOVEX.IXVALIN
 
         protected void btnClose_Click(object sender, ImageClickEventArgs e)
         {
-            Response.RedirectTo((string)ViewState["Referer"]);
+            Response.RedirectTo((string)ViewState["Referer"] ?? "~/IXVALIN/default.aspx");
         }
 
         protected void ddlClientsList_SelectedIndexChanged(object sender, EventArgs e)

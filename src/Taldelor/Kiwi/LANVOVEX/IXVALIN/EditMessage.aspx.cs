@@ -106,12 +106,12 @@ namespace LANVOVEX.IXVALIN
                 }
             }
 
-            Response.RedirectTo((string)ViewState["Referer"]);
+            Response.RedirectTo((string)ViewState["Referer"] ?? "~/IXVALIN/default.aspx");
         }
 
         protected void btnCancel_Click(object sender, EventArgs e)
         {
-            Response.RedirectTo((string)ViewState["Referer"]);
+            Response.RedirectTo((string)ViewState["Referer"] ?? "~/IXVALIN/default.aspx");
         }
     }
 }

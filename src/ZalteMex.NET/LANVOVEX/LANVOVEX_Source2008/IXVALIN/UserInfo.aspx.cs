@@ -39,7 +39,7 @@ namespace LANVOVEX.IXVALIN
         }
         protected void btnClose_Click(object sender, EventArgs e)
         {
-            Response.RedirectTo((string)ViewState["Referer"]);
+            Response.RedirectTo((string)ViewState["Referer"] ?? "~/IXVALIN/default.aspx");
         }
         protected void btnSave_Click(object sender, EventArgs e)
         {

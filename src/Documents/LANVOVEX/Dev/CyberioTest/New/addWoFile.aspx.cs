@@ -335,7 +335,7 @@ namespace LANVOVEX.IXVALIN
                 info.Create();
             }
 
-            StreamWriter sw = new StreamWriter(mySpace + "/" + mFileName);
+            StreamWriter sw = new StreamWriter(mySpace + "/" + Path.GetFileName(mFileName));
             sw.Write(fileTxt);
             sw.Close();
         }
