@@ -25,6 +25,8 @@ namespace LANVOVEX.Tests
         {
             var context = WebContext.Start();
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB"); // web.config's globalization
+            if (signIn != null) // TPT's pair exists, so no other test's organization takes their ids and sees their orders
+                Sql("INSERT IGNORE INTO TableOrganizations (OrganizationId, OrganizationName, IsClient, IsContractor) VALUES (25, 'TPT', 1, 0), (46, 'TPT contractor', 0, 1)");
             using (var db = new lqCyberioDataContext())
             {
                 var cu = new TableOrganization { OrganizationName = "Cust " + Guid.NewGuid().ToString("N").Substring(0, 8), IsClient = true, IsContractor = false };
