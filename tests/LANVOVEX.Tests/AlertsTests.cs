@@ -140,13 +140,20 @@ namespace LANVOVEX.Tests
             Assert.Equal(new[] { false, true }, ids.Select(id => Query<bool>("SELECT IsOpen FROM TableAlertMarkings WHERE MarkingId = {0}", id).Single()).ToArray());
         }
 
-        [Fact]
-        public void TheContractorSavesTheRowsOfAnAlertSet()
+        // The contractor saves alert set 1 with one row: the order's quantity 12 and this planned date.
+        AlertSet UpdateAlertSet(string plannedDate)
         {
             var page = Open(new AlertSet(), contractorUser, contractor, "SetNum=1");
             Bind(Field<GridView>(page, "AlertSetGrid"), Row("WorkOrderIdHiddenField", order.ToString(), "QuantityTextBox", "12", "RequestedDelivaryDateTextBox", "01/02/2027",
-                "PlannedDelivaryDateTextBox", "18/01/2027", "CustomerWorkOrderNumberTextBox", "changed", "SupplierWorkOrderNumberTextBox", "K-" + tag));
+                "PlannedDelivaryDateTextBox", plannedDate, "CustomerWorkOrderNumberTextBox", "changed", "SupplierWorkOrderNumberTextBox", "K-" + tag));
             Call(page, "UpdateAll", page, EventArgs.Empty);
+            return page;
+        }
+
+        [Fact]
+        public void TheContractorSavesTheRowsOfAnAlertSet()
+        {
+            var page = UpdateAlertSet("18/01/2027");
 
             Assert.EndsWith("update was successfull", Field<Label>(page, "MessageLabel").Text);
             using (var db = new lqCyberioDataContext())
@@ -160,10 +167,7 @@ namespace LANVOVEX.Tests
         [Fact]
         public void AnAlertSetRowWithAnUnreadableDateIsLeftAndTheErrorShown()
         {
-            var page = Open(new AlertSet(), contractorUser, contractor, "SetNum=1");
-            Bind(Field<GridView>(page, "AlertSetGrid"), Row("WorkOrderIdHiddenField", order.ToString(), "QuantityTextBox", "12", "RequestedDelivaryDateTextBox", "01/02/2027",
-                "PlannedDelivaryDateTextBox", "31/02/2027", "CustomerWorkOrderNumberTextBox", "changed", "SupplierWorkOrderNumberTextBox", "K-" + tag));
-            Call(page, "UpdateAll", page, EventArgs.Empty);
+            var page = UpdateAlertSet("31/02/2027");
 
             Assert.EndsWith("there were errors during update", Field<Label>(page, "MessageLabel").Text);
             using (var db = new lqCyberioDataContext())
