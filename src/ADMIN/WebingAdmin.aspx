@@ -1,4 +1,4 @@
-<%@ Page Title="Organizations" Language="C#" MasterPageFile="~/ADMIN/AdminMaster.master" AutoEventWireup="true" Inherits="LANVOVEX.Admin.WebForm1" %>
+<%@ Page Title="Organizations" Language="C#" MasterPageFile="~/ADMIN/AdminMaster.master" AutoEventWireup="true" Inherits="LANVOVEX.Admin.WebingAdmin" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="mainContent" runat="server">
     <asp:Label ID="lblErrMsg" runat="server" ForeColor="Red" Text="<%$ Dict: WebingAdmin.lblErrMsg %>" />
     <asp:Label ID="lblSuccessMsg" runat="server" Text="<%$ Dict: WebingAdmin.lblSuccessMsg %>" />

@@ -14,7 +14,7 @@ using System.Data.Linq.SqlClient;
 
 namespace LANVOVEX.Admin
 {
-    public partial class WebForm1 : LANVOVEX.Bll.BasePage
+    public partial class WebingAdmin : LANVOVEX.Bll.BasePage
     {
       
         protected int pageNum

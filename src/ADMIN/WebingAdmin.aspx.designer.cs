@@ -1,6 +1,6 @@
 namespace LANVOVEX.Admin
 {
-    public partial class WebForm1
+    public partial class WebingAdmin
     {
         protected global::System.Web.UI.WebControls.Label lblErrMsg;
         protected global::System.Web.UI.WebControls.Label lblSuccessMsg;

@@ -163,7 +163,7 @@ namespace LANVOVEX.Tests
             Assert.Equal(25, saved.DefaultLinesinGrid);
         }
 
-        class OrganizationsPage : LANVOVEX.Admin.WebForm1
+        class OrganizationsPage : LANVOVEX.Admin.WebingAdmin
         {
             public OrganizationsPage()
             {
