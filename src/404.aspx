@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="404.aspx.cs" Inherits="LANVOVEX._404._04" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="404.aspx.cs" Inherits="LANVOVEX._404._404" %>
 <!DOCTYPE html>
 <html>
 <head><title>LANVOVEX - 404</title><link type="text/css" rel="stylesheet" href="/Style/Ixvalin_Stylesheet_v9.css" /></head>

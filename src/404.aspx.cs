@@ -15,7 +15,7 @@ using LANVOVEX.Reports;
 
 namespace LANVOVEX._404
 {
-	public partial class _04 : System.Web.UI.Page
+	public partial class _404 : System.Web.UI.Page
 	{
         
 

@@ -1,6 +1,6 @@
 namespace LANVOVEX._404
 {
-	public partial class _04
+	public partial class _404
 	{
 		protected global::System.Web.UI.WebControls.Literal UUpsTitle;
 
