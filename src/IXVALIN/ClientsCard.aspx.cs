@@ -97,9 +97,9 @@ namespace LANVOVEX.IXVALIN
                         lblSuccessfullSaving.Visible = true;
                         lblRelationExistsErr.Visible =false;
                 }
-                string mailher = "LANVOVEX automatic system massage";
-                string mailger = string.Format("Hello  <br />This is automatic system massage <br />\r\n          Your organization's connection with {0} was established or updated. <br /> \r\n          Best Regards, <br />\r\n          LANVOVEX team" , contractor.Data.OrganizationName );
-                Utils.lanvovexSendMail(mailher, contractor.Data.ContactPersonEmail + "," + client.Data.ContactPersonEmail + "," + Utils.AdminMail, "", "", mailger, true, Utils.MailTemplate.AddContractor);
+                string subject = "LANVOVEX automatic system massage";
+                string body = string.Format("Hello  <br />This is automatic system massage <br />\r\n          Your organization's connection with {0} was established or updated. <br /> \r\n          Best Regards, <br />\r\n          LANVOVEX team" , contractor.Data.OrganizationName );
+                Utils.lanvovexSendMail(subject, contractor.Data.ContactPersonEmail + "," + client.Data.ContactPersonEmail + "," + Utils.AdminMail, "", "", body, true, Utils.MailTemplate.AddContractor);
             }
         }
         #endregion
