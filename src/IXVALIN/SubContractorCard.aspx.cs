@@ -25,19 +25,19 @@ namespace LANVOVEX.IXVALIN
             {
                 ViewState["Referer"] = Request.ServerVariables["HTTP_REFERER"];
                 
-                int selectedSupplierId = SessParam.OrganizationId;
+                int customerId = SessParam.OrganizationId;
 
                 lblRelationExistsErr.Visible = false;
                 lblSuccessfullSaving.Visible = false;
                 int contractorId;
-                if (selectedSupplierId > 0 && LANVOVEX.g.ParseQueryString(Request.QueryString, "ContractorId", out contractorId))
+                if (customerId > 0 && LANVOVEX.g.ParseQueryString(Request.QueryString, "ContractorId", out contractorId))
                 {
                     if (contractorId != -1)
                     {
 
                         subContractorRow.Visible = false;
                         clsOrganization nominatedSupplier = new clsOrganization(contractorId);
-                        clsOrganizationRelation orgRelation = new clsOrganizationRelation(selectedSupplierId, contractorId);
+                        clsOrganizationRelation orgRelation = new clsOrganizationRelation(customerId, contractorId);
                         lblContactPersonName.Text = nominatedSupplier.Data.ContactPerson;
                         lblContactPersonEmail.Text = nominatedSupplier.Data.ContactPersonEmail;
                         lblContactPersonPhone.Text = nominatedSupplier.Data.ContactPersonPhone;
@@ -59,23 +59,23 @@ namespace LANVOVEX.IXVALIN
         /// <param name="e">The <see cref="System.Web.UI.ImageClickEventArgs"/> instance containing the event data.</param>
         protected void btnSave_Click(object sender, ImageClickEventArgs e)
         {
-            int selectedSupplierId = SessParam.OrganizationId;
+            int customerId = SessParam.OrganizationId;
 
             clsOrganization customr, contr;
 
-            if (selectedSupplierId > 0 && LANVOVEX.g.ParseQueryString(Request.QueryString, "ContractorId", out int contractorId))
+            if (customerId > 0 && LANVOVEX.g.ParseQueryString(Request.QueryString, "ContractorId", out int contractorId))
             {
                 if (contractorId != -1)
                 {
                    
-                    clsOrganizationRelation orgRelation = new clsOrganizationRelation(selectedSupplierId, contractorId);
+                    clsOrganizationRelation orgRelation = new clsOrganizationRelation(customerId, contractorId);
                     orgRelation.Data.ContarctorCode = txtContractorCode.Text;
                     orgRelation.Data.DefaultCost = LANVOVEX.g.ParseDecimal(txtDefaultCost.Text);
                     orgRelation.Data.DefaultTimeDurationDays = LANVOVEX.g.ParseDecimal(txtDefaultPeriodDays.Text);
                     orgRelation.Data.DefaultDeviationParameter = LANVOVEX.g.ParseInt(txtDeviationParam.Text);
                     orgRelation.Save();
 
-                    customr = new clsOrganization(selectedSupplierId);
+                    customr = new clsOrganization(customerId);
                     contr = new clsOrganization(contractorId);
 
                     lblSuccessfullSaving.Visible = true;
@@ -86,7 +86,7 @@ namespace LANVOVEX.IXVALIN
                 {
  
                     clsOrganizationRelation orgRelation = new clsOrganizationRelation();
-                    orgRelation.Data.CustomerId = selectedSupplierId;
+                    orgRelation.Data.CustomerId = customerId;
                     orgRelation.Data.ContractorId = 
                         int.Parse(this.ddlSubContractorsList.SelectedValue );
                     orgRelation.Data.ContarctorCode = txtContractorCode.Text;
