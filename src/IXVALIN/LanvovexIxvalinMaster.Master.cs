@@ -140,10 +140,10 @@ namespace LANVOVEX.IXVALIN
         protected void LinkButton1_Click(object sender, EventArgs e)
         {
             lqCyberioDataContext dataContext = new lqCyberioDataContext();
-            Table<TableUser> uerTable = dataContext.TableUsers;
+            Table<TableUser> userTable = dataContext.TableUsers;
 
             TableUser user =
-                uerTable.Where(p => p.UserId.ToString() == this.Session["UserId"].ToString()).FirstOrDefault<TableUser>();
+                userTable.Where(p => p.UserId.ToString() == this.Session["UserId"].ToString()).FirstOrDefault<TableUser>();
             Utils.lanvovexSendMail("User " + user.FullName + " wishes to make contact - he is on phone num:" + user.Phone, 
                 Utils.AppSettings("Email"), "", "", "", false, null );
         }
