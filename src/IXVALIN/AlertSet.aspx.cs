@@ -34,7 +34,7 @@ namespace LANVOVEX.IXVALIN
         protected void UpdateAll(Object Sender, EventArgs e)
         {
             bool IsUpdteSuccesfuly=true;
-            string WordOrderId;
+            string WorkOrderId;
             string Quantity;
             string RelevantDate;
             string Orderid;
@@ -42,8 +42,8 @@ namespace LANVOVEX.IXVALIN
 
             foreach (GridViewRow r in AlertSetGrid.Rows)
             {
-                WordOrderId = ((HiddenField)r.FindControl("WorkOrderIdHiddenField")).Value;
-                LANVOVEX.Bll.clsWorkOrder wo = new LANVOVEX.Bll.clsWorkOrder(int.Parse(WordOrderId));
+                WorkOrderId = ((HiddenField)r.FindControl("WorkOrderIdHiddenField")).Value;
+                LANVOVEX.Bll.clsWorkOrder wo = new LANVOVEX.Bll.clsWorkOrder(int.Parse(WorkOrderId));
                 if (!wo.IsExist || (SessParam.IsClient ? wo.Data.CustomerId : wo.Data.ContractorId) != SessParam.OrganizationId) { IsUpdteSuccesfuly = false; continue; }
                 Quantity = ((TextBox)r.FindControl("QuantityTextBox")).Text.Trim();
                 RelevantDate = SessParam.IsClient ? ((TextBox)r.FindControl("RequestedDelivaryDateTextBox")).Text : ((TextBox)r.FindControl("PlannedDelivaryDateTextBox")).Text;
@@ -62,7 +62,7 @@ namespace LANVOVEX.IXVALIN
                     SqlCommand cmd = new SqlCommand("UpdateWorkOrder", conn);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add("WorkOrderId", SqlDbType.Int);
-                    cmd.Parameters["WorkOrderId"].Value = WordOrderId;
+                    cmd.Parameters["WorkOrderId"].Value = WorkOrderId;
 
                     cmd.Parameters.Add("Quantity", SqlDbType.Decimal);
                     cmd.Parameters["Quantity"].Value = Quantity;
