@@ -23,8 +23,8 @@ namespace LANVOVEX.ADMIN
             LANVOVEX.Bll.clsUser u = new LANVOVEX.Bll.clsUser();
             if (u.DeleteUser(int.Parse(((ImageButton)sender).CommandArgument)) == false)
             {
-                string jsAlertFn = "Cannot Delete Your Own Entry !!!";
-                Response.Write("<script language='javascript'>alert('" + jsAlertFn + "');</script>");
+                string alertText = "Cannot Delete Your Own Entry !!!";
+                Response.Write("<script language='javascript'>alert('" + alertText + "');</script>");
             }
             else
                 GridView1.DataBind();
