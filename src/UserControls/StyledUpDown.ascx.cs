@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using AjaxControlToolkit;
 using System.Web.UI.WebControls.WebParts;
-using AjaxControlToolkit;
 
 namespace LANVOVEX.UserControls
 {
