@@ -35,7 +35,6 @@ namespace LANVOVEX.Admin
             {
                 GridView1.DataSource = LANVOVEX.Bll.clsOrganization.GetOrgByNameAndClassification(0, ""); // org class 0 is all
                 GridView1.DataBind();
-                LANVOVEX.Bll.clsOrganization  item = new  LANVOVEX.Bll.clsOrganization();
                                                                         
                 lblSuccessMsg.Visible = false;
                 lblErrMsg.Visible = false;
