@@ -9,7 +9,7 @@ namespace LANVOVEX.admin
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!(SessParam.RoleId == 60))
+            if (!(SessParam.RoleId == (int)Bll.clsUser.enumRoleId.Role60_Admin))
                 Response.Redirect("~/Default.aspx");
         
         }
