@@ -22,20 +22,20 @@ namespace LANVOVEX.IXVALIN
             {
                 ViewState["Referer"] = Request.ServerVariables["HTTP_REFERER"];
                 // bind check-boxes to contractors
-                int orgnizationId = int.Parse(Session["OrganizationId"].ToString());
+                int organizationId = int.Parse(Session["OrganizationId"].ToString());
                 int msgId;
                 if (int.TryParse(Request.QueryString["MsgId"], out msgId))
                 {
                     if (msgId != -1)
                     {
                         wrapmsg = new clsMessage(msgId);
-                        if (wrapmsg.Data.OrganizationId != orgnizationId)
+                        if (wrapmsg.Data.OrganizationId != organizationId)
                             throw new HttpException(404, "The message was not found");
                         txtMsgTitle.Text = wrapmsg.Data.MsgTitle;
                         txtMsgText.Text = wrapmsg.Data.MsgText;
                         ckDisplay.Checked = (bool)wrapmsg.Data.DisplayMsg;
                         calExpirationDate.Text = ((DateTime)wrapmsg.Data.ExpirationDate).ToShortDateString();
-                        CheckBoxListContractors.DataSource = clsMessageRelationsContacts.GetOrgMessageList(orgnizationId,msgId);
+                        CheckBoxListContractors.DataSource = clsMessageRelationsContacts.GetOrgMessageList(organizationId,msgId);
                         CheckBoxListContractors.DataBind();
                         if (CheckBoxListContractors.Items.Count > 0)
                         {
@@ -47,7 +47,7 @@ namespace LANVOVEX.IXVALIN
                         }
                         // check selected checkboxes                       
                         int i = 0;
-                        foreach (clsMessageRelationsContacts org in clsMessageRelationsContacts.GetOrgMessageList(orgnizationId, msgId))
+                        foreach (clsMessageRelationsContacts org in clsMessageRelationsContacts.GetOrgMessageList(organizationId, msgId))
                         {
                             if (org.GetDisplay)
                             {
@@ -60,7 +60,7 @@ namespace LANVOVEX.IXVALIN
                     {
                         //add Mode
                         wrapmsg = new clsMessage();
-                        CheckBoxListContractors.DataSource = clsOrganizationRelation.GetOrgContractorAndClients(orgnizationId);
+                        CheckBoxListContractors.DataSource = clsOrganizationRelation.GetOrgContractorAndClients(organizationId);
                         CheckBoxListContractors.DataBind();
                         calExpirationDate.Text = DateTime.Today.AddMonths(1).ToShortDateString();
                     }
