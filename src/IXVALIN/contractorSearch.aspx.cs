@@ -35,7 +35,7 @@ namespace LANVOVEX.IXVALIN
 
 				ddlClassification.Items.Add(listItem);
 
-				// our ListBlock should append its own items to this item
+				// our DropDownList should append its own items to this item
 				ddlClassification.AppendDataBoundItems = true;
 			}
 		}
