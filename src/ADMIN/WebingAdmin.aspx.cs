@@ -14,7 +14,7 @@ using System.Data.Linq.SqlClient;
 
 namespace LANVOVEX.Admin
 {
-    public partial class WebForm1 : LANVOVEX.Bll.BasePage
+    public partial class WebingAdmin : LANVOVEX.Bll.BasePage
     {
       
         protected int pageNum
@@ -35,7 +35,6 @@ namespace LANVOVEX.Admin
             {
                 GridView1.DataSource = LANVOVEX.Bll.clsOrganization.GetOrgByNameAndClassification(0, ""); // org class 0 is all
                 GridView1.DataBind();
-                LANVOVEX.Bll.clsOrganization  item = new  LANVOVEX.Bll.clsOrganization();
                                                                         
                 lblSuccessMsg.Visible = false;
                 lblErrMsg.Visible = false;
