@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="LANVOVEX.IXVALIN.TPTRawDataView1" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="LANVOVEX.IXVALIN.TPTRawDataView" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>TPT raw data</title></head>

@@ -10,7 +10,7 @@ using LANVOVEX.Dal;
 
 namespace LANVOVEX.IXVALIN
 {
-    public partial class TPTRawDataView1 : System.Web.UI.Page
+    public partial class TPTRawDataView : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -1,6 +1,6 @@
 namespace LANVOVEX.IXVALIN
 {
-    public partial class TPTRawDataView1
+    public partial class TPTRawDataView
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
         protected global::System.Web.UI.ScriptManager ScriptManager1;

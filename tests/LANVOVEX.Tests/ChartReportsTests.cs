@@ -457,7 +457,7 @@ namespace LANVOVEX.Tests
             Assert.DoesNotContain("Approved", Column(page.G[1], 0));
         }
 
-        class Raw : LANVOVEX.IXVALIN.TPTRawDataView1
+        class Raw : LANVOVEX.IXVALIN.TPTRawDataView
         {
             public GridView G { get { return RawDataGridview; } }
             public Raw(int workOrderId, string newStage)
