@@ -6,7 +6,7 @@ using DevExpress.Web.ASPxGridView.Export;
 
 namespace LANVOVEX.Reports.DataReports
 {
-    public partial class DeliveryDispatch1 : System.Web.UI.Page
+    public partial class DeliveryDispatch : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -1,6 +1,6 @@
 namespace LANVOVEX.Reports.DataReports
 {
-    public partial class DeliveryDispatch1
+    public partial class DeliveryDispatch
     {
         protected global::System.Web.UI.WebControls.Literal TitleLiteral;
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
