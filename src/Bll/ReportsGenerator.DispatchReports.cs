@@ -1,4 +1,4 @@
-// The ReportsGenerator methods the report pages call and no part of the first commit holds.
+// The dispatch and late-order reports of ReportsGenerator.
 using System;
 using System.Collections.Generic;
 using System.Linq;

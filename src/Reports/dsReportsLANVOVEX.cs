@@ -1,4 +1,4 @@
-// The typed DataSet dsReportsLANVOVEX (its .xsd is not in the first commit): the tables reportsViewer fills and shows, and
+// The typed DataSet dsReportsLANVOVEX: the tables reportsViewer fills and shows, and
 // their table adapters with the SQL of each Fill method. The columns of each table are those its query selects.
 using System.Data;
 using System.Data.SqlClient;

@@ -1,4 +1,4 @@
-// The tables of dsAdvancedRpt that reportsViewer fills through table adapters (its .xsd is not in the first commit), and
+// The tables of dsAdvancedRpt that reportsViewer fills through table adapters, and
 // those adapters with their SQL; the caller's WHERE text is put into each query. The columns are those the query selects.
 using System.Data;
 

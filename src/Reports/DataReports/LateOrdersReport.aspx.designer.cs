@@ -1,4 +1,4 @@
-// Fields of the controls LateOrdersReport's code uses (the first commit has no designer file for it).
+// Fields of the controls LateOrdersReport's code uses.
 namespace LANVOVEX.Reports.DataReports
 {
     public partial class LateOrdersReport
