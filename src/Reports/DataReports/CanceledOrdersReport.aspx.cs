@@ -52,29 +52,27 @@ namespace LANVOVEX.Reports.DataReports
             List<TableOrganization> contractors = clsOrganization.GetContractorsByClientId(organizationId);
             List<OrgData> contractorsData = new List<OrgData>();
             List<OrgData> customersData = new List<OrgData>();
-            foreach (var c in customers)
+            foreach (TableOrganization customer in customers)
             {
-                TableOrganization tempCustomer = c;
                 OrgData orgData = new OrgData();
-                orgData.OrganizationName = tempCustomer.OrganizationName;
+                orgData.OrganizationName = customer.OrganizationName;
                 orgData.CancelledPercent =
-                    (Math.Round(ReportsGenerator.CanceledWorkOrdersPercent(tempCustomer.OrganizationId, organizationId) * 100, 1)).ToString() +
+                    (Math.Round(ReportsGenerator.CanceledWorkOrdersPercent(customer.OrganizationId, organizationId) * 100, 1)).ToString() +
                     "%";
                 orgData.CanceledByQuantityPercent =
-                    (Math.Round(ReportsGenerator.CanceledWorkOrdersPercentByQuantity(tempCustomer.OrganizationId, organizationId) * 100, 1)).ToString() +
+                    (Math.Round(ReportsGenerator.CanceledWorkOrdersPercentByQuantity(customer.OrganizationId, organizationId) * 100, 1)).ToString() +
                     "%";
                 customersData.Add(orgData);
             }
-            foreach (var c in contractors)
+            foreach (TableOrganization contractor in contractors)
             {
-                TableOrganization tempContractor = c;
                 OrgData orgData = new OrgData();
-                orgData.OrganizationName = tempContractor.OrganizationName;
+                orgData.OrganizationName = contractor.OrganizationName;
                 orgData.CancelledPercent =
-                    (Math.Round(ReportsGenerator.CanceledWorkOrdersPercent(organizationId, tempContractor.OrganizationId) * 100, 1)).ToString() +
+                    (Math.Round(ReportsGenerator.CanceledWorkOrdersPercent(organizationId, contractor.OrganizationId) * 100, 1)).ToString() +
                     "%";
                 orgData.CanceledByQuantityPercent =
-                    (Math.Round(ReportsGenerator.CanceledWorkOrdersPercentByQuantity(organizationId, tempContractor.OrganizationId) * 100, 1)).ToString() +
+                    (Math.Round(ReportsGenerator.CanceledWorkOrdersPercentByQuantity(organizationId, contractor.OrganizationId) * 100, 1)).ToString() +
                     "%";
                 contractorsData.Add(orgData);
             }
