@@ -53,10 +53,10 @@ namespace LANVOVEX.Reports.DataReports
                 toDate = tmp;
             }
 
-            List<logTbl> rt = LANVOVEX.Bll.ReportsGenerator.SystemErrorsReport(fromDate, toDate);
+            List<logTbl> errors = LANVOVEX.Bll.ReportsGenerator.SystemErrorsReport(fromDate, toDate);
 
             ReportPanel.Visible = true;
-            ErrorsGridview.DataSource = rt;
+            ErrorsGridview.DataSource = errors;
             ErrorsGridview.DataBind();
 
         }
