@@ -123,20 +123,20 @@ namespace LANVOVEX.Reports.DataReports
             if ((e.Item.ItemType == ListItemType.Item) || (e.Item.ItemType == ListItemType.AlternatingItem))
             {
                 string OrganizationId = ((HiddenField)e.Item.FindControl("OrganizationIdHiddenField")).Value;
-                string ContractorId;
                 string CustomerId;
+                string ContractorId;
                 if (UserRoleHiddenField.Value == "Client")
                 {
-                    ContractorId = Session["OrganizationId"].ToString();
-                    CustomerId = OrganizationId;
+                    CustomerId = Session["OrganizationId"].ToString();
+                    ContractorId = OrganizationId;
                 }
                 else
                 {
-                    ContractorId = OrganizationId;
-                    CustomerId = Session["OrganizationId"].ToString();
+                    CustomerId = OrganizationId;
+                    ContractorId = Session["OrganizationId"].ToString();
                 }
                 GridView ActualReportGridview = ((GridView)e.Item.FindControl("ActualReportGridview"));
-                ActualReportGridview.DataSource = LANVOVEX.Bll.ReportsGenerator.LateOrdersReport(ContractorId, CustomerId, ddlLateOrderColumnDate.SelectedValue, OpenOrdersCheckBox.Checked, ClosedCheckbox.Checked);
+                ActualReportGridview.DataSource = LANVOVEX.Bll.ReportsGenerator.LateOrdersReport(CustomerId, ContractorId, ddlLateOrderColumnDate.SelectedValue, OpenOrdersCheckBox.Checked, ClosedCheckbox.Checked);
                 ActualReportGridview.DataBind();
             }
         }

@@ -89,23 +89,23 @@ namespace LANVOVEX.Reports.DataReports
             if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
             {
                 string orgId = (e.Item.FindControl("OrganizationIdHiddenField") as HiddenField).Value;
-                string contractorIdstring;
-                 string clientIdstring;
+                string clientIdstring;
+                 string contractorIdstring;
                 if (SessParam.IsClient)
                 {
-                    contractorIdstring = Session["OrganizationId"].ToString();
-                    clientIdstring = orgId;
+                    clientIdstring = Session["OrganizationId"].ToString();
+                    contractorIdstring = orgId;
                 }
                 else
                 {
-                    contractorIdstring = orgId;
-                    clientIdstring = Session["OrganizationId"].ToString();
+                    clientIdstring = orgId;
+                    contractorIdstring = Session["OrganizationId"].ToString();
                 }
                 DateTime fromDate = DateTime.Parse(txtFromDate.Text.Trim());
                 DateTime toDate = DateTime.Parse(txtToDate.Text.Trim());
                 GridView grid = (e.Item.FindControl("ActualReportGridview") as GridView);
-                grid.DataSource = Bll.ReportsGenerator.WorkordersByDate(contractorIdstring,
-                    clientIdstring, fromDate, toDate , ddlLateOrderColumnDate.SelectedValue); 
+                grid.DataSource = Bll.ReportsGenerator.WorkordersByDate(clientIdstring,
+                    contractorIdstring, fromDate, toDate , ddlLateOrderColumnDate.SelectedValue); 
                 grid.DataBind();
             }
         }
