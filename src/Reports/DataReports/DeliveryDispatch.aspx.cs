@@ -58,7 +58,7 @@ namespace LANVOVEX.Reports.DataReports
         {
             Int32 intInterval = Int32.Parse(Interval);
             Int32 intDivisionDate = Int32.Parse(DivisionDate);
-            double dblproxy = double.Parse(Interval);
+            double dblInterval = double.Parse(Interval);
             for (int ColumnNum = 1; ColumnNum <= 21; ColumnNum++)
             {
                 ReportGrid.Columns[ColumnNum].Visible = ColumnVisible(ColumnNum, intInterval);
@@ -84,19 +84,19 @@ namespace LANVOVEX.Reports.DataReports
             {
                 case "DeliveryDispatch":
                     ReportGrid.DataSource =
-                        Bll.ReportsGenerator.DeliveryDispatchReport(SessParam.OrganizationId, SessParam.IsClient, intDivisionDate, dblproxy, ProductName);
+                        Bll.ReportsGenerator.DeliveryDispatchReport(SessParam.OrganizationId, SessParam.IsClient, intDivisionDate, dblInterval, ProductName);
                     break;
                 case "OpenMaterial":
                     ReportGrid.DataSource =
-                        Bll.ReportsGenerator.OpenMaterialReport(SessParam.OrganizationId, SessParam.IsClient, intDivisionDate, dblproxy, ProductName);
+                        Bll.ReportsGenerator.OpenMaterialReport(SessParam.OrganizationId, SessParam.IsClient, intDivisionDate, dblInterval, ProductName);
                     break;
                 case "FutureInventory":
                     ReportGrid.DataSource =
-                        Bll.ReportsGenerator.FutureInventory(SessParam.OrganizationId, SessParam.IsClient, intDivisionDate, dblproxy, ProductName);
+                        Bll.ReportsGenerator.FutureInventory(SessParam.OrganizationId, SessParam.IsClient, intDivisionDate, dblInterval, ProductName);
                     break;
                 default:
                     ReportGrid.DataSource =
-                        Bll.ReportsGenerator.DeliveryDispatchReport(SessParam.OrganizationId, SessParam.IsClient, intDivisionDate, dblproxy, ProductName);
+                        Bll.ReportsGenerator.DeliveryDispatchReport(SessParam.OrganizationId, SessParam.IsClient, intDivisionDate, dblInterval, ProductName);
                     break;
             }
             ReportGrid.DataBind();
