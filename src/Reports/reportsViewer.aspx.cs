@@ -96,7 +96,7 @@ namespace LANVOVEX.Reports
                         CrystalReportViewer1.ReportSource = dtInventoryBalance;
                         break;
                     }
-                case 2:
+                case (int)ReportInfo.ReportTypes.OpenLateWorkOrder:
                     {
                         dsReportsLANVOVEX.TableWorkOrdersDataTable dtOpenLateOrders = new dsReportsLANVOVEX.TableWorkOrdersDataTable();
                         dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter adptOpenLateOrders = new dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter();
@@ -105,7 +105,7 @@ namespace LANVOVEX.Reports
                         CrystalReportViewer1.ReportSource = dtOpenLateOrders;
                         break;
                     }
-                case 3:
+                case (int)ReportInfo.ReportTypes.RelatedOrganization:
                     {
                         dsReportsLANVOVEX.TableOrganizationDataTable dtContractorsForClient = new dsReportsLANVOVEX.TableOrganizationDataTable();
                         dsReportsLANVOVEXTableAdapters.TableOrganizationTableAdapter adptContractorsForClient = new dsReportsLANVOVEXTableAdapters.TableOrganizationTableAdapter();
@@ -113,7 +113,7 @@ namespace LANVOVEX.Reports
                         CrystalReportViewer1.ReportSource = dtContractorsForClient;
                         break;
                     }
-                case 4:
+                case (int)ReportInfo.ReportTypes.InventorySummary:
                     {
                         dsReportsLANVOVEX.TableWorkOrdersDataTable dtContractorsForClient = new dsReportsLANVOVEX.TableWorkOrdersDataTable();
                         dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter adptContractorsForClient = new dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter();
@@ -154,7 +154,7 @@ namespace LANVOVEX.Reports
                         CrystalReportViewer1.ReportSource = dtLogReport;
                         break;
                     }
-                case 6:
+                case (int)ReportInfo.ReportTypes.CanceledOrders:
                     {
                         dsReportsLANVOVEX.TableCanceledWoDataTable dtCanceledWorkOrders = new dsReportsLANVOVEX.TableCanceledWoDataTable();
                         dsReportsLANVOVEXTableAdapters.TableCanceledWoTableAdapter adptCanceledWorkOrders = new dsReportsLANVOVEXTableAdapters.TableCanceledWoTableAdapter();
@@ -190,7 +190,7 @@ namespace LANVOVEX.Reports
                     }
 
                 // Open and late work orders
-                case 2:
+                case (int)ReportInfo.ReportTypes.OpenLateWorkOrder:
                     {
                         dsReportsLANVOVEX.TableWorkOrdersDataTable dtOpenLateOrders = new dsReportsLANVOVEX.TableWorkOrdersDataTable();
                         dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter adptOpenLateOrders = new dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter();
@@ -201,7 +201,7 @@ namespace LANVOVEX.Reports
                     }
 
                 //Contractors for the client
-                case 3:
+                case (int)ReportInfo.ReportTypes.RelatedOrganization:
                     {
                         dsReportsLANVOVEX.TableOrganizationDataTable dtContractorsForClient = new dsReportsLANVOVEX.TableOrganizationDataTable();
                         dsReportsLANVOVEXTableAdapters.TableOrganizationTableAdapter adptContractorsForClient = new dsReportsLANVOVEXTableAdapters.TableOrganizationTableAdapter();
@@ -211,7 +211,7 @@ namespace LANVOVEX.Reports
                     }
 
                 //Quantities
-                case 4:
+                case (int)ReportInfo.ReportTypes.InventorySummary:
                     {
                         dsReportsLANVOVEX.TableWorkOrdersDataTable dtContractorsForClient = new dsReportsLANVOVEX.TableWorkOrdersDataTable();
                         dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter adptContractorsForClient = new dsReportsLANVOVEXTableAdapters.TableWorkOrdersTableAdapter();
@@ -252,7 +252,7 @@ namespace LANVOVEX.Reports
                         break;
                     }
                 //Canceled work orders
-                case 6:
+                case (int)ReportInfo.ReportTypes.CanceledOrders:
                     {
                         dsReportsLANVOVEX.TableCanceledWoDataTable tblCanceledWorkOrders = new dsReportsLANVOVEX.TableCanceledWoDataTable();
                         dsReportsLANVOVEXTableAdapters.TableCanceledWoTableAdapter adptCanceledWorkOrders = new dsReportsLANVOVEXTableAdapters.TableCanceledWoTableAdapter();
