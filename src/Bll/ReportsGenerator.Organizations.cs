@@ -10,7 +10,7 @@ namespace LANVOVEX.Bll
         public static decimal CanceledWorkOrdersPercent(int CustomerId, int ContractorId)
         {
             decimal CanceledWorkOrdersPercentValue = 0.0m;
-            DateTime CancelDate = DateTime.Parse("2099/01/01");
+            DateTime CancelDate = clsWorkOrder.CONST_DateDeleted;
 
             using (lqCyberioDataContext dc = new lqCyberioDataContext())
             {
@@ -41,7 +41,7 @@ namespace LANVOVEX.Bll
        public static decimal CanceledWorkOrdersPercentByQuantity(int CustomerId, int ContractorId)
         {
             decimal CanceledWorkOrdersPercentValue = 0.0m;
-            DateTime CancelDate = DateTime.Parse("2099/01/01");
+            DateTime CancelDate = clsWorkOrder.CONST_DateDeleted;
 
             using (lqCyberioDataContext dc = new lqCyberioDataContext())
             {
