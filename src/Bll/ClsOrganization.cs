@@ -136,22 +136,22 @@ namespace LANVOVEX.Bll
                 if (SelectedOrgId <=0)
                     if (Data.Data.IsClient != true)
                         query = (from wo in db.TableWorkOrders
-                                 where wo.ContractorId == OrgId && (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null) && wo.Quantity > 0
+                                 where wo.ContractorId == OrgId && (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null) && wo.Quantity > 0
                                  select wo);
                     else
                         query = (from wo in db.TableWorkOrders
-                                 where wo.CustomerId == OrgId && (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null) && wo.Quantity > 0
+                                 where wo.CustomerId == OrgId && (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null) && wo.Quantity > 0
                                  select wo);
                 else
                     if (Data.Data.IsClient != true)
                         query = (from wo in db.TableWorkOrders
                                  where (wo.CustomerId == SelectedOrgId) && (wo.ContractorId == OrgId) &&
-                                   (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null) && wo.Quantity > 0
+                                   (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null) && wo.Quantity > 0
                                  select wo);
                     else
                         query = (from wo in db.TableWorkOrders
                                  where (wo.CustomerId == OrgId) && (wo.ContractorId == SelectedOrgId) &&
-                                   (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null) && wo.Quantity > 0
+                                   (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null) && wo.Quantity > 0
                                  select wo);
                 switch (DateColumn)
                 {
@@ -231,21 +231,21 @@ namespace LANVOVEX.Bll
                 IQueryable<TableWorkOrder> list;
                 list = (from wo in db.TableWorkOrders
                         where wo.CustomerId == Params.CustomerId && wo.ContractorId == Params.ContractorId &&
-                            (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null || wo.ActualDelivaryDate >= Params.DateStart)
+                            (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null || wo.ActualDelivaryDate >= Params.DateStart)
                             && wo.Quantity > 0 && wo.SendDate <= Params.DateEnd
                              && wo.originalWoForDist == null
                         select wo);
                 if (Params.ContractorId == 0)
                     list = (from wo in db.TableWorkOrders
                             where wo.CustomerId == Params.CustomerId &&
-                                (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null || wo.ActualDelivaryDate >= Params.DateStart)
+                                (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null || wo.ActualDelivaryDate >= Params.DateStart)
                                 && wo.Quantity > 0 && wo.SendDate <= Params.DateEnd
                                 && wo.originalWoForDist == null
                             select wo);
                 else if (Params.CustomerId == 0)
                     list = (from wo in db.TableWorkOrders
                             where wo.ContractorId == Params.ContractorId &&
-                                (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null || wo.ActualDelivaryDate >= Params.DateStart)
+                                (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null || wo.ActualDelivaryDate >= Params.DateStart)
                                 && wo.Quantity > 0 && wo.SendDate <= Params.DateEnd
                                 && wo.originalWoForDist == null
                             select wo);

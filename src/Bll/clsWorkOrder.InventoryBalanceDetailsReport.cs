@@ -21,7 +21,7 @@ namespace LANVOVEX.Bll
                 var ordersAll = from o  in Context.TableWorkOrders 
                                 where o.CustomerId == OrgId 
                                   && (o.originalWoForDist == null )  
-                                  && (o.ActualDelivaryDate == null || o.ActualDelivaryDate != new DateTime(2099, 1, 1))
+                                  && (o.ActualDelivaryDate == null || o.ActualDelivaryDate != CONST_DateDeleted)
                                   && ((o.SendDate <= DateEnd) && (o.PlannedDelivaryDate >= DateStart) || o.ActualDelivaryDate >= DateStart || o.ActualDelivaryDate == null)
                                 select o;
 
@@ -31,7 +31,7 @@ namespace LANVOVEX.Bll
                 var ordersPer = from o in Context.TableWorkOrders
                                 join o2 in Context.TableWorkOrders on o.WorkOrderId equals o2.originalWoForDist
                                 where o.CustomerId == OrgId 
-                                    && (o.ActualDelivaryDate == null || o.ActualDelivaryDate != new DateTime(2099, 1, 1))
+                                    && (o.ActualDelivaryDate == null || o.ActualDelivaryDate != CONST_DateDeleted)
                                     && ((o.SendDate <= DateEnd) && (o.PlannedDelivaryDate >= DateStart) || o.ActualDelivaryDate >= DateStart || o.ActualDelivaryDate == null)
                                 select o2;
 
@@ -42,7 +42,7 @@ namespace LANVOVEX.Bll
                     {
                         ordersAll = from o in Context.TableWorkOrders
                                         where o.ContractorId == OrgId && (o.originalWoForDist == null) &&
-                                            (o.ActualDelivaryDate == null || o.ActualDelivaryDate != new DateTime(2099, 1, 1)) &&
+                                            (o.ActualDelivaryDate == null || o.ActualDelivaryDate != CONST_DateDeleted) &&
                                             ((o.SendDate <= DateEnd) && (o.PlannedDelivaryDate >= DateStart) || o.ActualDelivaryDate >= DateStart || o.ActualDelivaryDate == null)
                                         select o;
 
@@ -51,7 +51,7 @@ namespace LANVOVEX.Bll
 
                         ordersPer = from o in Context.TableWorkOrders
                                         join o2 in Context.TableWorkOrders on o.WorkOrderId equals o2.originalWoForDist
-                                        where o.ContractorId == OrgId && (o.ActualDelivaryDate == null || o.ActualDelivaryDate != new DateTime(2099, 1, 1)) && ((o.SendDate <= DateEnd) && (o.PlannedDelivaryDate >= DateStart) || o.ActualDelivaryDate >= DateStart || o.ActualDelivaryDate == null)
+                                        where o.ContractorId == OrgId && (o.ActualDelivaryDate == null || o.ActualDelivaryDate != CONST_DateDeleted) && ((o.SendDate <= DateEnd) && (o.PlannedDelivaryDate >= DateStart) || o.ActualDelivaryDate >= DateStart || o.ActualDelivaryDate == null)
                                         select o2;
 
                         if (SelectedOrgId != 0)

@@ -34,7 +34,7 @@ namespace LANVOVEX.Bll
                    from o in dataContext.TableWorkOrders
                    where
                        (o.CustomerId == OrgId) && (o.originalWoForDist == null) &&
-                       ((o.ActualDelivaryDate == null) || (o.ActualDelivaryDate != new DateTime(2099, 1, 1))) && (o.SendDate <= DateEnd) &&
+                       ((o.ActualDelivaryDate == null) || (o.ActualDelivaryDate != CONST_DateDeleted)) && (o.SendDate <= DateEnd) &&
                        ((o.RequestedDelivaryDate >= DateStart) || (o.ActualDelivaryDate == null) || (o.ActualDelivaryDate >= DateStart))
                    select o;
 
@@ -50,7 +50,7 @@ namespace LANVOVEX.Bll
                         join o2 in dataContext.TableWorkOrders on o.WorkOrderId equals o2.originalWoForDist
                         where
                             (o.CustomerId == OrgId) &&
-                            ((o.ActualDelivaryDate == null) || (o.ActualDelivaryDate != new DateTime(2099, 1, 1))) && (o.SendDate <= DateEnd) &&
+                            ((o.ActualDelivaryDate == null) || (o.ActualDelivaryDate != CONST_DateDeleted)) && (o.SendDate <= DateEnd) &&
                             ((o.RequestedDelivaryDate >= DateStart) || (o.ActualDelivaryDate == null) || (o.ActualDelivaryDate >= DateStart))
                         select o2;
 
@@ -66,7 +66,7 @@ namespace LANVOVEX.Bll
                           from o in dataContext.TableWorkOrders
                           where
                               (o.ContractorId == OrgId) && (o.originalWoForDist == null) &&
-                              ((o.ActualDelivaryDate == null) || (o.ActualDelivaryDate != new DateTime(2099, 1, 1))) && (o.SendDate <= DateEnd) &&
+                              ((o.ActualDelivaryDate == null) || (o.ActualDelivaryDate != CONST_DateDeleted)) && (o.SendDate <= DateEnd) &&
                               ((o.RequestedDelivaryDate >= DateStart) || (o.ActualDelivaryDate == null) || (o.ActualDelivaryDate >= DateStart))
                           select o;
 
@@ -82,7 +82,7 @@ namespace LANVOVEX.Bll
                         join o2 in dataContext.TableWorkOrders on o.WorkOrderId equals o2.originalWoForDist
                         where
                             (o.ContractorId == OrgId) && (o.originalWoForDist == null) &&
-                            ((o.ActualDelivaryDate == null) || (o.ActualDelivaryDate != new DateTime(2099, 1, 1))) && (o.SendDate <= DateEnd) &&
+                            ((o.ActualDelivaryDate == null) || (o.ActualDelivaryDate != CONST_DateDeleted)) && (o.SendDate <= DateEnd) &&
                             ((o.RequestedDelivaryDate >= DateStart) || (o.ActualDelivaryDate == null) || (o.ActualDelivaryDate >= DateStart))
                         select o2;
 

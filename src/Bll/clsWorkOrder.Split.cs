@@ -50,7 +50,7 @@ namespace LANVOVEX.Bll
             {
                 row._DataRow.originalActualDeliveryDate = row.Data.ActualDelivaryDate;
                 row._DataRow.disqualifyDate = DateTime.Now;
-                row._DataRow.ActualDelivaryDate = DateTime.Parse("2099-01-01");
+                row._DataRow.ActualDelivaryDate = CONST_DateDeleted;
                 row._DataRow.originalWOForDisqualify = this.Data.WorkOrderId;
             }
 
