@@ -66,7 +66,7 @@ namespace LANVOVEX.Bll
                 totalDaysAdd += 2;
 
             // if start date == holyday, then add 1 more day
-            if (currentDayOfWeek ==6)
+            if (currentDayOfWeek == (int)DayOfWeek.Saturday)
                 totalDaysAdd += 2;
             else
                 if (currentDayOfWeek == (int)DayOfWeek.Sunday)

@@ -435,16 +435,16 @@ namespace LANVOVEX
             int retVal = 0;
             DateTime currDayOfWeek = DateTime.Now;
             int currDay = (int)currDayOfWeek.DayOfWeek;
-            if (currDay == 6) //not working day
+            if (currDay == (int)DayOfWeek.Saturday) //not working day
             {
                 currDayOfWeek = currDayOfWeek.AddDays(-1);
-                currDay = 5;
+                currDay = (int)DayOfWeek.Friday;
             }
 
-            if (currDay == 0) //not working day
+            if (currDay == (int)DayOfWeek.Sunday) //not working day
             {
                 currDayOfWeek = currDayOfWeek.AddDays(-2);
-                currDay = 5;
+                currDay = (int)DayOfWeek.Friday;
             }
 
             while (Days > 5)
@@ -479,16 +479,16 @@ namespace LANVOVEX
             int workdDays = 0;
             DateTime currDayOfWeek = DateTime.Now;
             int currDay = (int)currDayOfWeek.DayOfWeek;
-            if (currDay == 6) //not working day
+            if (currDay == (int)DayOfWeek.Saturday) //not working day
             {
-                currDay = 1;
+                currDay = (int)DayOfWeek.Monday;
                 currDayOfWeek.AddDays(2);
                 days -= 2;
             }
 
-            if (currDay == 0) //not working day
+            if (currDay == (int)DayOfWeek.Sunday) //not working day
             {
-                currDay = 1;
+                currDay = (int)DayOfWeek.Monday;
                 currDayOfWeek.AddDays(1);
                 days -= 1;
             }
