@@ -174,7 +174,7 @@ namespace LANVOVEX.Bll
                     DateTime EndDate;
                     if (w.ActualDelivaryDate == null)
                         EndDate = DateTime.Today;
-                    else if ((Boolean)(w.ActualDelivaryDate > DateTime.Today))
+                    else if (w.ActualDelivaryDate > DateTime.Today)
                         EndDate = DateTime.Today;
                     else
                         EndDate = (DateTime)w.ActualDelivaryDate;

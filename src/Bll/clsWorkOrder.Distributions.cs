@@ -92,9 +92,7 @@ namespace LANVOVEX.Bll
                 if (toAdd.ActualDelivaryDate != null && toAdd.ActualDelivaryDate != CONST_DateDeleted)
                     Qty = (Qty ?? 0) + toAdd.Quantity;
 
-                decimal answer = Qty == null ? originalQuantity : originalQuantity - (decimal)Qty;
-
-                return answer;
+                return Qty == null ? originalQuantity : originalQuantity - (decimal)Qty;
             }
             finally
             {
@@ -104,8 +102,7 @@ namespace LANVOVEX.Bll
 
         public static decimal GetOpenQuantity(LANVOVEX.Dal.TableWorkOrder toAdd)
         {
-            var answer = GetOpenQuantity(toAdd.WorkOrderId);
-            return answer;
+            return GetOpenQuantity(toAdd.WorkOrderId);
         }
 
         public static int add(TableWorkOrder toAdd)

@@ -141,7 +141,7 @@ namespace LANVOVEX.Bll
                             wo.SetRequestedDeliveryDateNull();
                         else
                             wo.RequestedDeliveryDate = o.RequestedDelivaryDate.Value;
-                        wo.Quantity = ((decimal?)0 + (o.originalQuantity == null ? 0 : o.originalQuantity.Value)).Value;
+                        wo.Quantity = o.originalQuantity == null ? 0 : o.originalQuantity.Value;
                         if (o.SendDate == null)
                             wo.SetSendDateNull();
                         else

@@ -111,8 +111,7 @@ namespace LANVOVEX.Bll
         {
             lqCyberioDataContext dc = new lqCyberioDataContext();
             TableWorkOrder res = dc.TableWorkOrders.Where(p => p.WorkOrderId == num).SingleOrDefault();
-            clsWorkOrder toret = new clsWorkOrder(res);
-            return toret;
+            return new clsWorkOrder(res);
         }
         public static decimal GetInventoryBalance(int woId, BalanceType balanceType)
         {

@@ -37,7 +37,7 @@ namespace LANVOVEX.Bll
                         if (SendDate != null)
                             result = ((DateTime)SendDate).AddDays(t);
                         else
-                            result = ((DateTime)DateTime.Now).AddDays(t);
+                            result = DateTime.Now.AddDays(t);
                     }
                 }
             }

@@ -81,8 +81,7 @@ namespace LANVOVEX.Bll
         public static int SplitWorkOrderWithDisqalify(int workOrderID, decimal splitQuantity)
         {
             clsWorkOrder workOrder = new clsWorkOrder(workOrderID);
-            int splittedWOId = workOrder.SplitWorkOrder(splitQuantity, true);
-            return splittedWOId;
+            return workOrder.SplitWorkOrder(splitQuantity, true);
         }
     }
 }

@@ -87,9 +87,7 @@ namespace LANVOVEX
             get
             {
                 var debug = ConfigurationManager.AppSettings["debug"];
-                var debugTrue = SameText( debug.ToString(), "true");
-
-                return debugTrue;
+                return SameText( debug.ToString(), "true");
             }
         }	    
 
@@ -220,8 +218,7 @@ namespace LANVOVEX
         {
             get
             {
-                Bll.clsUser o = new Bll.clsUser(currUserId);
-                return o;
+                return new Bll.clsUser(currUserId);
             }
         }
 
