@@ -57,14 +57,14 @@ namespace LANVOVEX
                 string culture = LANVOVEX.SessParam.Culture;
                 if (LANVOVEX.Utils.SameText(culture, "en") || LANVOVEX.Utils.SameText(culture, "he"))
                 {
-                    LANVOVEX.Dal.lqCyberioDataContext mykbmdb = new LANVOVEX.Dal.lqCyberioDataContext(LANVOVEX.g.AppConnectionString);
-                    LANVOVEX.Dal.Dict dictTerm = mykbmdb.Dicts.Where(t => t.DictTerm == expression).FirstOrDefault();
+                    LANVOVEX.Dal.lqCyberioDataContext dataContext = new LANVOVEX.Dal.lqCyberioDataContext(LANVOVEX.g.AppConnectionString);
+                    LANVOVEX.Dal.Dict dictTerm = dataContext.Dicts.Where(t => t.DictTerm == expression).FirstOrDefault();
                     if (LANVOVEX.Utils.SameText(culture, "en"))
                         dictTerm.en = udpateStr;
                     else
                         if (LANVOVEX.Utils.SameText(culture, "he"))
                             dictTerm.he = udpateStr;
-                    mykbmdb.SubmitChanges();
+                    dataContext.SubmitChanges();
                 }
             }
             catch

@@ -126,7 +126,7 @@ namespace LANVOVEX.Bll
 
         public static LANVOVEX.Reports.AdvancedReports.dsAdvancedRpt.TableQuantityPerMonth2DataTable GetQuantityPerMonthReport(int OrgId, int SelectedOrgId, String DateColumn, DateTime DateStart, DateTime DateEnd)
         {
-            var Data = new clsOrganization(OrgId);
+            var organization = new clsOrganization(OrgId);
 
             List<TableWorkOrder> workOrders = null;
             LANVOVEX.Reports.AdvancedReports.dsAdvancedRpt.TableQuantityPerMonth2DataTable dt;
@@ -134,7 +134,7 @@ namespace LANVOVEX.Bll
             {
                 IQueryable<TableWorkOrder> query;
                 if (SelectedOrgId <=0)
-                    if (Data.Data.IsClient != true)
+                    if (organization.Data.IsClient != true)
                         query = (from wo in db.TableWorkOrders
                                  where wo.ContractorId == OrgId && (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null) && wo.Quantity > 0
                                  select wo);
@@ -143,7 +143,7 @@ namespace LANVOVEX.Bll
                                  where wo.CustomerId == OrgId && (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null) && wo.Quantity > 0
                                  select wo);
                 else
-                    if (Data.Data.IsClient != true)
+                    if (organization.Data.IsClient != true)
                         query = (from wo in db.TableWorkOrders
                                  where (wo.CustomerId == SelectedOrgId) && (wo.ContractorId == OrgId) &&
                                    (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null) && wo.Quantity > 0
@@ -404,17 +404,17 @@ namespace LANVOVEX.Bll
 
             using (lqCyberioDataContext db = new lqCyberioDataContext())
             {
-                Dictionary<int, int> Conrators = new Dictionary<int, int>();
+                Dictionary<int, int> relationCounts = new Dictionary<int, int>();
                 List<TableOrganization> Contractors = db.TableOrganizations.Where((o) => o.Tag.Contains(TagName)).ToList();
                 foreach (TableOrganization Contractor in Contractors)
                 {
-                    if (!Conrators.Keys.Contains(Contractor.OrganizationId))
+                    if (!relationCounts.Keys.Contains(Contractor.OrganizationId))
                     {
                         int Overlap = db.TableOrganizationRelations.Where(S => S.CustomerId == Contractor.OrganizationId || S.ContractorId == Contractor.OrganizationId).Count();
-                        Conrators.Add(Contractor.OrganizationId, Overlap);
+                        relationCounts.Add(Contractor.OrganizationId, Overlap);
                     }
                 }
-                return RateContractors(Conrators);
+                return RateContractors(relationCounts);
             }
 
         }

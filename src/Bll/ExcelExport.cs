@@ -11,17 +11,17 @@ namespace LANVOVEX.Bll
     {
         public static void PrepareCsvFileFromList(string[][] lst,string FileName)
         {
-            string f = ",";
-            string g = "\n";
+            string separator = ",";
+            string newLine = "\n";
             string msg = "";
             for (int r = 0; r < lst.Length; r++)
             {
                 for (int c = 0; c < lst[r].Length ; c++)
                 {
                     msg +=lst[r][c].Trim().Replace(",",".").Replace("\r\n","");
-                    msg += f;
+                    msg += separator;
                 }
-                msg +=g ;
+                msg +=newLine ;
             }
 
             sendFileToClient(msg, FileName);
@@ -29,14 +29,14 @@ namespace LANVOVEX.Bll
 
         public static void PrepareCsvFileFromGridview(GridView grid,string FileName)
         {
-            string f = @",";
-            string g = "\n";
+            string separator = @",";
+            string newLine = "\n";
             string msg;
             msg = "";
             string tmp;
             foreach (TableCell c in grid.HeaderRow.Cells)
-                msg = msg + c.Text.Replace(@"&nbsp;", "") + f;
-            msg += g;
+                msg = msg + c.Text.Replace(@"&nbsp;", "") + separator;
+            msg += newLine;
 
 
             foreach (GridViewRow eachRow in grid.Rows)
@@ -53,9 +53,9 @@ namespace LANVOVEX.Bll
                         }
                         catch { }
                     }
-                    msg = msg + tmp + f;
+                    msg = msg + tmp + separator;
                 }
-                msg += g;
+                msg += newLine;
             }
             sendFileToClient(msg, FileName);
         }

@@ -67,19 +67,19 @@ namespace LANVOVEX.Bll
       try
       {
         List<OrganizationShort> retVal = new List<OrganizationShort>();
-        List<TableWorkOrder> wo1 = dataContext.TableWorkOrders.Where(p =>
+        List<TableWorkOrder> openWorkOrders = dataContext.TableWorkOrders.Where(p =>
           p.CustomerId == clientId &&
           p.ActualDelivaryDate == null).ToList();
 
-        var wo2 = from p in dataContext.TableOrganizationRelations
+        var relatedOrgs = from p in dataContext.TableOrganizationRelations
                   join q in dataContext.TableOrganizations on p.ContractorId equals q.OrganizationId select new { p, q };
-        var orglist = (from rs in wo2 where rs.p.CustomerId == clientId select rs.q).ToList<TableOrganization>();
+        var orglist = (from rs in relatedOrgs where rs.p.CustomerId == clientId select rs.q).ToList<TableOrganization>();
 
         foreach (TableOrganization org in orglist)
         {
           OrganizationShort shortOrg = new OrganizationShort();
           shortOrg.m_tableOrganization = org;
-          foreach (TableWorkOrder wo in wo1)
+          foreach (TableWorkOrder wo in openWorkOrders)
           {
             if (org.OrganizationId == wo.ContractorId)
               OrganizationShort.CalcTotal(shortOrg, wo);
@@ -112,19 +112,19 @@ namespace LANVOVEX.Bll
       try
       {
         List<OrganizationShort> retVal = new List<OrganizationShort>();
-        List<TableWorkOrder> wo1 = dataContext.TableWorkOrders.Where(p =>
+        List<TableWorkOrder> openWorkOrders = dataContext.TableWorkOrders.Where(p =>
           p.ContractorId == contractorId &&
           p.ActualDelivaryDate == null).ToList();
 
-        var wo2 = from p in dataContext.TableOrganizationRelations
+        var relatedOrgs = from p in dataContext.TableOrganizationRelations
                   join q in dataContext.TableOrganizations on p.CustomerId equals q.OrganizationId select new { p, q };
-        var orglist = (from rs in wo2 where rs.p.ContractorId == contractorId select rs.q).ToList<TableOrganization>();
+        var orglist = (from rs in relatedOrgs where rs.p.ContractorId == contractorId select rs.q).ToList<TableOrganization>();
 
         foreach (TableOrganization org in orglist)
         {
           OrganizationShort shortOrg = new OrganizationShort();
           shortOrg.m_tableOrganization = org;
-          foreach (TableWorkOrder wo in wo1)
+          foreach (TableWorkOrder wo in openWorkOrders)
           {
             if (org.OrganizationId == wo.CustomerId)
               OrganizationShort.CalcTotal(shortOrg, wo);

@@ -43,28 +43,28 @@ namespace LANVOVEX.Bll
             lqCyberioDataContext fdc = new lqCyberioDataContext(LANVOVEX.g.AppConnectionString);
             try
             {
-                List<TableMessage> ta =
+                List<TableMessage> orgMessages =
                     (from o in fdc.TableMessages
                      where o.OrganizationId == OrgId && o.DisplayMsg==true && o.ExpirationDate >= DateTime.Today
                      select o).ToList();
 
-                List<TableMessage> ta5 =
+                List<TableMessage> relatedMessages =
                     (from msgRl in fdc.TableMessagesRelations
                      join msg in fdc.TableMessages on msgRl.MsgId equals msg.MsgId
                      where msgRl.OrganizationId == OrgId && msgRl.DisplayMsg == true && msg.ExpirationDate >= DateTime.Today
                      select msg).ToList();
 
-                List<TableMessage> ta6 = ta.Union(ta5).ToList();
+                List<TableMessage> messages = orgMessages.Union(relatedMessages).ToList();
 
-                List<TableOrganization> rt = (from p in fdc.TableOrganizations select p).ToList();
-                Dictionary<int, string> rtdic = new Dictionary<int, string>();
-                foreach (TableOrganization tby in rt)
-                    rtdic.Add(tby.OrganizationId, tby.OrganizationName);
+                List<TableOrganization> organizations = (from p in fdc.TableOrganizations select p).ToList();
+                Dictionary<int, string> orgNames = new Dictionary<int, string>();
+                foreach (TableOrganization org in organizations)
+                    orgNames.Add(org.OrganizationId, org.OrganizationName);
 
                 List<clsMessageForOrg> msgList = new List<clsMessageForOrg>();
-                foreach (TableMessage tm in ta6)
+                foreach (TableMessage tm in messages)
                 {
-                    clsMessageForOrg msg = new clsMessageForOrg(new clsMessageRelationsContacts(tm.OrganizationId.Value, rtdic[tm.OrganizationId.Value]), new clsMessage(tm.MsgId));
+                    clsMessageForOrg msg = new clsMessageForOrg(new clsMessageRelationsContacts(tm.OrganizationId.Value, orgNames[tm.OrganizationId.Value]), new clsMessage(tm.MsgId));
                     msgList.Add(msg);
                 }
                 return msgList;

@@ -18,12 +18,12 @@ namespace LANVOVEX.Bll
             IsExist = false;
         }
 
-         public clsMessageRelation(int MsgId, clsMessageRelationsContacts msgRlList)
+         public clsMessageRelation(int MsgId, clsMessageRelationsContacts contact)
         {
             _db = new lqCyberioDataContext(g.AppConnectionString);
             _DataRow = new TableMessagesRelation();
             _DataRow.MsgId = MsgId;
-            _DataRow.OrganizationId = msgRlList.GetOrgId;
+            _DataRow.OrganizationId = contact.GetOrgId;
             _DataRow.DisplayMsg = true;
             IsExist = false;
         }

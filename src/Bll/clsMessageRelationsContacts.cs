@@ -48,25 +48,25 @@ namespace LANVOVEX.Bll
             lqCyberioDataContext fdc = new lqCyberioDataContext();
             List<clsMessageRelationsContacts> relationList = clsOrganizationRelation.GetOrgContractorAndClients(OrgId);
 
-            List<int> missingFromRelationList =
+            List<int> displayedToOrgIds =
                 (from msg in fdc.TableMessages
                  join msgRl in fdc.TableMessagesRelations on msg.MsgId equals msgRl.MsgId
                  where msg.MsgId == MsgId && msg.OrganizationId==OrgId && msgRl.DisplayMsg==true
                  select msgRl.OrganizationId).ToList();
 
-            List<clsMessageRelationsContacts> finalList2 = new List<clsMessageRelationsContacts>();
-            foreach (clsMessageRelationsContacts msg1 in relationList)
+            List<clsMessageRelationsContacts> contacts = new List<clsMessageRelationsContacts>();
+            foreach (clsMessageRelationsContacts contact in relationList)
             {
-                if (missingFromRelationList.Contains(msg1.OrgId))
+                if (displayedToOrgIds.Contains(contact.OrgId))
                 {
-                    finalList2.Add(new clsMessageRelationsContacts(msg1.OrgId, msg1.OrgName, true));
+                    contacts.Add(new clsMessageRelationsContacts(contact.OrgId, contact.OrgName, true));
                 }
                 else
                 {
-                    finalList2.Add(new clsMessageRelationsContacts(msg1.OrgId, msg1.OrgName, false));
+                    contacts.Add(new clsMessageRelationsContacts(contact.OrgId, contact.OrgName, false));
                 }
             }
-            return finalList2;
+            return contacts;
         }
     }
 }

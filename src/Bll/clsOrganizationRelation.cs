@@ -66,13 +66,13 @@ namespace LANVOVEX.Bll
                     }).Where(h => h.orgRelation.ContractorId == OrgId).
                       Select(h => new clsMessageRelationsContacts(h.orgRelation.CustomerId.Value, h.org.OrganizationName)).ToList();
 
-                var tempQuery4Dividie = QueryContractors.Union(QueryClients).ToList();
+                var contacts = QueryContractors.Union(QueryClients).ToList();
 
-                var Divider16_22 = tempQuery4Dividie.
+                var contactsByOrg = contacts.
                      GroupBy(w => w.GetOrgId).ToList();
-                foreach (var g in Divider16_22)
+                foreach (var orgContacts in contactsByOrg)
                 {
-                    result.Add(g.ElementAt<clsMessageRelationsContacts>(0));
+                    result.Add(orgContacts.ElementAt<clsMessageRelationsContacts>(0));
                 }
 
             }

@@ -225,14 +225,14 @@ namespace LANVOVEX
         public static void AttachClicked(object sender, ImageClickEventArgs e)
         {
             string woId = ((ImageButton)sender).CommandArgument;
-            string myStringVariable = string.Format(
+            string script = string.Format(
                 "<script language ='javascript'>" +
                     "window.open('AttachmentManager.aspx?woId={0}','width=200, height=77')" +
                 "</script>", woId);
 
             if (HttpContext.Current.Handler is Page)
                 ((Page)HttpContext.Current.Handler).ClientScript.RegisterStartupScript(
-                    ((Page)HttpContext.Current.Handler).GetType(), "myScript", myStringVariable);
+                    ((Page)HttpContext.Current.Handler).GetType(), "myScript", script);
         }
 
         public static DateTime dateParseString(string x)
@@ -285,11 +285,11 @@ namespace LANVOVEX
         {
             get
             {
-                var usr = new LANVOVEX.Bll.clsCsvTemplate(currUserId);
-                if (usr.count() == 0)
+                var template = new LANVOVEX.Bll.clsCsvTemplate(currUserId);
+                if (template.count() == 0)
                     return defaultCsvTemplate;
                 else
-                    return usr.toStringArray();
+                    return template.toStringArray();
             }
         }
 
