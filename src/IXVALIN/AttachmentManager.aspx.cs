@@ -30,7 +30,7 @@ namespace LANVOVEX.IXVALIN
                     int woId = int.Parse(Request.QueryString["woId"].ToString());
                     clsWorkOrder wo = new clsWorkOrder(woId);
 
-                    valid = !((wo.Data.ContractorId != Utils._orgId || wo.Data.ContractorId == null) && (wo.Data.CustomerId != Utils._orgId || wo.Data.CustomerId == null));
+                    valid = !((wo.Data.ContractorId != Utils.currOrgId || wo.Data.ContractorId == null) && (wo.Data.CustomerId != Utils.currOrgId || wo.Data.CustomerId == null));
 
                     if (!valid)
                     {

@@ -346,7 +346,7 @@ namespace LANVOVEX
             }
         }
 
-        public static int _orgId
+        public static int currOrgId
         {
             get
             {

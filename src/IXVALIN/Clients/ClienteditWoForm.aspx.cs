@@ -27,7 +27,7 @@ namespace LANVOVEX.IXVALIN.Clients
             if (Request.QueryString["Edit"] == null) { e.Result = new TableWorkOrder[0]; return; }
             int workOrderId = int.Parse(Request.QueryString["Edit"]);
             clsWorkOrder wO = new clsWorkOrder(workOrderId, true);
-            if (wO.IsExist && wO.Data.CustomerId != Utils._orgId && wO.Data.ContractorId != Utils._orgId) { e.Result = new TableWorkOrder[0]; return; }
+            if (wO.IsExist && wO.Data.CustomerId != Utils.currOrgId && wO.Data.ContractorId != Utils.currOrgId) { e.Result = new TableWorkOrder[0]; return; }
             e.Result = wO.Data;
         }
 

@@ -31,7 +31,7 @@ namespace LANVOVEX.IXVALIN.Clients
             if (Request.QueryString["Edit"] == null) { e.Result = new LANVOVEX.Dal.TableWorkOrder[0]; return; }
             int id = int.Parse(Request.QueryString["Edit"]);
             var work_Order = new clsWorkOrder(id, true);
-            if (work_Order.IsExist && work_Order.Data.CustomerId != Utils._orgId && work_Order.Data.ContractorId != Utils._orgId) { e.Result = new LANVOVEX.Dal.TableWorkOrder[0]; return; }
+            if (work_Order.IsExist && work_Order.Data.CustomerId != Utils.currOrgId && work_Order.Data.ContractorId != Utils.currOrgId) { e.Result = new LANVOVEX.Dal.TableWorkOrder[0]; return; }
           
             e.Result = work_Order.Data;
         }
