@@ -17,10 +17,10 @@ namespace LANVOVEX.Dal {
 
 	#region Extensibility Method Definitions
 		partial void OnCreated();
-		partial void On_RollId_Changing(int value);
-		partial void On_RollId_Changed();
-		partial void On_RollDescription_Changing(string value);
-		partial void On_RollDescription_Changed();
+		partial void OnRollIdChanging(int value);
+		partial void OnRollIdChanged();
+		partial void OnRollDescriptionChanging(string value);
+		partial void OnRollDescriptionChanged();
 	#endregion
 
 		public LookupRoll()
@@ -39,11 +39,11 @@ namespace LANVOVEX.Dal {
 			{
 				if ((this._RollId != value))
 				{
-					this.On_RollId_Changing(value);
+					this.OnRollIdChanging(value);
 					this.SendPropertyChanging();
 					this._RollId = value;
 					this.SendPropertyChanged("RollId");
-					this.On_RollId_Changed();
+					this.OnRollIdChanged();
 				}
 			}
 		}
@@ -59,11 +59,11 @@ namespace LANVOVEX.Dal {
 			{
 				if ((this._RollDescription != value))
 				{
-					this.On_RollDescription_Changing(value);
+					this.OnRollDescriptionChanging(value);
 					this.SendPropertyChanging();
 					this._RollDescription = value;
 					this.SendPropertyChanged("RollDescription");
-					this.On_RollDescription_Changed();
+					this.OnRollDescriptionChanged();
 				}
 			}
 		}
