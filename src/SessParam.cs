@@ -137,7 +137,7 @@ namespace LANVOVEX
             get
             {
                 int? id = (int?)Session["RoleId"];
-                return id.HasValue ? id.Value : -1;
+                return id.HasValue ? id.Value : (int)Bll.clsUser.enumRoleId.None;
             }
             set { Session["RoleId"] = value; }
         }

@@ -186,7 +186,7 @@ namespace LANVOVEX.Bll
                 var session = HttpContext.Current.Session;
                 return session["RoleId"] != null ? 
                     (int)session["RoleId"]
-                    : -1;
+                    : (int)enumRoleId.None;
             }
         }
 
