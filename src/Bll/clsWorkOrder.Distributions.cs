@@ -19,13 +19,13 @@ namespace LANVOVEX.Bll
                        orderby p.SplitId descending
                        select p).ToList();
 
-            clsWorkOrder CLS = new clsWorkOrder(this._DataRow);
-            CLS._DataRow.SplitId = rec[0].SplitId == null ? 1 : rec[0].SplitId + 1;
+            clsWorkOrder split = new clsWorkOrder(this._DataRow);
+            split._DataRow.SplitId = rec[0].SplitId == null ? 1 : rec[0].SplitId + 1;
 
             Data.Quantity = Data.Quantity -amount;
-            CLS.Data.Quantity = amount;
-            CLS.Data.NewForAlert = false;
-            CLS.Save();
+            split.Data.Quantity = amount;
+            split.Data.NewForAlert = false;
+            split.Save();
             
             Save();
         }
@@ -53,8 +53,8 @@ namespace LANVOVEX.Bll
         {
             using (lqCyberioDataContext dc = new lqCyberioDataContext())
             {
-                clsWorkOrder CLS = new clsWorkOrder(originalWoId);
-                TableWorkOrder toAdd = Bl_Dist.DuplicateWo(CLS.Data);
+                clsWorkOrder original = new clsWorkOrder(originalWoId);
+                TableWorkOrder toAdd = Bl_Dist.DuplicateWo(original.Data);
 
                 toAdd.UpdateDate = DateTime.Now;
                 toAdd.DateCreated = DateTime.Now;
@@ -80,17 +80,17 @@ namespace LANVOVEX.Bll
             var dc= new lqCyberioDataContext();
             try
             {
-                var toAdd = (from S in dc.TableWorkOrders
+                var workOrder = (from S in dc.TableWorkOrders
                              where S.WorkOrderId == (int)workOrderId
                              select S).FirstOrDefault();
 
-                var originalQuantity = toAdd.originalQuantity ?? new Decimal(0);
+                var originalQuantity = workOrder.originalQuantity ?? new Decimal(0);
                 var Qty= (from S in dc.TableWorkOrders
-                     where S.originalWoForDist == toAdd.WorkOrderId && S.ActualDelivaryDate != null && ((DateTime)S.ActualDelivaryDate).Year < 2099
+                     where S.originalWoForDist == workOrder.WorkOrderId && S.ActualDelivaryDate != null && ((DateTime)S.ActualDelivaryDate).Year < 2099
                      select S.Quantity).Sum();
 
-                if (toAdd.ActualDelivaryDate != null && toAdd.ActualDelivaryDate != CONST_DateDeleted)
-                    Qty = (Qty ?? 0) + toAdd.Quantity;
+                if (workOrder.ActualDelivaryDate != null && workOrder.ActualDelivaryDate != CONST_DateDeleted)
+                    Qty = (Qty ?? 0) + workOrder.Quantity;
 
                 return Qty == null ? originalQuantity : originalQuantity - (decimal)Qty;
             }
@@ -100,17 +100,17 @@ namespace LANVOVEX.Bll
             }
         }
 
-        public static decimal GetOpenQuantity(LANVOVEX.Dal.TableWorkOrder toAdd)
+        public static decimal GetOpenQuantity(LANVOVEX.Dal.TableWorkOrder workOrder)
         {
-            return GetOpenQuantity(toAdd.WorkOrderId);
+            return GetOpenQuantity(workOrder.WorkOrderId);
         }
 
         public static int add(TableWorkOrder toAdd)
         {
-            clsWorkOrder CLS= new clsWorkOrder(toAdd);
-            CLS.Data.originalQuantity = toAdd.originalQuantity;
-            CLS.Save();
-            return CLS.Data.WorkOrderId;
+            clsWorkOrder workOrder= new clsWorkOrder(toAdd);
+            workOrder.Data.originalQuantity = toAdd.originalQuantity;
+            workOrder.Save();
+            return workOrder.Data.WorkOrderId;
         }
 
         public static void UpdateDists(int WorkOrderId)

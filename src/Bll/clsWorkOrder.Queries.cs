@@ -99,10 +99,8 @@ namespace LANVOVEX.Bll
 
             try
             {
-                var t = dc.ExecuteQuery<TableWorkOrder>(sql).ToList();
-                var t2 = t.Where(S => (!S.ActualDelivaryDate.HasValue || S.ActualDelivaryDate.Value.Year < 2099) && !S.originalWoForDist.HasValue).ToList();
-
-                return t2;
+                var workOrders = dc.ExecuteQuery<TableWorkOrder>(sql).ToList();
+                return workOrders.Where(S => (!S.ActualDelivaryDate.HasValue || S.ActualDelivaryDate.Value.Year < 2099) && !S.originalWoForDist.HasValue).ToList();
             }
             catch { return null; }
         }
