@@ -14,14 +14,14 @@ namespace LANVOVEX.Bll
             {
                 try
                 {
-                    DateTime dtarr = (from l in dataContext.TableUploadsLogs
+                    DateTime lastUploadDate = (from l in dataContext.TableUploadsLogs
                                       join u in dataContext.TableUsers on l.UserId equals u.UserId
                                       where (u.OrganiztionId == OrganizationId && ((l.updated + l.received) > 0))
                                       orderby l.ActivityDate descending
                                       select l.ActivityDate).FirstOrDefault();
-                    if (dtarr.Year > 2010)
+                    if (lastUploadDate.Year > 2010)
                     {
-                        result = Utils.ShowDatetime(dtarr);
+                        result = Utils.ShowDatetime(lastUploadDate);
                     }
                 }
                 catch { }

@@ -61,7 +61,7 @@ namespace LANVOVEX.Bll
                 var oA = ordersAll.ToList();
                 var oP = ordersPer.ToList();
 
-                List<DistributionEvent> DEs = new List<DistributionEvent>();
+                List<DistributionEvent> distributionEvents = new List<DistributionEvent>();
 
                 foreach (var order in oA)
                 {
@@ -72,7 +72,7 @@ namespace LANVOVEX.Bll
                         de.Quantity = order.Quantity ?? 0;
                         de.Value = -(oP.Where(o => o.originalWoForDist == order.WorkOrderId).Sum(o => o.Quantity) ?? 0);
                         de.WorkOrder = order;
-                        DEs.Add(de);
+                        distributionEvents.Add(de);
                     }
                     else
                     {
@@ -83,7 +83,7 @@ namespace LANVOVEX.Bll
                             de.Quantity = 0;
                             de.Value = -(order.originalQuantity ?? 0);
                             de.WorkOrder = order;
-                            DEs.Add(de);
+                            distributionEvents.Add(de);
                         }
 
                         if (order.ActualDelivaryDate != null)
@@ -93,7 +93,7 @@ namespace LANVOVEX.Bll
                             de.Quantity = (order.originalQuantity ?? 0) - (oP.Where(o => o.originalWoForDist == order.WorkOrderId).Sum(o => o.Quantity) ?? 0);
                             de.Value = de.Quantity;
                             de.WorkOrder = order;
-                            DEs.Add(de);
+                            distributionEvents.Add(de);
                         }
                     }
                 }
@@ -107,7 +107,7 @@ namespace LANVOVEX.Bll
                         de.Quantity = (order.Quantity ?? 0);
                         de.Value = 0;
                         de.WorkOrder = order;
-                        DEs.Add(de);
+                        distributionEvents.Add(de);
                     }
                     else
                     {
@@ -118,7 +118,7 @@ namespace LANVOVEX.Bll
                             de.Quantity = 0;
                             de.Value = -(order.Quantity ?? 0);
                             de.WorkOrder = order;
-                            DEs.Add(de);
+                            distributionEvents.Add(de);
                         }
 
                         if (order.ActualDelivaryDate != null)
@@ -128,14 +128,14 @@ namespace LANVOVEX.Bll
                             de.Quantity = (order.Quantity ?? 0);
                             de.Value = (order.Quantity ?? 0);
                             de.WorkOrder = order;
-                            DEs.Add(de);
+                            distributionEvents.Add(de);
                         }
                     }
                 }
 
                 Dictionary<int, string> organizations = new Dictionary<int, string>();
 
-                foreach(var v in DEs.OrderBy(o => o.EventDate))
+                foreach(var v in distributionEvents.OrderBy(o => o.EventDate))
                 {
                     var r = ret.NewInventoryBalanceDetailsRow();
 
