@@ -87,9 +87,7 @@ namespace LANVOVEX
             get
             {
                 var debug = ConfigurationManager.AppSettings["debug"];
-                var debugTrue = SameText( debug.ToString(), "true");
-
-                return debugTrue;
+                return SameText( debug.ToString(), "true");
             }
         }	    
 
@@ -220,22 +218,21 @@ namespace LANVOVEX
         {
             get
             {
-                Bll.clsUser o = new Bll.clsUser(currUserId);
-                return o;
+                return new Bll.clsUser(currUserId);
             }
         }
 
         public static void AttachClicked(object sender, ImageClickEventArgs e)
         {
             string woId = ((ImageButton)sender).CommandArgument;
-            string myStringVariable = string.Format(
+            string script = string.Format(
                 "<script language ='javascript'>" +
                     "window.open('AttachmentManager.aspx?woId={0}','width=200, height=77')" +
                 "</script>", woId);
 
             if (HttpContext.Current.Handler is Page)
                 ((Page)HttpContext.Current.Handler).ClientScript.RegisterStartupScript(
-                    ((Page)HttpContext.Current.Handler).GetType(), "myScript", myStringVariable);
+                    ((Page)HttpContext.Current.Handler).GetType(), "myScript", script);
         }
 
         public static DateTime dateParseString(string x)
@@ -288,11 +285,11 @@ namespace LANVOVEX
         {
             get
             {
-                var usr = new LANVOVEX.Bll.clsCsvTemplate(currUserId);
-                if (usr.count() == 0)
+                var template = new LANVOVEX.Bll.clsCsvTemplate(currUserId);
+                if (template.count() == 0)
                     return defaultCsvTemplate;
                 else
-                    return usr.toStringArray();
+                    return template.toStringArray();
             }
         }
 
@@ -349,7 +346,7 @@ namespace LANVOVEX
             }
         }
 
-        public static int _orgId
+        public static int currOrgId
         {
             get
             {
@@ -435,16 +432,16 @@ namespace LANVOVEX
             int retVal = 0;
             DateTime currDayOfWeek = DateTime.Now;
             int currDay = (int)currDayOfWeek.DayOfWeek;
-            if (currDay == 6) //not working day
+            if (currDay == (int)DayOfWeek.Saturday) //not working day
             {
                 currDayOfWeek = currDayOfWeek.AddDays(-1);
-                currDay = 5;
+                currDay = (int)DayOfWeek.Friday;
             }
 
-            if (currDay == 0) //not working day
+            if (currDay == (int)DayOfWeek.Sunday) //not working day
             {
                 currDayOfWeek = currDayOfWeek.AddDays(-2);
-                currDay = 5;
+                currDay = (int)DayOfWeek.Friday;
             }
 
             while (Days > 5)
@@ -479,16 +476,16 @@ namespace LANVOVEX
             int workdDays = 0;
             DateTime currDayOfWeek = DateTime.Now;
             int currDay = (int)currDayOfWeek.DayOfWeek;
-            if (currDay == 6) //not working day
+            if (currDay == (int)DayOfWeek.Saturday) //not working day
             {
-                currDay = 1;
+                currDay = (int)DayOfWeek.Monday;
                 currDayOfWeek.AddDays(2);
                 days -= 2;
             }
 
-            if (currDay == 0) //not working day
+            if (currDay == (int)DayOfWeek.Sunday) //not working day
             {
-                currDay = 1;
+                currDay = (int)DayOfWeek.Monday;
                 currDayOfWeek.AddDays(1);
                 days -= 1;
             }

@@ -126,7 +126,7 @@ namespace LANVOVEX.Bll
 
         public static LANVOVEX.Reports.AdvancedReports.dsAdvancedRpt.TableQuantityPerMonth2DataTable GetQuantityPerMonthReport(int OrgId, int SelectedOrgId, String DateColumn, DateTime DateStart, DateTime DateEnd)
         {
-            var Data = new clsOrganization(OrgId);
+            var organization = new clsOrganization(OrgId);
 
             List<TableWorkOrder> workOrders = null;
             LANVOVEX.Reports.AdvancedReports.dsAdvancedRpt.TableQuantityPerMonth2DataTable dt;
@@ -134,24 +134,24 @@ namespace LANVOVEX.Bll
             {
                 IQueryable<TableWorkOrder> query;
                 if (SelectedOrgId <=0)
-                    if (Data.Data.IsClient != true)
+                    if (organization.Data.IsClient != true)
                         query = (from wo in db.TableWorkOrders
-                                 where wo.ContractorId == OrgId && (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null) && wo.Quantity > 0
+                                 where wo.ContractorId == OrgId && (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null) && wo.Quantity > 0
                                  select wo);
                     else
                         query = (from wo in db.TableWorkOrders
-                                 where wo.CustomerId == OrgId && (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null) && wo.Quantity > 0
+                                 where wo.CustomerId == OrgId && (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null) && wo.Quantity > 0
                                  select wo);
                 else
-                    if (Data.Data.IsClient != true)
+                    if (organization.Data.IsClient != true)
                         query = (from wo in db.TableWorkOrders
                                  where (wo.CustomerId == SelectedOrgId) && (wo.ContractorId == OrgId) &&
-                                   (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null) && wo.Quantity > 0
+                                   (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null) && wo.Quantity > 0
                                  select wo);
                     else
                         query = (from wo in db.TableWorkOrders
                                  where (wo.CustomerId == OrgId) && (wo.ContractorId == SelectedOrgId) &&
-                                   (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null) && wo.Quantity > 0
+                                   (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null) && wo.Quantity > 0
                                  select wo);
                 switch (DateColumn)
                 {
@@ -174,7 +174,7 @@ namespace LANVOVEX.Bll
                     DateTime EndDate;
                     if (w.ActualDelivaryDate == null)
                         EndDate = DateTime.Today;
-                    else if ((Boolean)(w.ActualDelivaryDate > DateTime.Today))
+                    else if (w.ActualDelivaryDate > DateTime.Today)
                         EndDate = DateTime.Today;
                     else
                         EndDate = (DateTime)w.ActualDelivaryDate;
@@ -231,21 +231,21 @@ namespace LANVOVEX.Bll
                 IQueryable<TableWorkOrder> list;
                 list = (from wo in db.TableWorkOrders
                         where wo.CustomerId == Params.CustomerId && wo.ContractorId == Params.ContractorId &&
-                            (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null || wo.ActualDelivaryDate >= Params.DateStart)
+                            (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null || wo.ActualDelivaryDate >= Params.DateStart)
                             && wo.Quantity > 0 && wo.SendDate <= Params.DateEnd
                              && wo.originalWoForDist == null
                         select wo);
                 if (Params.ContractorId == 0)
                     list = (from wo in db.TableWorkOrders
                             where wo.CustomerId == Params.CustomerId &&
-                                (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null || wo.ActualDelivaryDate >= Params.DateStart)
+                                (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null || wo.ActualDelivaryDate >= Params.DateStart)
                                 && wo.Quantity > 0 && wo.SendDate <= Params.DateEnd
                                 && wo.originalWoForDist == null
                             select wo);
                 else if (Params.CustomerId == 0)
                     list = (from wo in db.TableWorkOrders
                             where wo.ContractorId == Params.ContractorId &&
-                                (wo.ActualDelivaryDate != new DateTime(2099, 1, 1) || wo.ActualDelivaryDate == null || wo.ActualDelivaryDate >= Params.DateStart)
+                                (wo.ActualDelivaryDate != clsWorkOrder.CONST_DateDeleted || wo.ActualDelivaryDate == null || wo.ActualDelivaryDate >= Params.DateStart)
                                 && wo.Quantity > 0 && wo.SendDate <= Params.DateEnd
                                 && wo.originalWoForDist == null
                             select wo);
@@ -404,17 +404,17 @@ namespace LANVOVEX.Bll
 
             using (lqCyberioDataContext db = new lqCyberioDataContext())
             {
-                Dictionary<int, int> Conrators = new Dictionary<int, int>();
+                Dictionary<int, int> relationCounts = new Dictionary<int, int>();
                 List<TableOrganization> Contractors = db.TableOrganizations.Where((o) => o.Tag.Contains(TagName)).ToList();
                 foreach (TableOrganization Contractor in Contractors)
                 {
-                    if (!Conrators.Keys.Contains(Contractor.OrganizationId))
+                    if (!relationCounts.Keys.Contains(Contractor.OrganizationId))
                     {
                         int Overlap = db.TableOrganizationRelations.Where(S => S.CustomerId == Contractor.OrganizationId || S.ContractorId == Contractor.OrganizationId).Count();
-                        Conrators.Add(Contractor.OrganizationId, Overlap);
+                        relationCounts.Add(Contractor.OrganizationId, Overlap);
                     }
                 }
-                return RateContractors(Conrators);
+                return RateContractors(relationCounts);
             }
 
         }
