@@ -17,12 +17,12 @@ namespace LANVOVEX
             LoadDemoStyle();
         }
 
-        //Administrator = -1
+        //No role (not signed in) = -1
         //Organization Manager = 10
         //Organization Member = 20
         //Organization Supplier = 30
         //Organization Client = 40
-        //Pagination = 60
+        //Administrator = 60
 
         public void LoadDemoStyle()
         {
@@ -41,42 +41,42 @@ namespace LANVOVEX
 
             switch (_userRoleId)
             {
-                // Administrator Menu
-                case -1:
+                // No role (not signed in)
+                case (int)LANVOVEX.Bll.clsUser.enumRoleId.None:
                     if (rowNum == 400 || rowNum == 500)
                         return true;
                     else
                         return false;
                 // Organization Manager
-                case 10:
+                case (int)LANVOVEX.Bll.clsUser.enumRoleId.Role10_Operation:
                     if (rowNum == 100 || (rowNum == 200 && org != null && org.Data.IsClient.GetValueOrDefault()) || (rowNum == 300 && org != null && org.Data.IsContractor.GetValueOrDefault()) || rowNum == 400 || rowNum == 800 || rowNum == 500 || rowNum == 600 || rowNum == 700  
                     || rowNum == 210 || rowNum == 310 || rowNum == 220 || rowNum == 320 || rowNum == 230 || rowNum == 330 || rowNum == 240 )
                         return true;
                     else
                         return false;
                 // Organization Member
-                case 20:
+                case (int)LANVOVEX.Bll.clsUser.enumRoleId.Role20_Management:
                     if (rowNum == 100 || (rowNum == 200 && org != null && org.Data.IsClient.GetValueOrDefault()) || (rowNum == 300 && org != null && org.Data.IsContractor.GetValueOrDefault()) || rowNum == 400 || rowNum == 800 || rowNum == 500 || rowNum == 700 || rowNum == 230 || rowNum == 330)
                         return true;
                     else
                         return false;
                 // Organization Supplier = 30
-                case 30:
+                case (int)LANVOVEX.Bll.clsUser.enumRoleId.Role30_IT:
                     if (rowNum == 100 || (rowNum == 200 && org != null && org.Data.IsClient.GetValueOrDefault()) || (rowNum == 300 && org != null && org.Data.IsContractor.GetValueOrDefault()) || rowNum == 400 || rowNum == 800 || rowNum == 500 || rowNum == 600 || rowNum == 700 
                     || rowNum == 230 || rowNum == 330 || rowNum == 240 || rowNum == 340 )
                         return true;
                     else
                         return false;
                 // Organization Clients = 40
-                case 40:
+                case (int)LANVOVEX.Bll.clsUser.enumRoleId.Role40_CustomerAdmin:
                     if (rowNum == 100 || (rowNum == 200 && org != null && org.Data.IsClient.GetValueOrDefault()) || (rowNum == 300 && org != null && org.Data.IsContractor.GetValueOrDefault()) || rowNum == 400 || rowNum == 500 || rowNum == 600 || rowNum == 700 
                     || rowNum == 230 || rowNum == 330 || rowNum == 240 || rowNum == 340
                     || rowNum == 800 || rowNum == 210 || rowNum == 310 || rowNum == 220 || rowNum == 320 )
                         return true;
                     else
                         return false;
-                // Pagination = 60
-                case 60:
+                // Administrator = 60
+                case (int)LANVOVEX.Bll.clsUser.enumRoleId.Role60_Admin:
                     return true;
                 default:
                     return false;
