@@ -77,7 +77,7 @@
     OnStartRowEditing="InventoryGrid_StartRowEditing" OnCancelRowEditing="InventoryGrid_CancelRowEditing"
     OnRowUpdated="InventoryGrid_RowUpdated" OnRowInserted="InventoryGrid_RowInserted" OnRowInserting="InventoryGrid_RowInserting"
     OnRowUpdating="InventoryGrid_RowUpdating" OnCustomButtonCallback="InventoryGrid_CustomButtonCallback"
-    OnCustomUnboundColumnData="InventoryGrid_CustomUnboundColumnData" OnHtmlRowPrepared="ASPxGridView1_HtmlRowPrepared">
+    OnCustomUnboundColumnData="InventoryGrid_CustomUnboundColumnData" OnHtmlRowPrepared="InventoryGrid_HtmlRowPrepared">
     <SettingsDetail ShowDetailRow="true" />
     <Columns>
         <dxwgv:GridViewCommandColumn VisibleIndex="0" Caption=" ">

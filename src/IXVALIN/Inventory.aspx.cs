@@ -836,7 +836,7 @@ namespace LANVOVEX.IXVALIN
             return IsMarked;
         }
 
-        protected void ASPxGridView1_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
+        protected void InventoryGrid_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
         {
             try
             {

@@ -929,7 +929,7 @@ namespace LANVOVEX.IXVALIN
         /// DURING GRID GENERATION paints the marked rows
         /// </summary>
         /// <param name="e">ארגומנטים של אירוע</param>
-        protected void ASPxGridView1_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
+        protected void InventoryGrid_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
         {
             try
             {

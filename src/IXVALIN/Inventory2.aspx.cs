@@ -841,7 +841,7 @@ namespace LANVOVEX.IXVALIN
             return Marked;
         }
 
-        protected void ASPxGridView1_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
+        protected void InventoryGrid_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
         {
             try
             {
