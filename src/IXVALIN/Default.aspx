@@ -22,7 +22,7 @@
         <asp:ListItem Text="<%$ Dict: Grid.AddFilter %>" Value="" />
     </asp:DropDownList>
     <asp:PlaceHolder ID="advancedSortPanel" runat="server" />
-    <asp:Button ID="Button1" runat="server" Text="<%$ Dict: Grid.Filter %>" OnClick="Unnamed1_Click" />
+    <asp:Button ID="Button1" runat="server" Text="<%$ Dict: Grid.Filter %>" OnClick="FilterClick" />
     <asp:Button ID="Button2" runat="server" Text="<%$ Dict: Grid.ClearFilter %>" OnClick="ClearClick" />
     <asp:Button ID="cancelSort" runat="server" Text="<%$ Dict: Grid.CancelSort %>" OnClick="cancelSort_Click" Visible="false" />
 </div>

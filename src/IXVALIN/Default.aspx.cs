@@ -467,7 +467,7 @@ namespace LANVOVEX.IXVALIN
         #endregion
 
         #region WOL Client Grid
-        protected void Unnamed1_Click(object sender, EventArgs e)
+        protected void FilterClick(object sender, EventArgs e)
         {
             evalFilter();
             bindGrid();
