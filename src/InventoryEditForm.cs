@@ -113,12 +113,12 @@ namespace LANVOVEX
         private void InsertDate(Table table, ref int row, ref int col, string text, string id, bool enabled, object dataItem, string fieldName, bool must)
 		{
 			InsertLabel(table, row, ref col, text, must);
-			var supplierComboBox = new ASPxDateEdit();
-			InsertControl(table, row, col, fieldName, supplierComboBox, id, enabled);
-			supplierComboBox.MinDate = Utils.MinSqlDateTime;
-			supplierComboBox.MaxDate = Utils.MaxSqlDateTime;
-			supplierComboBox.Value = DataBinder.Eval(dataItem, fieldName);
-            if (fieldName == "SendDate" && supplierComboBox.Value == null) supplierComboBox.Value = DateTime.Now;
+			var dateEdit = new ASPxDateEdit();
+			InsertControl(table, row, col, fieldName, dateEdit, id, enabled);
+			dateEdit.MinDate = Utils.MinSqlDateTime;
+			dateEdit.MaxDate = Utils.MaxSqlDateTime;
+			dateEdit.Value = DataBinder.Eval(dataItem, fieldName);
+            if (fieldName == "SendDate" && dateEdit.Value == null) dateEdit.Value = DateTime.Now;
 			IncColRow(ref row, ref col);
 		}
 
