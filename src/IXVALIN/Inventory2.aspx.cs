@@ -80,9 +80,9 @@ namespace LANVOVEX.IXVALIN
 
                 //Grids Page Size
                 int UserId = int.Parse(Session["UserId"].ToString());
-                clsUser Data = new clsUser(UserId);
-                if (Data.Data.DefaultLinesinGrid != null)
-                    InventoryGrid.SettingsPager.PageSize = (int)Data.Data.DefaultLinesinGrid;
+                clsUser user = new clsUser(UserId);
+                if (user.Data.DefaultLinesinGrid != null)
+                    InventoryGrid.SettingsPager.PageSize = (int)user.Data.DefaultLinesinGrid;
                 else
                     InventoryGrid.SettingsPager.PageSize = 10;
 
@@ -221,9 +221,9 @@ namespace LANVOVEX.IXVALIN
             if (InventoryGrid.Templates == null || !(InventoryGrid.Templates.EditForm is InventoryEditForm))
                 return;
             InventoryEditForm editForm = (InventoryEditForm)InventoryGrid.Templates.EditForm;
-            EditFormDictionary Dictionary = editForm.mEditFormDictionary;
+            EditFormDictionary formDict = editForm.mEditFormDictionary;
 
-            foreach (KeyValuePair<string, EditFormControl> kvp in Dictionary)
+            foreach (KeyValuePair<string, EditFormControl> kvp in formDict)
             {
 
                 EditFormControl editFormCtrlData = kvp.Value;
@@ -321,8 +321,8 @@ namespace LANVOVEX.IXVALIN
                 return;
             bool isDistribution = false;
             InventoryEditForm editForm = (InventoryEditForm)InventoryGrid.Templates.EditForm;
-            EditFormDictionary Dictionary = editForm.mEditFormDictionary;
-            foreach (KeyValuePair<string, EditFormControl> kvp in Dictionary)
+            EditFormDictionary formDict = editForm.mEditFormDictionary;
+            foreach (KeyValuePair<string, EditFormControl> kvp in formDict)
             {
                 EditFormControl editFormCtrlData = kvp.Value;
                 string FieldName = editFormCtrlData.mFieldName;
@@ -650,26 +650,26 @@ namespace LANVOVEX.IXVALIN
         private void UpdateQuantity(ASPxTextBox textBox, ref bool isDistribution,
             InventoryEditForm editForm, ASPxDataUpdatingEventArgs e)
         {
-            decimal currnetQuantity;
-            if (!TryGetDecimalFocusedRowValue("Quantity", out currnetQuantity))
+            decimal currentQuantity;
+            if (!TryGetDecimalFocusedRowValue("Quantity", out currentQuantity))
                 return;
             decimal newQuantity;
             if (!decimal.TryParse(textBox.Text, out newQuantity))
                 return;
-            if (decimal.Equals(currnetQuantity, newQuantity))
+            if (decimal.Equals(currentQuantity, newQuantity))
                 return;
-            if (newQuantity < currnetQuantity)
+            if (newQuantity < currentQuantity)
             {
                 isDistribution = true;
                 int workOrderId;
                 if (!TryGetFocusedWorkOrderID(out workOrderId))
                     throw new Exception("Invalid focuse row");
-                DateTime? plannedDate = editForm.GetDate("ActualDelivaryDate");
-                DateTime? requestedDate = editForm.GetDate("PlannedDelivaryDate");
-                createDist = () => clsWorkOrder.CreateDist(workOrderId, newQuantity, plannedDate, requestedDate);
-                e.SetNewValueDecimal("Quantity", currnetQuantity - newQuantity);
+                DateTime? actualDeliveryDate = editForm.GetDate("ActualDelivaryDate");
+                DateTime? plannedDeliveryDate = editForm.GetDate("PlannedDelivaryDate");
+                createDist = () => clsWorkOrder.CreateDist(workOrderId, newQuantity, actualDeliveryDate, plannedDeliveryDate);
+                e.SetNewValueDecimal("Quantity", currentQuantity - newQuantity);
             }
-            else if (newQuantity > currnetQuantity)
+            else if (newQuantity > currentQuantity)
             {
                 e.SetNewValueDecimal("Quantity", newQuantity);
                 return;
