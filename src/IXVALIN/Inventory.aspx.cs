@@ -78,9 +78,9 @@ namespace LANVOVEX.IXVALIN
                     InventoryGrid.Styles.Header.HorizontalAlign = HorizontalAlign.Left;
                 }
                 int UserId = int.Parse(Session["UserId"].ToString());
-                LANVOVEX.Bll.clsUser bll = new LANVOVEX.Bll.clsUser(UserId);
-                if (bll.Data.DefaultLinesinGrid != null)
-                    InventoryGrid.SettingsPager.PageSize = (int)bll.Data.DefaultLinesinGrid;
+                LANVOVEX.Bll.clsUser user = new LANVOVEX.Bll.clsUser(UserId);
+                if (user.Data.DefaultLinesinGrid != null)
+                    InventoryGrid.SettingsPager.PageSize = (int)user.Data.DefaultLinesinGrid;
                 else
                     InventoryGrid.SettingsPager.PageSize = 10;
 
