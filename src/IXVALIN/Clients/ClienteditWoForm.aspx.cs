@@ -26,9 +26,9 @@ namespace LANVOVEX.IXVALIN.Clients
         {
             if (Request.QueryString["Edit"] == null) { e.Result = new TableWorkOrder[0]; return; }
             int workOrderId = int.Parse(Request.QueryString["Edit"]);
-            clsWorkOrder wO = new clsWorkOrder(workOrderId, true);
-            if (wO.IsExist && wO.Data.CustomerId != Utils._orgId && wO.Data.ContractorId != Utils._orgId) { e.Result = new TableWorkOrder[0]; return; }
-            e.Result = wO.Data;
+            clsWorkOrder workOrder = new clsWorkOrder(workOrderId, true);
+            if (workOrder.IsExist && workOrder.Data.CustomerId != Utils._orgId && workOrder.Data.ContractorId != Utils._orgId) { e.Result = new TableWorkOrder[0]; return; }
+            e.Result = workOrder.Data;
         }
 
         protected void FormView1_ItemUpdating(object sender, FormViewUpdateEventArgs e)
@@ -42,15 +42,15 @@ namespace LANVOVEX.IXVALIN.Clients
             if (decimal.TryParse(((TextBox)FormView1.FindControl("quantSentTxt")).Text, out quantSent))
             {
                 DateTime actDate, plandate;
-                DateTime? tmpA = null, tmpP = null;
+                DateTime? actualDeliveryDate = null, plannedDeliveryDate = null;
                 if (DateTime.TryParse(e.NewValues["ActualDelivaryDate"] as string, out actDate))
-                    tmpA = new DateTime?(actDate);
+                    actualDeliveryDate = new DateTime?(actDate);
                 if (DateTime.TryParse(e.NewValues["PlannedDelivaryDate"] as string, out plandate))
-                    tmpP = new DateTime?(plandate);
+                    plannedDeliveryDate = new DateTime?(plandate);
                 decimal quantityReq = e.NewValues["Quantity"] == null ? 0 : decimal.Parse((string)e.NewValues["Quantity"]);
                 if (quantSent < quantityReq)
                 {
-                    clsWorkOrder.CreateDist(_woId, quantSent, tmpA, tmpP);
+                    clsWorkOrder.CreateDist(_woId, quantSent, actualDeliveryDate, plannedDeliveryDate);
                     // change the delivery date of the original request - we don't want it changed from here now
                     e.NewValues["PlannedDelivaryDate"] = e.OldValues["PlannedDelivaryDate"];
                     e.NewValues["ActualDelivaryDate"] = e.OldValues["ActualDelivaryDate"];

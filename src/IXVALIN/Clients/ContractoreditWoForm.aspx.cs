@@ -30,10 +30,10 @@ namespace LANVOVEX.IXVALIN.Clients
 
             if (Request.QueryString["Edit"] == null) { e.Result = new LANVOVEX.Dal.TableWorkOrder[0]; return; }
             int id = int.Parse(Request.QueryString["Edit"]);
-            var work_Order = new clsWorkOrder(id, true);
-            if (work_Order.IsExist && work_Order.Data.CustomerId != Utils._orgId && work_Order.Data.ContractorId != Utils._orgId) { e.Result = new LANVOVEX.Dal.TableWorkOrder[0]; return; }
+            var workOrder = new clsWorkOrder(id, true);
+            if (workOrder.IsExist && workOrder.Data.CustomerId != Utils._orgId && workOrder.Data.ContractorId != Utils._orgId) { e.Result = new LANVOVEX.Dal.TableWorkOrder[0]; return; }
           
-            e.Result = work_Order.Data;
+            e.Result = workOrder.Data;
         }
 
         protected void FormView1_ItemUpdating(object sender, FormViewUpdateEventArgs e)
@@ -64,17 +64,17 @@ namespace LANVOVEX.IXVALIN.Clients
                     plannedDelivaryDate = parsed;
                 }
 
-                decimal questTotal = e.NewValues["Quantity"] == null ? 0 : decimal.Parse(((string)e.NewValues["Quantity"]));
-                if (SentQuantity < questTotal)
+                decimal requestedQuantity = e.NewValues["Quantity"] == null ? 0 : decimal.Parse(((string)e.NewValues["Quantity"]));
+                if (SentQuantity < requestedQuantity)
                 {
                     clsWorkOrder.CreateDist(_woId, SentQuantity, ActualDelivaryDate, plannedDelivaryDate);
   
                     //do step on the original wo
                     e.NewValues["PlannedDelivaryDate"] = e.OldValues["PlannedDelivaryDate"];
                     e.NewValues["ActualDelivaryDate"] = e.OldValues["ActualDelivaryDate"];
-                    e.NewValues["Quantity"] = questTotal - SentQuantity;
+                    e.NewValues["Quantity"] = requestedQuantity - SentQuantity;
                 }
-                else if (SentQuantity > questTotal)
+                else if (SentQuantity > requestedQuantity)
                 {
                     e.NewValues["Quantity"] = SentQuantity;
                 }
