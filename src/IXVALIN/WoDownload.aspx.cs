@@ -203,12 +203,12 @@ namespace LANVOVEX.IXVALIN
             return el;
         }
 
-        public string formatStringToCsv(string g)
+        public string formatStringToCsv(string value)
         {
-            if (string.IsNullOrEmpty(g))
+            if (string.IsNullOrEmpty(value))
                 return @"""""";
             else
-                return "\"" + g.Replace("\"", "\"\"") + "\"";
+                return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
 
         private MemoryStream getCsvstream(List<LANVOVEX.Dal.TableWorkOrder> dealsToAdd)
