@@ -75,7 +75,7 @@ namespace LANVOVEX
         {
             SetDateTime(e.NewValues, fieldName, value);
         }
-        internal static void ASPxDataInsertingEventArgs(this ASPxDataUpdatingEventArgs e, string fieldName, DateTime value)
+        internal static void SetNewValueDateTime(this ASPxDataUpdatingEventArgs e, string fieldName, DateTime value)
         {
             SetDateTime(e.NewValues, fieldName, value);
         }
