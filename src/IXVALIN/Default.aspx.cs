@@ -170,8 +170,7 @@ namespace LANVOVEX.IXVALIN
                     LinqDataSource1.Where += " && ";
                 LinqDataSource1.Where += " (ContractorId == " + ContractorID + ")";
             }
-            DateTime current = new DateTime(2099, 1, 1);
-            LinqDataSource1.Where += " && (ActualDelivaryDate.Value.CompareTo(  \"" + current.ToString() + "\") == -1 || ActualDelivaryDate == null) && (originalWoForDist == null)";
+            LinqDataSource1.Where += " && (ActualDelivaryDate.Value.CompareTo(  \"" + Utils.CanceledDate.ToString() + "\") == -1 || ActualDelivaryDate == null) && (originalWoForDist == null)";
             LinqDataSource1.OrderBy = string.Format("{0} (ActualDelivaryDate == NULL ? 0 : 1) desc, ActualDelivaryDate desc",
                 (!string.IsNullOrEmpty(sortExpression) ? sortExpression + " " + sortDirection + " , " : ""));
             GridView1.DataBind();

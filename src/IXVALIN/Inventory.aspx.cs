@@ -583,7 +583,7 @@ namespace LANVOVEX.IXVALIN
             where = FormatCondition(where, "CustomerId", SessParam.CustomerId);
             where = FormatCondition(where, "ContractorId", SessParam.ContractorID);
 
-            string date = new DateTime(2099, 1, 1).ToString();
+            string date = Utils.CanceledDate.ToString();
             where += " && (ActualDelivaryDate.Value.CompareTo(  " + '"' + date + '"' + ") == -1 || ActualDelivaryDate == null)";
 
             InventoryDataSource.Where = where;

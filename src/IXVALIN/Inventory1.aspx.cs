@@ -162,7 +162,7 @@ namespace LANVOVEX.IXVALIN
         {
             lqCyberioDataContext dataContext = new lqCyberioDataContext(g.AppConnectionString); // not disposed: the grid runs the query after this handler
             {
-                var deleted = new DateTime(2099, 1, 1);
+                var deleted = Utils.CanceledDate;
 
                 var query = dataContext.WorkOrdersViews
                                 .Where(wo => wo.originalWoForDist == null &&
@@ -684,7 +684,7 @@ namespace LANVOVEX.IXVALIN
             filter = FormatCondition(filter, "ContractorId", SessParam.ContractorID);
 
             // סינון לפי NULL או ריק
-            string deleted = new DateTime(2099, 1, 1).ToString();
+            string deleted = Utils.CanceledDate.ToString();
             filter = filter + " && (ActualDelivaryDate.Value.CompareTo(  " + "\"" + deleted + "\"" + ") == -1 || ActualDelivaryDate == null)";
             InventoryDataSource.Where = filter;
         }

@@ -165,7 +165,7 @@ namespace LANVOVEX.IXVALIN
 
                 lqCyberioDataContext Context = new lqCyberioDataContext(g.AppConnectionString); // not disposed: the grid runs the query after this handler
                 {
-                    System.DateTime deleted = new DateTime(2099, 1, 1);
+                    System.DateTime deleted = Utils.CanceledDate;
                     
                     var data = Context.WorkOrdersViews.Where(wo => !wo.originalWoForDist.HasValue &&
                                ((SessParam.IsClient && wo.CustomerId == SessParam.OrganizationId) ||
@@ -617,8 +617,7 @@ namespace LANVOVEX.IXVALIN
             filter = FormatCondition(filter, "CustomerId", SessParam.CustomerId);
             filter = FormatCondition(filter, "ContractorId", SessParam.ContractorID);
 
-            System.DateTime deleted = new DateTime(2099, 1, 1);
-            string date = deleted.ToString();
+            string date = Utils.CanceledDate.ToString();
             filter += " && (ActualDelivaryDate.Value.CompareTo(  \"" + date + "\") == -1 || ActualDelivaryDate == null)";
             InventoryDataSource.Where = filter; 
         }
