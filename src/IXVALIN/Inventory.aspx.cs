@@ -84,7 +84,7 @@ namespace LANVOVEX.IXVALIN
                 else
                     InventoryGrid.SettingsPager.PageSize = 10;
 
-                DeleteSelectedButton.Visible =   !((SessParam.RoleId != 60) && (SessParam.OrganizationId != 51) &&  (SessParam.OrganizationId != 52)) ||   (SessParam.OrganizationId == 53);
+                DeleteSelectedButton.Visible =   !((SessParam.RoleId != (int)LANVOVEX.Bll.clsUser.enumRoleId.Role60_Admin) && (SessParam.OrganizationId != 51) &&  (SessParam.OrganizationId != 52)) ||   (SessParam.OrganizationId == 53);
                 MarkSelectedDebate.Visible = (SessParam.OrganizationId == 25) || (SessParam.OrganizationId == 46);
 
                 // set reasons based on org id

@@ -88,7 +88,7 @@ namespace LANVOVEX.IXVALIN
                 }
 
                 // Deleting is allowed for role 60 and organizations 51, 52 and 53
-                DeleteSelectedButton.Visible = (SessParam.RoleId == 60 || SessParam.OrganizationId == 51 || SessParam.OrganizationId == 52 || SessParam.OrganizationId == 53);
+                DeleteSelectedButton.Visible = (SessParam.RoleId == (int)clsUser.enumRoleId.Role60_Admin || SessParam.OrganizationId == 51 || SessParam.OrganizationId == 52 || SessParam.OrganizationId == 53);
                 MarkSelectedDebate.Visible = (SessParam.OrganizationId == 25 || SessParam.OrganizationId == 46);
 
                 DeleteReasonsDataSource.SelectParameters.Add("OrganizationId", SessParam.OrganizationId.ToString());

@@ -89,7 +89,7 @@ namespace LANVOVEX.IXVALIN
 
                
                 DeleteSelectedButton.Visible =
-                    (SessParam.RoleId == 60
+                    (SessParam.RoleId == (int)clsUser.enumRoleId.Role60_Admin
                     || SessParam.OrganizationId == 51
                     || SessParam.OrganizationId == 52
                     || SessParam.OrganizationId == 53);

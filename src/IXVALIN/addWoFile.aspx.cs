@@ -129,7 +129,7 @@ namespace LANVOVEX.IXVALIN
 
             ConfigCsvReceivedGrids();
             errMsgLbl.Text = "";
-            if (SessParam.RoleId != 60)
+            if (SessParam.RoleId != (int)clsUser.enumRoleId.Role60_Admin)
             {
                 delTemplateBtn.Visible = false;
             }
