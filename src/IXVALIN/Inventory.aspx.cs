@@ -53,9 +53,8 @@ namespace LANVOVEX.IXVALIN
             }
             if (!IsPostBack)
             {
-                string tmp = string.Empty;
-                SessParam.CustomerId = tmp;
-                SessParam.ContractorID = tmp;
+                SessParam.CustomerId = string.Empty;
+                SessParam.ContractorID = string.Empty;
                 SetClient();
                 if (SessParam.IsClient)
                 {
@@ -594,14 +593,14 @@ namespace LANVOVEX.IXVALIN
             if (Request.QueryString["IsClient"] != null)
             {
                 if (Request.QueryString["ContractorId"] != null)
-                    SessParam.ContractorID = Request.QueryString["ContractorId"].ToString();
+                    SessParam.ContractorID = Request.QueryString["ContractorId"];
                 SessParam.CustomerId = SessParam.OrganizationId.ToString();
                 SessParam.IsClient = true;
             }
             else
             {
                 if (Request.QueryString["ClientID"] != null)
-                    SessParam.CustomerId = Request.QueryString["ClientID"].ToString();
+                    SessParam.CustomerId = Request.QueryString["ClientID"];
                 SessParam.ContractorID = SessParam.OrganizationId.ToString();
                 SessParam.IsClient = false;
             }

@@ -694,14 +694,14 @@ namespace LANVOVEX.IXVALIN
             if (Request.QueryString["IsClient"] != null)
             {
                 if (Request.QueryString["ContractorId"] != null)
-                    SessParam.ContractorID = Request.QueryString["ContractorId"].ToString();
+                    SessParam.ContractorID = Request.QueryString["ContractorId"];
                 SessParam.CustomerId = SessParam.OrganizationId.ToString();
                 SessParam.IsClient = true;
             }
             else
             {
                 if (Request.QueryString["ClientID"] != null)
-                    SessParam.CustomerId = Request.QueryString["ClientID"].ToString();
+                    SessParam.CustomerId = Request.QueryString["ClientID"];
                 SessParam.ContractorID = SessParam.OrganizationId.ToString();
                 SessParam.IsClient = false;
             }
@@ -918,8 +918,7 @@ namespace LANVOVEX.IXVALIN
 
         protected bool IsRowMarked(object OrderId)
         {
-            bool toBeRemoved = false;
-            return toBeRemoved;
+            return false;
         }
 
         private int DaysAgoAllowed = 7;
@@ -1086,7 +1085,7 @@ namespace LANVOVEX.IXVALIN
                         DisqualifyQtyTextBox.Text = "";
                         foreach (RepeaterItem ri in DeleteReasonsRepeater.Items)
                         {
-                            CheckBox cb = ((CheckBox)(ri.FindControl("ReasonCheckBox") as CheckBox));
+                            CheckBox cb = ri.FindControl("ReasonCheckBox") as CheckBox;
                             cb.Checked = false;
                         }
 
@@ -1114,7 +1113,7 @@ namespace LANVOVEX.IXVALIN
                 return false;
             foreach (RepeaterItem ri in DeleteReasonsRepeater.Items)
             {
-                CheckBox cb = ((CheckBox)(ri.FindControl("ReasonCheckBox") as CheckBox));
+                CheckBox cb = ri.FindControl("ReasonCheckBox") as CheckBox;
                 if (cb.Checked)
                     isReasonChecked = true;
             }
@@ -1126,9 +1125,9 @@ namespace LANVOVEX.IXVALIN
         {
             foreach (RepeaterItem ri in DeleteReasonsRepeater.Items)
             {
-                CheckBox cb = ((CheckBox)(ri.FindControl("ReasonCheckBox") as CheckBox));
+                CheckBox cb = ri.FindControl("ReasonCheckBox") as CheckBox;
                 if (cb.Checked)
-                    AddCancelReasonToPaka(((HiddenField)(ri.FindControl("ReasonIdHiddenField") as HiddenField)).Value, WOId.ToString());
+                    AddCancelReasonToPaka((ri.FindControl("ReasonIdHiddenField") as HiddenField).Value, WOId.ToString());
                 // reset the checkbox
                 cb.Checked = false;
             }

@@ -50,9 +50,8 @@ namespace LANVOVEX.IXVALIN
 
             if (!IsPostBack)
             {
-                string empty = "";
-                SessParam.CustomerId = empty;
-                SessParam.ContractorID = empty;
+                SessParam.CustomerId = "";
+                SessParam.ContractorID = "";
 
                 SetClient();
 
@@ -626,14 +625,14 @@ namespace LANVOVEX.IXVALIN
             if (Request.QueryString["IsClient"] != null)
             {
                 if (Request.QueryString["ContractorId"] != null)
-                    SessParam.ContractorID = Request.QueryString["ContractorId"].ToString();
+                    SessParam.ContractorID = Request.QueryString["ContractorId"];
                 SessParam.CustomerId = SessParam.OrganizationId.ToString();
                 SessParam.IsClient = true;
             }
             else
             {
                 if (Request.QueryString["ClientID"] != null)
-                    SessParam.CustomerId = Request.QueryString["ClientID"].ToString();
+                    SessParam.CustomerId = Request.QueryString["ClientID"];
                 SessParam.ContractorID = SessParam.OrganizationId.ToString();
                 SessParam.IsClient = false;
             }
@@ -836,8 +835,7 @@ namespace LANVOVEX.IXVALIN
         /// </summary>
         protected bool IsRowMarked(object OrderId)
         {
-            bool Marked = false;
-            return Marked;
+            return false;
         }
 
         protected void InventoryGrid_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
