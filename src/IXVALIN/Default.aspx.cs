@@ -545,7 +545,7 @@ namespace LANVOVEX.IXVALIN
             try
             {
                 decimal amount = decimal.Parse(splitHidden.Value);
-                wo.Split(Convert.ToDecimal(amount));
+                wo.Split(amount);
                 SplitOrderNum = -1;
                 GridView1.DataBind();
             }
@@ -578,7 +578,7 @@ namespace LANVOVEX.IXVALIN
             try
             {
                 decimal amount = decimal.Parse(((TextBox)myView.Controls[3]).Text);
-                wo.Split(Convert.ToDecimal(amount));
+                wo.Split(amount);
                 SplitOrderNum = -1;
                 GridView1.DataBind();
                 myMultiView.ActiveViewIndex = 0;
