@@ -122,10 +122,9 @@ namespace LANVOVEX.IXVALIN
 
         private void sendFile(FileInfo file)
         {
-            System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
             FileStream fs = file.OpenRead();
             byte[] data = new byte[fs.Length];
-             fs.Read(data,0, int.Parse(fs.Length.ToString()));
+             fs.Read(data,0, data.Length);
             fs.Close();
 
             Response.Clear();

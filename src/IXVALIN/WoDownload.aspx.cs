@@ -174,8 +174,7 @@ namespace LANVOVEX.IXVALIN
                 stream.Close();
 
                 System.Text.Encoding encoding = Utils.currEncoding;
-                byte[] data = new byte[encoding.GetBytes(doc).Length];
-                 data = encoding.GetBytes(doc);
+                byte[] data = encoding.GetBytes(doc);
 
                 Response.Clear();
                 Response.ContentType = "application/octet-stream";
