@@ -355,7 +355,7 @@ namespace LANVOVEX.IXVALIN
                         Lookup_CsvField = field,
                         CsvTemplate_FieldOrder = myOrder,
                         templateId = int.Parse(templateIdHidden.Value),
-                        MappedColName = (string)itemToAddNameHidden.Value,
+                        MappedColName = itemToAddNameHidden.Value,
                         IsKey = IsKeyCheckBox.Checked,
                         FileColumnName = fieldIdxDdl.SelectedItem.Text
                     };

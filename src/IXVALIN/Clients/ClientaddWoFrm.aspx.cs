@@ -45,7 +45,7 @@ namespace LANVOVEX.IXVALIN.Clients
         dict.Add("ContractorId", int.Parse(((DropDownList)workOrderFrm.FindControl("CustomerIdDdl")).SelectedValue));
         dict.Add("CustomerId", SessParam.OrganizationId);
 
-        int woId = clsWorkOrder.InsertWoFromDictionary(dict);
+        clsWorkOrder.InsertWoFromDictionary(dict);
 
         showMsg(Dictionary.Translate("clientAddWo.successAddWo"), false, null);
         // Clear control's values

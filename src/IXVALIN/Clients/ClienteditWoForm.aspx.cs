@@ -44,9 +44,9 @@ namespace LANVOVEX.IXVALIN.Clients
                 DateTime actDate, plandate;
                 DateTime? actualDeliveryDate = null, plannedDeliveryDate = null;
                 if (DateTime.TryParse(e.NewValues["ActualDelivaryDate"] as string, out actDate))
-                    actualDeliveryDate = new DateTime?(actDate);
+                    actualDeliveryDate = actDate;
                 if (DateTime.TryParse(e.NewValues["PlannedDelivaryDate"] as string, out plandate))
-                    plannedDeliveryDate = new DateTime?(plandate);
+                    plannedDeliveryDate = plandate;
                 decimal quantityReq = e.NewValues["Quantity"] == null ? 0 : decimal.Parse((string)e.NewValues["Quantity"]);
                 if (quantSent < quantityReq)
                 {
