@@ -101,7 +101,7 @@ namespace LANVOVEX.Tests
         {
             SignedIn();
             var page = WebContext.Processed(new ClientAdd());
-            var ddl = new DropDownList { ID = "CustomerIdDdl" };
+            var ddl = new DropDownList { ID = "ContractorIdDdl" };
             ddl.Items.Add(new ListItem("c", contractorId.ToString()));
             Set(page, "workOrderFrm", Form(ddl));
             Set(page, "ErrMsg", new Label()); Set(page, "SuccessMsg", new Label());
@@ -129,7 +129,7 @@ namespace LANVOVEX.Tests
         {
             SignedIn();
             var page = WebContext.Processed(new ContractorAdd());
-            var ddl = new DropDownList { ID = "ContractorIdDdl" };
+            var ddl = new DropDownList { ID = "CustomerIdDdl" };
             ddl.Items.Add(new ListItem("c", customerId.ToString()));
             Set(page, "workOrderFrm", Form(ddl));
             var err = new Label();

@@ -11,7 +11,7 @@
     <asp:FormView ID="workOrderFrm" runat="server" DataSourceID="LinqDataSource1" DefaultMode="Insert" OnItemInserting="workOrderFrm_ItemInserting">
         <InsertItemTemplate>
             <table>
-            <tr><td><asp:Literal runat="server" Text="<%$ Dict: ContractoreditWoForm.ContractorId %>" /></td><td><asp:DropDownList ID="CustomerIdDdl" runat="server" DataSourceID="ObjectDataSource1" DataTextField="OrganizationName" DataValueField="OrganizationId" /></td></tr>
+            <tr><td><asp:Literal runat="server" Text="<%$ Dict: ContractoreditWoForm.ContractorId %>" /></td><td><asp:DropDownList ID="ContractorIdDdl" runat="server" DataSourceID="ObjectDataSource1" DataTextField="OrganizationName" DataValueField="OrganizationId" /></td></tr>
             <tr><td><asp:Literal runat="server" Text="<%$ Dict: ClienteditWoForm.clientWoNum %>" /></td><td><asp:TextBox ID="CustomerWorkOrderNumberTextBox" runat="server" Text='<%# Bind("CustomerWorkOrderNumber") %>' /></td></tr>
             <tr><td><asp:Literal runat="server" Text="<%$ Dict: ContractoreditWoForm.contractorWoNum %>" /></td><td><asp:TextBox ID="ContractorWorkOrderNumberTextBox" runat="server" Text='<%# Bind("ContractorWorkOrderNumber") %>' /></td></tr>
             <tr><td><asp:Literal runat="server" Text="<%$ Dict: ContractoreditWoForm.Quantity %>" /></td><td><asp:TextBox ID="QuantityTextBox" runat="server" Text='<%# Bind("Quantity") %>' /></td></tr>

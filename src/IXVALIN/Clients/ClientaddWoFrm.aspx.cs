@@ -42,7 +42,7 @@ namespace LANVOVEX.IXVALIN.Clients
         foreach (string Key in NewValues.Keys)
           dict.Add(Key, NewValues[Key]);
         // Now use our dynamic values to add what we want
-        dict.Add("ContractorId", int.Parse(((DropDownList)workOrderFrm.FindControl("CustomerIdDdl")).SelectedValue));
+        dict.Add("ContractorId", int.Parse(((DropDownList)workOrderFrm.FindControl("ContractorIdDdl")).SelectedValue));
         dict.Add("CustomerId", SessParam.OrganizationId);
 
         clsWorkOrder.InsertWoFromDictionary(dict);
@@ -53,7 +53,7 @@ namespace LANVOVEX.IXVALIN.Clients
         {
           ClearControls(c);
         }
-        ((DropDownList)workOrderFrm.FindControl("CustomerIdDdl")).SelectedIndex = 0;
+        ((DropDownList)workOrderFrm.FindControl("ContractorIdDdl")).SelectedIndex = 0;
         // Fix DateTime Issue
         // Reset the value of the date
         e.SetValueToNull("PlannedDelivaryDate");

@@ -40,7 +40,7 @@ namespace LANVOVEX.IXVALIN.Contractors
         foreach(string Key in NewValues.Keys)
             dict.Add(Key, NewValues[Key]);
         // Now use our dynamic values to add what we want
-        dict.Add("CustomerId", int.Parse(((DropDownList)workOrderFrm.FindControl("ContractorIdDdl")).SelectedValue));
+        dict.Add("CustomerId", int.Parse(((DropDownList)workOrderFrm.FindControl("CustomerIdDdl")).SelectedValue));
         dict.Add("ContractorId", SessParam.OrganizationId);
 
         clsWorkOrder.InsertWoFromDictionary(dict);
@@ -51,7 +51,7 @@ namespace LANVOVEX.IXVALIN.Contractors
         {
           ClearControls(c);
         }
-        ((DropDownList)workOrderFrm.FindControl("ContractorIdDdl")).SelectedIndex = 0;
+        ((DropDownList)workOrderFrm.FindControl("CustomerIdDdl")).SelectedIndex = 0;
         // Fix DateTime Issue
         // Reset the value of the date
         e.SetValueToNull("PlannedDelivaryDate");
