@@ -170,8 +170,7 @@ namespace LANVOVEX.IXVALIN
                     LinqDataSource1.Where += " && ";
                 LinqDataSource1.Where += " (ContractorId == " + ContractorID + ")";
             }
-            DateTime current = new DateTime(2099, 1, 1);
-            LinqDataSource1.Where += " && (ActualDelivaryDate.Value.CompareTo(  \"" + current.ToString() + "\") == -1 || ActualDelivaryDate == null) && (originalWoForDist == null)";
+            LinqDataSource1.Where += " && (ActualDelivaryDate.Value.CompareTo(  \"" + Utils.CanceledDate.ToString() + "\") == -1 || ActualDelivaryDate == null) && (originalWoForDist == null)";
             LinqDataSource1.OrderBy = string.Format("{0} (ActualDelivaryDate == NULL ? 0 : 1) desc, ActualDelivaryDate desc",
                 (!string.IsNullOrEmpty(sortExpression) ? sortExpression + " " + sortDirection + " , " : ""));
             GridView1.DataBind();
@@ -467,7 +466,7 @@ namespace LANVOVEX.IXVALIN
         #endregion
 
         #region WOL Client Grid
-        protected void Unnamed1_Click(object sender, EventArgs e)
+        protected void FilterClick(object sender, EventArgs e)
         {
             evalFilter();
             bindGrid();
@@ -546,7 +545,7 @@ namespace LANVOVEX.IXVALIN
             try
             {
                 decimal amount = decimal.Parse(splitHidden.Value);
-                wo.Split(Convert.ToDecimal(amount));
+                wo.Split(amount);
                 SplitOrderNum = -1;
                 GridView1.DataBind();
             }
@@ -579,7 +578,7 @@ namespace LANVOVEX.IXVALIN
             try
             {
                 decimal amount = decimal.Parse(((TextBox)myView.Controls[3]).Text);
-                wo.Split(Convert.ToDecimal(amount));
+                wo.Split(amount);
                 SplitOrderNum = -1;
                 GridView1.DataBind();
                 myMultiView.ActiveViewIndex = 0;

@@ -53,9 +53,8 @@ namespace LANVOVEX.IXVALIN
             }
             if (!IsPostBack)
             {
-                string tmp = string.Empty;
-                SessParam.CustomerId = tmp;
-                SessParam.ContractorID = tmp;
+                SessParam.CustomerId = string.Empty;
+                SessParam.ContractorID = string.Empty;
                 SetClient();
                 if (SessParam.IsClient)
                 {
@@ -78,13 +77,13 @@ namespace LANVOVEX.IXVALIN
                     InventoryGrid.Styles.Header.HorizontalAlign = HorizontalAlign.Left;
                 }
                 int UserId = int.Parse(Session["UserId"].ToString());
-                LANVOVEX.Bll.clsUser bll = new LANVOVEX.Bll.clsUser(UserId);
-                if (bll.Data.DefaultLinesinGrid != null)
-                    InventoryGrid.SettingsPager.PageSize = (int)bll.Data.DefaultLinesinGrid;
+                LANVOVEX.Bll.clsUser user = new LANVOVEX.Bll.clsUser(UserId);
+                if (user.Data.DefaultLinesinGrid != null)
+                    InventoryGrid.SettingsPager.PageSize = (int)user.Data.DefaultLinesinGrid;
                 else
                     InventoryGrid.SettingsPager.PageSize = 10;
 
-                DeleteSelectedButton.Visible =   !((SessParam.RoleId != 60) && (SessParam.OrganizationId != 51) &&  (SessParam.OrganizationId != 52)) ||   (SessParam.OrganizationId == 53);
+                DeleteSelectedButton.Visible =   !((SessParam.RoleId != (int)LANVOVEX.Bll.clsUser.enumRoleId.Role60_Admin) && (SessParam.OrganizationId != 51) &&  (SessParam.OrganizationId != 52)) ||   (SessParam.OrganizationId == 53);
                 MarkSelectedDebate.Visible = (SessParam.OrganizationId == 25) || (SessParam.OrganizationId == 46);
 
                 // set reasons based on org id
@@ -583,7 +582,7 @@ namespace LANVOVEX.IXVALIN
             where = FormatCondition(where, "CustomerId", SessParam.CustomerId);
             where = FormatCondition(where, "ContractorId", SessParam.ContractorID);
 
-            string date = new DateTime(2099, 1, 1).ToString();
+            string date = Utils.CanceledDate.ToString();
             where += " && (ActualDelivaryDate.Value.CompareTo(  " + '"' + date + '"' + ") == -1 || ActualDelivaryDate == null)";
 
             InventoryDataSource.Where = where;
@@ -594,14 +593,14 @@ namespace LANVOVEX.IXVALIN
             if (Request.QueryString["IsClient"] != null)
             {
                 if (Request.QueryString["ContractorId"] != null)
-                    SessParam.ContractorID = Request.QueryString["ContractorId"].ToString();
+                    SessParam.ContractorID = Request.QueryString["ContractorId"];
                 SessParam.CustomerId = SessParam.OrganizationId.ToString();
                 SessParam.IsClient = true;
             }
             else
             {
                 if (Request.QueryString["ClientID"] != null)
-                    SessParam.CustomerId = Request.QueryString["ClientID"].ToString();
+                    SessParam.CustomerId = Request.QueryString["ClientID"];
                 SessParam.ContractorID = SessParam.OrganizationId.ToString();
                 SessParam.IsClient = false;
             }
@@ -836,7 +835,7 @@ namespace LANVOVEX.IXVALIN
             return IsMarked;
         }
 
-        protected void ASPxGridView1_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
+        protected void InventoryGrid_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
         {
             try
             {

@@ -88,7 +88,7 @@ namespace LANVOVEX.IXVALIN
                 }
 
                 // Deleting is allowed for role 60 and organizations 51, 52 and 53
-                DeleteSelectedButton.Visible = (SessParam.RoleId == 60 || SessParam.OrganizationId == 51 || SessParam.OrganizationId == 52 || SessParam.OrganizationId == 53);
+                DeleteSelectedButton.Visible = (SessParam.RoleId == (int)clsUser.enumRoleId.Role60_Admin || SessParam.OrganizationId == 51 || SessParam.OrganizationId == 52 || SessParam.OrganizationId == 53);
                 MarkSelectedDebate.Visible = (SessParam.OrganizationId == 25 || SessParam.OrganizationId == 46);
 
                 DeleteReasonsDataSource.SelectParameters.Add("OrganizationId", SessParam.OrganizationId.ToString());
@@ -162,7 +162,7 @@ namespace LANVOVEX.IXVALIN
         {
             lqCyberioDataContext dataContext = new lqCyberioDataContext(g.AppConnectionString); // not disposed: the grid runs the query after this handler
             {
-                var deleted = new DateTime(2099, 1, 1);
+                var deleted = Utils.CanceledDate;
 
                 var query = dataContext.WorkOrdersViews
                                 .Where(wo => wo.originalWoForDist == null &&
@@ -684,7 +684,7 @@ namespace LANVOVEX.IXVALIN
             filter = FormatCondition(filter, "ContractorId", SessParam.ContractorID);
 
             // סינון לפי NULL או ריק
-            string deleted = new DateTime(2099, 1, 1).ToString();
+            string deleted = Utils.CanceledDate.ToString();
             filter = filter + " && (ActualDelivaryDate.Value.CompareTo(  " + "\"" + deleted + "\"" + ") == -1 || ActualDelivaryDate == null)";
             InventoryDataSource.Where = filter;
         }
@@ -694,14 +694,14 @@ namespace LANVOVEX.IXVALIN
             if (Request.QueryString["IsClient"] != null)
             {
                 if (Request.QueryString["ContractorId"] != null)
-                    SessParam.ContractorID = Request.QueryString["ContractorId"].ToString();
+                    SessParam.ContractorID = Request.QueryString["ContractorId"];
                 SessParam.CustomerId = SessParam.OrganizationId.ToString();
                 SessParam.IsClient = true;
             }
             else
             {
                 if (Request.QueryString["ClientID"] != null)
-                    SessParam.CustomerId = Request.QueryString["ClientID"].ToString();
+                    SessParam.CustomerId = Request.QueryString["ClientID"];
                 SessParam.ContractorID = SessParam.OrganizationId.ToString();
                 SessParam.IsClient = false;
             }
@@ -918,8 +918,7 @@ namespace LANVOVEX.IXVALIN
 
         protected bool IsRowMarked(object OrderId)
         {
-            bool toBeRemoved = false;
-            return toBeRemoved;
+            return false;
         }
 
         private int DaysAgoAllowed = 7;
@@ -929,7 +928,7 @@ namespace LANVOVEX.IXVALIN
         /// DURING GRID GENERATION paints the marked rows
         /// </summary>
         /// <param name="e">ארגומנטים של אירוע</param>
-        protected void ASPxGridView1_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
+        protected void InventoryGrid_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
         {
             try
             {
@@ -1086,7 +1085,7 @@ namespace LANVOVEX.IXVALIN
                         DisqualifyQtyTextBox.Text = "";
                         foreach (RepeaterItem ri in DeleteReasonsRepeater.Items)
                         {
-                            CheckBox cb = ((CheckBox)(ri.FindControl("ReasonCheckBox") as CheckBox));
+                            CheckBox cb = ri.FindControl("ReasonCheckBox") as CheckBox;
                             cb.Checked = false;
                         }
 
@@ -1114,7 +1113,7 @@ namespace LANVOVEX.IXVALIN
                 return false;
             foreach (RepeaterItem ri in DeleteReasonsRepeater.Items)
             {
-                CheckBox cb = ((CheckBox)(ri.FindControl("ReasonCheckBox") as CheckBox));
+                CheckBox cb = ri.FindControl("ReasonCheckBox") as CheckBox;
                 if (cb.Checked)
                     isReasonChecked = true;
             }
@@ -1126,9 +1125,9 @@ namespace LANVOVEX.IXVALIN
         {
             foreach (RepeaterItem ri in DeleteReasonsRepeater.Items)
             {
-                CheckBox cb = ((CheckBox)(ri.FindControl("ReasonCheckBox") as CheckBox));
+                CheckBox cb = ri.FindControl("ReasonCheckBox") as CheckBox;
                 if (cb.Checked)
-                    AddCancelReasonToPaka(((HiddenField)(ri.FindControl("ReasonIdHiddenField") as HiddenField)).Value, WOId.ToString());
+                    AddCancelReasonToPaka((ri.FindControl("ReasonIdHiddenField") as HiddenField).Value, WOId.ToString());
                 // reset the checkbox
                 cb.Checked = false;
             }

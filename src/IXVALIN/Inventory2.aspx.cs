@@ -50,9 +50,8 @@ namespace LANVOVEX.IXVALIN
 
             if (!IsPostBack)
             {
-                string empty = "";
-                SessParam.CustomerId = empty;
-                SessParam.ContractorID = empty;
+                SessParam.CustomerId = "";
+                SessParam.ContractorID = "";
 
                 SetClient();
 
@@ -80,16 +79,16 @@ namespace LANVOVEX.IXVALIN
 
                 //Grids Page Size
                 int UserId = int.Parse(Session["UserId"].ToString());
-                clsUser Data = new clsUser(UserId);
-                if (Data.Data.DefaultLinesinGrid != null)
-                    InventoryGrid.SettingsPager.PageSize = (int)Data.Data.DefaultLinesinGrid;
+                clsUser user = new clsUser(UserId);
+                if (user.Data.DefaultLinesinGrid != null)
+                    InventoryGrid.SettingsPager.PageSize = (int)user.Data.DefaultLinesinGrid;
                 else
                     InventoryGrid.SettingsPager.PageSize = 10;
 
 
                
                 DeleteSelectedButton.Visible =
-                    (SessParam.RoleId == 60
+                    (SessParam.RoleId == (int)clsUser.enumRoleId.Role60_Admin
                     || SessParam.OrganizationId == 51
                     || SessParam.OrganizationId == 52
                     || SessParam.OrganizationId == 53);
@@ -165,7 +164,7 @@ namespace LANVOVEX.IXVALIN
 
                 lqCyberioDataContext Context = new lqCyberioDataContext(g.AppConnectionString); // not disposed: the grid runs the query after this handler
                 {
-                    System.DateTime deleted = new DateTime(2099, 1, 1);
+                    System.DateTime deleted = Utils.CanceledDate;
                     
                     var data = Context.WorkOrdersViews.Where(wo => !wo.originalWoForDist.HasValue &&
                                ((SessParam.IsClient && wo.CustomerId == SessParam.OrganizationId) ||
@@ -221,9 +220,9 @@ namespace LANVOVEX.IXVALIN
             if (InventoryGrid.Templates == null || !(InventoryGrid.Templates.EditForm is InventoryEditForm))
                 return;
             InventoryEditForm editForm = (InventoryEditForm)InventoryGrid.Templates.EditForm;
-            EditFormDictionary Dictionary = editForm.mEditFormDictionary;
+            EditFormDictionary formDict = editForm.mEditFormDictionary;
 
-            foreach (KeyValuePair<string, EditFormControl> kvp in Dictionary)
+            foreach (KeyValuePair<string, EditFormControl> kvp in formDict)
             {
 
                 EditFormControl editFormCtrlData = kvp.Value;
@@ -321,8 +320,8 @@ namespace LANVOVEX.IXVALIN
                 return;
             bool isDistribution = false;
             InventoryEditForm editForm = (InventoryEditForm)InventoryGrid.Templates.EditForm;
-            EditFormDictionary Dictionary = editForm.mEditFormDictionary;
-            foreach (KeyValuePair<string, EditFormControl> kvp in Dictionary)
+            EditFormDictionary formDict = editForm.mEditFormDictionary;
+            foreach (KeyValuePair<string, EditFormControl> kvp in formDict)
             {
                 EditFormControl editFormCtrlData = kvp.Value;
                 string FieldName = editFormCtrlData.mFieldName;
@@ -617,8 +616,7 @@ namespace LANVOVEX.IXVALIN
             filter = FormatCondition(filter, "CustomerId", SessParam.CustomerId);
             filter = FormatCondition(filter, "ContractorId", SessParam.ContractorID);
 
-            System.DateTime deleted = new DateTime(2099, 1, 1);
-            string date = deleted.ToString();
+            string date = Utils.CanceledDate.ToString();
             filter += " && (ActualDelivaryDate.Value.CompareTo(  \"" + date + "\") == -1 || ActualDelivaryDate == null)";
             InventoryDataSource.Where = filter; 
         }
@@ -627,14 +625,14 @@ namespace LANVOVEX.IXVALIN
             if (Request.QueryString["IsClient"] != null)
             {
                 if (Request.QueryString["ContractorId"] != null)
-                    SessParam.ContractorID = Request.QueryString["ContractorId"].ToString();
+                    SessParam.ContractorID = Request.QueryString["ContractorId"];
                 SessParam.CustomerId = SessParam.OrganizationId.ToString();
                 SessParam.IsClient = true;
             }
             else
             {
                 if (Request.QueryString["ClientID"] != null)
-                    SessParam.CustomerId = Request.QueryString["ClientID"].ToString();
+                    SessParam.CustomerId = Request.QueryString["ClientID"];
                 SessParam.ContractorID = SessParam.OrganizationId.ToString();
                 SessParam.IsClient = false;
             }
@@ -650,26 +648,26 @@ namespace LANVOVEX.IXVALIN
         private void UpdateQuantity(ASPxTextBox textBox, ref bool isDistribution,
             InventoryEditForm editForm, ASPxDataUpdatingEventArgs e)
         {
-            decimal currnetQuantity;
-            if (!TryGetDecimalFocusedRowValue("Quantity", out currnetQuantity))
+            decimal currentQuantity;
+            if (!TryGetDecimalFocusedRowValue("Quantity", out currentQuantity))
                 return;
             decimal newQuantity;
             if (!decimal.TryParse(textBox.Text, out newQuantity))
                 return;
-            if (decimal.Equals(currnetQuantity, newQuantity))
+            if (decimal.Equals(currentQuantity, newQuantity))
                 return;
-            if (newQuantity < currnetQuantity)
+            if (newQuantity < currentQuantity)
             {
                 isDistribution = true;
                 int workOrderId;
                 if (!TryGetFocusedWorkOrderID(out workOrderId))
                     throw new Exception("Invalid focuse row");
-                DateTime? plannedDate = editForm.GetDate("ActualDelivaryDate");
-                DateTime? requestedDate = editForm.GetDate("PlannedDelivaryDate");
-                createDist = () => clsWorkOrder.CreateDist(workOrderId, newQuantity, plannedDate, requestedDate);
-                e.SetNewValueDecimal("Quantity", currnetQuantity - newQuantity);
+                DateTime? actualDeliveryDate = editForm.GetDate("ActualDelivaryDate");
+                DateTime? plannedDeliveryDate = editForm.GetDate("PlannedDelivaryDate");
+                createDist = () => clsWorkOrder.CreateDist(workOrderId, newQuantity, actualDeliveryDate, plannedDeliveryDate);
+                e.SetNewValueDecimal("Quantity", currentQuantity - newQuantity);
             }
-            else if (newQuantity > currnetQuantity)
+            else if (newQuantity > currentQuantity)
             {
                 e.SetNewValueDecimal("Quantity", newQuantity);
                 return;
@@ -837,11 +835,10 @@ namespace LANVOVEX.IXVALIN
         /// </summary>
         protected bool IsRowMarked(object OrderId)
         {
-            bool Marked = false;
-            return Marked;
+            return false;
         }
 
-        protected void ASPxGridView1_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
+        protected void InventoryGrid_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
         {
             try
             {

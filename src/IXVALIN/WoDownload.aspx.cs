@@ -174,8 +174,7 @@ namespace LANVOVEX.IXVALIN
                 stream.Close();
 
                 System.Text.Encoding encoding = Utils.currEncoding;
-                byte[] data = new byte[encoding.GetBytes(doc).Length];
-                 data = encoding.GetBytes(doc);
+                byte[] data = encoding.GetBytes(doc);
 
                 Response.Clear();
                 Response.ContentType = "application/octet-stream";
@@ -203,12 +202,12 @@ namespace LANVOVEX.IXVALIN
             return el;
         }
 
-        public string formatStringToCsv(string g)
+        public string formatStringToCsv(string value)
         {
-            if (string.IsNullOrEmpty(g))
+            if (string.IsNullOrEmpty(value))
                 return @"""""";
             else
-                return "\"" + g.Replace("\"", "\"\"") + "\"";
+                return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
 
         private MemoryStream getCsvstream(List<LANVOVEX.Dal.TableWorkOrder> dealsToAdd)

@@ -129,7 +129,7 @@ namespace LANVOVEX.IXVALIN
 
             ConfigCsvReceivedGrids();
             errMsgLbl.Text = "";
-            if (SessParam.RoleId != 60)
+            if (SessParam.RoleId != (int)clsUser.enumRoleId.Role60_Admin)
             {
                 delTemplateBtn.Visible = false;
             }
@@ -355,7 +355,7 @@ namespace LANVOVEX.IXVALIN
                         Lookup_CsvField = field,
                         CsvTemplate_FieldOrder = myOrder,
                         templateId = int.Parse(templateIdHidden.Value),
-                        MappedColName = (string)itemToAddNameHidden.Value,
+                        MappedColName = itemToAddNameHidden.Value,
                         IsKey = IsKeyCheckBox.Checked,
                         FileColumnName = fieldIdxDdl.SelectedItem.Text
                     };
