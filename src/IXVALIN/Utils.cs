@@ -173,7 +173,7 @@ namespace LANVOVEX
         {
             get
             {
-                return new DateTime(2099, 1, 1);
+                return Bll.clsWorkOrder.CONST_DateDeleted;
             }
         }
 
